@@ -1,0 +1,11 @@
+using Bom.Model;
+using System.Windows.Controls;
+namespace Bom.Controller
+{
+    class LoadSettingClass
+    {
+        public LoadSettingClass()
+        {
+        }
+    }
+}

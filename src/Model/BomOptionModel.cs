@@ -1,0 +1,6 @@
+namespace Bom.Model
+{
+    class BomOptionModel
+    {
+    }
+}
