@@ -3,19 +3,10 @@ using System.Xml;
 using System.Windows.Forms;
 using System.Web;
 
-using Torlato.InfraProcessing;
-using Nucleus;
-using NucleusGlobal;
-using CustProperties;
-using Nucleus.CustomProperties;
-using PartsMasterAppLogics;
 
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Xml = XmlSpreadSheetML;
-using NucleusGlobal.FileManagerProvider;
 
-using Nucleus.LevelProperties;
 
 namespace BOM
 {
@@ -25,7 +16,7 @@ namespace BOM
         /// <summary>
         /// OPEN is 0, so a default or uninitialized status reads as OPEN.
         /// </summary>
-        OPEN, ABORTED, COMPLETED
+        OPEN, ABORTED, COMPLETED, PENDING
     };
     public enum BOMOperations
     {

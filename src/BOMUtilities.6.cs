@@ -7,7 +7,6 @@ using Workflow;
 using Utilities;
 using LevelManager;
 using Shared;
-using Utilities.Proxies;
 using WMsg;
 namespace BOM
 {

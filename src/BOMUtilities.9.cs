@@ -4,9 +4,8 @@ using WBizLogics;
 using Shared;
 namespace BOM
 {
-    public class BOMUtilities
+    public partial class BOMUtilities
     {
-        private Tools oTools;
         public void updateDisplayWeight(int iBOMID, ref DataSet oDsBOMDetail, ref DataRow oDrCurRow, DataSet voDsWeightCalc)
         {
             try

@@ -20,7 +20,7 @@ using WMsg;
 
 namespace BOM
 {
-    public class BOMUtilities
+    public partial class BOMUtilities
     {
         Tools oTools;
         CBom oCBOM = new CBom();

@@ -10,7 +10,6 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Menu;
 using DevExpress.XtraTreeList.ViewInfo;
 using Shared;
-using Shared.Utils;
 
 namespace BOM
 {

@@ -16,7 +16,6 @@ using Workflow;
 using WSecurity;
 using Document;
 using PartMaster;
-using AutoVue;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -24,16 +23,10 @@ using Nucleus_GateWay;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraGrid.Menu;
-using Services;
-using Progress = Services.Progress;
-using BOM.UserControls;
-using ApprovalLog = Nucleus_GateWay.ApprovalLog;
 using CustomProperties;
-using Reports;
 using DevExpress.Utils;
 using System.Runtime.InteropServices;
 using RM = BOM.Properties.Resources;
-using RevisionManagement;
 #endregion
 
 namespace BOM

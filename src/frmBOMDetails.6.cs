@@ -12,7 +12,6 @@ using WMsg;
 using Utilities;
 using WMstLogics;
 using System.Linq;
-using Services;
 namespace BOM
 {
     public partial class frmBOMDetails : System.Windows.Forms.Form

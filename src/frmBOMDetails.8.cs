@@ -6,7 +6,6 @@ using WBizLogics;
 using PartMaster;
 
 using Shared;
-using Shared.DXUtilities;
 using LevelManager;
 
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using Shared;
 using BOM;
 using WBizLogics;
-using RevisionManagement;
-using FileManager;
 using Document;
 using WMsg;
 

@@ -2,21 +2,9 @@ using System.Data;
 using System.Windows.Forms;
 using Shared;
 using DevExpress.XtraEditors;
-using ECode;
-using WSearch;
-using WSearchMaster;
-using WFolder;
-using WWorkflow;
-using WOutputReports;
-using WDocument;
-using WRevisionManagement;
-using WCustomProperties;
-using WBOM;
 using Document;
 using DevExpress.XtraGrid.Columns;
 using NumberGenerator;
-using WSettings;
-using WPartMaster;
 using DevExpress.XtraEditors.Controls;
 namespace BOM
 {

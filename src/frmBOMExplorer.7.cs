@@ -18,7 +18,6 @@ using WMstLogics;
 using WBizLogics;
 using Utilities;
 using Workflow;
-using Reports;
 using PartMaster;
 using System.Data.SqlClient;
 using WMsg;

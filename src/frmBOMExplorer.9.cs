@@ -4,14 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using Utilities;
-using WinSers = Utilities.Services;
 using WSecurity;
-using WPDMSLogics;
-using WPMLogics;
-using WBizLogic = WPDMSLogics.BOMExplorer;
-using WBOMEntityViewLogic = WPDMSLogics.BOMEntityView;
-using WBOMStructureView = WPDMSLogics.BOMStructureView;
-using DataAccess;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraEditors;
@@ -28,9 +21,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 using System.Drawing;
 using System.IO.Compression;
-using WSearch;
-using AutoVueFilesMgmt;
-using FileManager;
 
 namespace BOM
 {

@@ -361,7 +361,6 @@ namespace BOM
 		#region Constructor
 		
 		
-		#region Constructor
 		public frmBOMExplorer(ref Shared.Tools roTools)
 		{
 			InitializeComponent();
@@ -377,7 +376,6 @@ namespace BOM
 			oTools = roTools;
 			eCalledFrom = IsCalledFrom;
 		}
-		#endregion Constructor
 		#endregion Constructor
 
 		#region Common Events & Functions

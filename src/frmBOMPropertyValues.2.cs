@@ -16,8 +16,6 @@ using Workflow;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 
-using CommonBOM;
-using RevisionManagement;
 using Microsoft.VisualBasic;
 using DevExpress.XtraTreeList.ViewInfo;
 using PartMaster;

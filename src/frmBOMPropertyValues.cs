@@ -4,12 +4,9 @@ using System.Windows.Forms;
 
 using Shared;
 using WBizLogics;
-using BOM.Reports;
 using Search;
-using WBizLogics.DClass;
 using Document;
 using System.Security;
-using FileManager;
 
 namespace BOM
 {

@@ -58,6 +58,7 @@ namespace Bom.Controller
                     if (CustomProperties == null)
                     {
                         customPropertyManager.Add2(customPropertyName, (int)swCustomInfoType_e.swCustomInfoText, changeValue);
+                        modelDoc2.Save();
                         return true;
                     }
                     foreach (string customProperty in CustomProperties)

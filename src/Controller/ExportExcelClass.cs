@@ -838,15 +838,15 @@ namespace Bom.Controller
             }
             switch (cell.CellType)
             {
-                case NPOI.SS.UserModel.CellType.BLANK:
+                case NPOI.SS.UserModel.CellType.Blank:
                     return null;
-                case NPOI.SS.UserModel.CellType.BOOLEAN:
+                case NPOI.SS.UserModel.CellType.Boolean:
                     return cell.BooleanCellValue.ToString();
-                case NPOI.SS.UserModel.CellType.NUMERIC:
+                case NPOI.SS.UserModel.CellType.Numeric:
                     return cell.ToString();
-                case NPOI.SS.UserModel.CellType.STRING:
+                case NPOI.SS.UserModel.CellType.String:
                     return cell.StringCellValue;
-                case NPOI.SS.UserModel.CellType.ERROR:
+                case NPOI.SS.UserModel.CellType.Error:
                     return cell.ErrorCellValue.ToString();
                 default:
                     return null;

@@ -49,8 +49,8 @@ namespace Bom.ViewModel
             InitPictureDimItem();
             InitConfigList();
             // LoadOption clears BomConfigsList, so it has to come before LoadTreeOption, which
-            // refills that list from the INI file. InitConfigList assigns nothing, so ConfigList
-            // is still null at this point and this branch does not run.
+            // refills that list from the INI file. InitConfigList leaves ConfigList empty, so
+            // this branch does not run.
             if (ConfigList != null && ConfigList.Count > 0)
             {
                 LoadOption(ConfigList[0].Text, ConfigList[0].Key);
@@ -969,6 +969,7 @@ namespace Bom.ViewModel
 
         private void InitConfigList()
         {
+            ConfigList = new ObservableCollection<ComplexInfoModel>();
         }
         #endregion
 

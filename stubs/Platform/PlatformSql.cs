@@ -1,0 +1,239 @@
+// Stand-in helper for the product's data layer: parameterised SQL for the other modules' logic, over the session's PostgreSQL connection.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+using Npgsql;
+
+namespace Shared
+{
+    /// <summary>Parameterised queries for the module stand-ins. Values are written @p0, @p1 ... in the SQL text.</summary>
+    internal static class PlatformSql
+    {
+        private static readonly Dictionary<string, List<string>> mColumns = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>The Tools used by classes the program builds without one (new CBom(), new CPartMaster() ...).</summary>
+        internal static Tools Default(Tools oTools)
+        {
+            if (oTools != null) return oTools;
+            if (WBizLogics.CAccessGateway.Session == null) WBizLogics.CAccessGateway.Session = new Tools();
+            return WBizLogics.CAccessGateway.Session;
+        }
+
+        // The session's connection and transaction live in Shared.DataAccess (the data stand-in); the module logic runs its
+        // parameterised commands on that same connection, so they take part in an open DBTransaction.
+        private static readonly FieldInfo fiLock = typeof(DataAccess).GetField("oLock", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly FieldInfo fiTrans = typeof(DataAccess).GetField("oTrans", BindingFlags.NonPublic | BindingFlags.Static);
+        private static readonly MethodInfo miConnection = typeof(DataAccess).GetMethod("Connection", BindingFlags.NonPublic | BindingFlags.Static);
+        private static int iSave;
+
+        private static NpgsqlTransaction Trans { get { return (NpgsqlTransaction)fiTrans.GetValue(null); } }
+
+        internal static bool TransactionOpen { get { return Trans != null; } }
+
+        /// <summary>Runs fWork with a command on the session connection; inside a transaction a failure undoes only this command.</summary>
+        private static TResult Run<TResult>(Tools oTools, string sSql, object[] args, Func<NpgsqlCommand, TResult> fWork)
+        {
+            object oLock = fiLock.GetValue(null);
+            lock (oLock)
+            {
+                NpgsqlConnection oConn;
+                try { oConn = (NpgsqlConnection)miConnection.Invoke(null, new object[] { oTools.ConnectionString }); }
+                catch (TargetInvocationException ex) { throw ex.InnerException; }
+                NpgsqlTransaction oTrans = Trans;
+                string sSave = null;
+                if (oTrans != null)
+                {
+                    sSave = "mod" + (++iSave);
+                    using (NpgsqlCommand c = new NpgsqlCommand("SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery();
+                }
+                try
+                {
+                    TResult r;
+                    using (NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oConn, oTrans))
+                    {
+                        oCmd.CommandTimeout = 300;
+                        for (int i = 0; args != null && i < args.Length; i++)
+                        {
+                            object v = args[i];
+                            if (v == null) v = DBNull.Value;
+                            else if (v is Enum) v = Convert.ToInt32(v);
+                            oCmd.Parameters.AddWithValue("p" + i, v);
+                        }
+                        r = fWork(oCmd);
+                    }
+                    if (sSave != null) using (NpgsqlCommand c = new NpgsqlCommand("RELEASE SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery();
+                    return r;
+                }
+                catch
+                {
+                    if (sSave != null)
+                        try { using (NpgsqlCommand c = new NpgsqlCommand("ROLLBACK TO SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery(); } catch { }
+                    throw;
+                }
+            }
+        }
+
+        /// <summary>Runs a SELECT; column names come back in upper case.</summary>
+        internal static DataTable Query(this Tools oTools, string sSql, params object[] args)
+        {
+            oTools = Default(oTools);
+            return Run(oTools, sSql, args, delegate (NpgsqlCommand oCmd)
+            {
+                DataTable dt = new DataTable("Table");
+                using (NpgsqlDataAdapter oAd = new NpgsqlDataAdapter(oCmd))
+                    oAd.Fill(dt);
+                foreach (DataColumn c in dt.Columns) c.ColumnName = c.ColumnName.ToUpperInvariant();
+                foreach (DataColumn c in dt.Columns) c.ReadOnly = false;
+                return dt;
+            });
+        }
+
+        /// <summary>Runs a SELECT into a new DataSet holding one table.</summary>
+        internal static DataSet QuerySet(this Tools oTools, string sSql, params object[] args)
+        {
+            DataSet ds = new DataSet();
+            ds.Tables.Add(Query(oTools, sSql, args));
+            return ds;
+        }
+
+        /// <summary>Runs a statement and returns the rows affected.</summary>
+        internal static int Exec(this Tools oTools, string sSql, params object[] args)
+        {
+            oTools = Default(oTools);
+            return Run(oTools, sSql, args, delegate (NpgsqlCommand oCmd) { return oCmd.ExecuteNonQuery(); });
+        }
+
+        /// <summary>First column of the first row, or null.</summary>
+        internal static object Scalar(this Tools oTools, string sSql, params object[] args)
+        {
+            oTools = Default(oTools);
+            return Run(oTools, sSql, args, delegate (NpgsqlCommand oCmd)
+            {
+                object o = oCmd.ExecuteScalar();
+                return o == DBNull.Value ? null : o;
+            });
+        }
+
+        internal static int ScalarInt(this Tools oTools, string sSql, params object[] args)
+        {
+            object o = Scalar(oTools, sSql, args);
+            return o == null ? 0 : Convert.ToInt32(o);
+        }
+
+        /// <summary>Takes the next value of a SYS_COUNTERS column and moves the counter on.</summary>
+        internal static int NextId(this Tools oTools, string sCounter)
+        {
+            oTools = Default(oTools);
+            object o = Scalar(oTools, "UPDATE SYS_COUNTERS SET " + sCounter + " = COALESCE(" + sCounter + ",1) + 1 RETURNING " + sCounter + " - 1");
+            if (o == null)
+            {
+                Exec(oTools, "INSERT INTO SYS_COUNTERS (" + sCounter + ") VALUES (2)");
+                return 1;
+            }
+            return Convert.ToInt32(o);
+        }
+
+        /// <summary>Column names of a table, upper case.</summary>
+        internal static List<string> Columns(this Tools oTools, string sTable)
+        {
+            lock (mColumns)
+            {
+                List<string> l;
+                if (mColumns.TryGetValue(sTable, out l)) return l;
+                DataTable dt = Query(oTools, "SELECT column_name FROM information_schema.columns WHERE lower(table_name) = lower(@p0) AND table_schema = current_schema() ORDER BY ordinal_position", sTable);
+                l = new List<string>();
+                foreach (DataRow r in dt.Rows) l.Add(r[0].ToString().ToUpperInvariant());
+                mColumns[sTable] = l;
+                return l;
+            }
+        }
+
+        private static object Value(DataRow dr, string sCol)
+        {
+            if (dr == null || !dr.Table.Columns.Contains(sCol)) return null;
+            object v = dr[sCol];
+            if (v == DBNull.Value) return null;
+            if (v is string && ((string)v).Length == 0 && dr.Table.Columns[sCol].DataType != typeof(string)) return null;
+            return v;
+        }
+
+        /// <summary>Inserts the values of a DataRow into the columns the table has; oSet overrides or adds values.</summary>
+        internal static int InsertRow(this Tools oTools, string sTable, DataRow dr, IDictionary<string, object> oSet)
+        {
+            List<string> lCols = Columns(oTools, sTable);
+            List<string> lNames = new List<string>();
+            List<object> lVals = new List<object>();
+            foreach (string c in lCols)
+            {
+                object v = null; bool bHas = false;
+                if (oSet != null && oSet.ContainsKey(c)) { v = oSet[c]; bHas = true; }
+                else if (dr != null && dr.Table.Columns.Contains(c)) { v = Value(dr, c); bHas = v != null; }
+                if (!bHas) continue;
+                lNames.Add(c); lVals.Add(v);
+            }
+            string[] sP = new string[lNames.Count];
+            for (int i = 0; i < sP.Length; i++) sP[i] = "@p" + i;
+            return Exec(oTools, "INSERT INTO " + sTable + " (" + string.Join(",", lNames.ToArray()) + ") VALUES (" + string.Join(",", sP) + ")", lVals.ToArray());
+        }
+
+        /// <summary>Updates the columns the table has from a DataRow (keys excluded), for the row(s) where sKey = oKey.</summary>
+        internal static int UpdateRow(this Tools oTools, string sTable, DataRow dr, IDictionary<string, object> oSet, string sKey, object oKey)
+        {
+            List<string> lCols = Columns(oTools, sTable);
+            List<string> lSets = new List<string>();
+            List<object> lVals = new List<object>();
+            foreach (string c in lCols)
+            {
+                if (string.Equals(c, sKey, StringComparison.OrdinalIgnoreCase)) continue;
+                object v;
+                if (oSet != null && oSet.ContainsKey(c)) v = oSet[c];
+                else if (dr != null && dr.Table.Columns.Contains(c)) v = Value(dr, c);
+                else continue;
+                lSets.Add(c + " = @p" + lVals.Count); lVals.Add(v);
+            }
+            if (lSets.Count == 0) return 0;
+            lVals.Add(oKey);
+            return Exec(oTools, "UPDATE " + sTable + " SET " + string.Join(", ", lSets.ToArray()) + " WHERE " + sKey + " = @p" + (lVals.Count - 1), lVals.ToArray());
+        }
+
+        /// <summary>Runs fn inside one transaction unless the session already has one open.</summary>
+        internal static void InTransaction(this Tools oTools, Action fn)
+        {
+            oTools = Default(oTools);
+            string sErr = string.Empty;
+            bool bOwn = !TransactionOpen;
+            if (bOwn && oTools.DBTransaction("B", ref sErr) != 1) throw new Exception(sErr);
+            try
+            {
+                fn();
+                if (bOwn && oTools.DBTransaction("C", ref sErr) != 1) throw new Exception(sErr);
+            }
+            catch
+            {
+                if (bOwn) { string s = string.Empty; oTools.DBTransaction("R", ref s); }
+                throw;
+            }
+        }
+
+        internal static int ToInt(object o)
+        {
+            if (o == null || o == DBNull.Value) return 0;
+            int i; double d;
+            if (int.TryParse(o.ToString(), out i)) return i;
+            if (double.TryParse(o.ToString(), out d)) return (int)d;
+            return 0;
+        }
+
+        internal static string Login(Tools oTools)
+        {
+            oTools = Default(oTools);
+            return oTools == null || oTools.LoginName == null ? string.Empty : oTools.LoginName.ToString();
+        }
+
+        internal static void Log(Tools oTools, Exception ex, string sWhere)
+        {
+            try { Default(oTools).ErrorLog(ex.ToString(), ex.Message, "", sWhere, "Platform"); } catch { }
+        }
+    }
+}

@@ -1,0 +1,71 @@
+// Stand-in for the product's Shared.Enumerators enumerations (every spelling the BOM code uses is its own member).
+namespace Shared
+{
+    public class Enumerators
+    {
+        public enum BOM_Actions
+        {
+            Create = 1, Modify = 2, Validate = 3, VALIDATE = 4, ValidateAll = 5, Completed = 6, Accept = 7, AcceptMajor = 8,
+            Release = 9, ReleaseMajor = 10, Released = 11, RELEASEDALL = 12, RELEASE_ALL = 13, Revise = 14, REVISIONUP = 15,
+            Revoke = 16, Send = 17, Workflow = 18
+        }
+
+        /// <summary>BOM_HDR.BOM_STATUS: INWORK 0, APPROVED (completed) 1, RELEASED 2. Names whose text is read
+        /// (APPROVED, NEW_BOM, OPEN) have values of their own.</summary>
+        public enum BOM_Status
+        {
+            INWORK = 0, APPROVED = 1, RELEASED = 2, Archived = 3, OPEN = 4, NEW_BOM = 5,
+            WIP = 10, Work_In_Progress = 11, UnderConstruction = 12, Draft = 13, Approved = 14, KIV = 15, Released = 16
+        }
+
+        /// <summary>PART_MASTER.PART_STATUS: 0 work in progress, 1 approved, 2 released, 3 obsoleted.</summary>
+        public enum Part_Status
+        {
+            Locked = 0, RELEASED = 2, Release = 2, OBSOLETED = 3, PartObsolete = 3, CANCELLED = 5, DEPRECATED = 6, REVISED = 7
+        }
+
+        public enum Objects { Part = 2, PartMaster = 2, BOM = 8, BomItems = 10, ITEM = 10, Item = 10, ItemValues = 11, Project = 12 }
+        public enum Part_Obj_Relation { Attachment = 0, OBJ_FILE_RELATION = 0, LINK = 1, REF = 2, REFER = 2, Reference = 2 }
+
+        public class Mail
+        {
+            public enum ExternalMailList
+            {
+                NONE = 0, None = 0, BOM_Create = 1, BOM_Modify = 2, BOM_COMPLETED = 3, BOM_Release = 4, BOM_RELEASED = 4, BOM_REVISED = 5
+            }
+        }
+
+        public enum CanChangePlant { NO = 0, No = 0, Yes = 1 }
+        public enum FormID { BOMExplorer = 1, BOMeXCELLINKS = 2, EXCELBOM = 3 }
+        public enum Part_Actions { RELEASE = 1, PART_RELEASE = 2 }
+        public enum BOM_WorkFlow_Purp { INTR = 0, REL = 1 }
+        public enum Part_Security { IncompleteBOM = 1 }
+        public enum Design_Driven_Part { YES = 1 }
+        public enum LevelSecurity { VariableItem = 1 }
+        public enum ObjectType { BOM = 8 }
+        public enum ViewDomain { Bom = 1 }
+        public enum Workflow_Obj_Type { DOC = 0 }
+        public enum Document_Status { WIP = 0 }
+        public enum Boolean { False = 0, True = 1 }
+        public enum Applications { SolidEdge = 1 }
+        public enum Implementation_Types { OBJECT_CHANGE = 1 }
+        public enum ObjectStatus { UnderWork = 0 }
+        public enum NUClusProcesses { Approve = 1 }
+        public enum Notification { ReleaseEffectivity = 1 }
+        public enum CustFormMode { Release = 1 }
+        public enum BOM_DISPLAY_TABS { PROPERTIES = 1 }
+        public enum ModuleObjects { BOM = 8 }
+
+        public class PersonalFolder
+        {
+            public enum VaultObjectTypes { BOM = 8 }
+        }
+
+        public enum FolderType { Resource = 1 }
+        public enum PartSearchCriteria { PartList = 1 }
+        public enum SearchIds { Shape = 1, Vendor = 2 }
+        public enum SearchSelection { Single = 0, MultiSelect = 1 }
+        public enum ObjectSharingStatus { Private = 0, SharedAll = 1 }
+        public enum ReturnCodes { Success = 1, UnknownError = -1 }
+    }
+}
