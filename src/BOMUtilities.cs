@@ -6,6 +6,7 @@ using System.IO;
 using System.Data;
 using System.Data.SqlClient;
 using WSecurity;
+using Tools = Shared.Tools;
 using Utilities;
 using Shared;
 using WBizLogics;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Shared;
-using Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators;
 using WSecurity;
 using WMsg;
 using WBizLogics;

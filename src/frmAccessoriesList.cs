@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using WSecurity;
+using Tools = Shared.Tools;
 using WMsg;
 using Shared;
 using WBizLogics;

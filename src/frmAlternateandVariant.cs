@@ -3,6 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using WMsg;
 using WSecurity;
+using Tools = Shared.Tools;
 using Shared;
 using WBizLogics;
 using System.ComponentModel;

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Resources;
 using Shared;
 using WSecurity;
+using Tools = Shared.Tools;
 using Utilities;
 using WBizLogics;
 using WMstLogics;

@@ -591,8 +591,10 @@ namespace BOM
 
                 if (bSelected)
                 {
-                    // The root row (the BOM itself) has no BOM_ID; a sub-assembly has a CHILD_BOM_ID.
-                    bRoot = xtlBOM.Selection[0]["BOM_ID"].ToString() == string.Empty;
+                    // The root row (the BOM itself) has no parent BOM (BOM_ID empty or 0) and item 0;
+                    // a sub-assembly has a CHILD_BOM_ID.
+                    string sParentBOM = xtlBOM.Selection[0]["BOM_ID"].ToString();
+                    bRoot = sParentBOM == string.Empty || sParentBOM == "0" || xtlBOM.Selection[0]["ITEM_ID"].ToString() == "0";
                     bHasChildBOM = xtlBOM.Selection[0]["CHILD_BOM_ID"].ToString() != string.Empty;
                     if (xtlBOM.Selection[0]["BOM_STATUS"].ToString() != string.Empty)
                         int.TryParse(xtlBOM.Selection[0]["BOM_STATUS"].ToString(), out iSelStatus);

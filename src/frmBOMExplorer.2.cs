@@ -6,7 +6,7 @@ using System.Linq;
 using System.IO;
 
 using Shared;
-using Shared.NucleusEnumerators;
+using static Shared.NucleusEnumerators;
 using WBizLogics;
 using WSecurity;
 using Workflow;

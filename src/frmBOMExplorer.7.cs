@@ -630,7 +630,7 @@ namespace BOM
             int iPartIsDesignDriven = -1;
             string sGenealogyString = string.Empty;
             string sMsg = string.Empty;
-            PartMaster.PartTools oPartTools = new PartTools(ref this.oTools);
+            PartMaster.PartTools oPartTools = new PartMaster.PartTools(ref this.oTools);
             DataSet oDsAddedDocs = new DataSet();
             DataSet oDsRevErrors = new DataSet();
             int iDocGen = 0;
@@ -857,7 +857,7 @@ namespace BOM
             int iPartIsDesignDriven = -1;
             string sGenealogyString = string.Empty;
             string sMsg = string.Empty;
-            PartMaster.PartTools oPartTools = new PartTools(ref this.oTools);
+            PartMaster.PartTools oPartTools = new PartMaster.PartTools(ref this.oTools);
             DataSet oDsAddedDocs = new DataSet();
             int iDocGen = 0;
             DataSet oDsPartInfo = new DataSet();

@@ -11,6 +11,7 @@ using Shared;
 using WBizLogics;
 using Utilities;
 using Document;
+using DocumentTools = Document.DocumentTools;
 using Workflow;
 
 using DevExpress.XtraEditors.Repository;

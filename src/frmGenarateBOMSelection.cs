@@ -8,6 +8,7 @@ namespace BOM
 	using WBizLogics;
 	using Shared;
 	using WSecurity;
+	using Tools = Shared.Tools;
 	using DevExpress.XtraPrinting;
 	using CustomProperties;
 	using WMstLogics;

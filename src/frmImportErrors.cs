@@ -7,6 +7,7 @@ using System.Drawing;
 
 using Shared;
 using WSecurity;
+using Tools = Shared.Tools;
 
 namespace BOM
 {

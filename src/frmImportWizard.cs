@@ -13,6 +13,7 @@ namespace BOM
     using System.IO;
     using Shared;
     using WSecurity;
+    using Tools = Shared.Tools;
     using System.Globalization;
     using ReturnCode = WBizLogics.CEnum.ReturnCodes;
 

@@ -21,6 +21,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using WSecurity;
+using Tools = Shared.Tools;
 
 namespace BOM
 {

@@ -90,11 +90,17 @@ namespace DevExpress.XtraEditors
                 EditorButton oDef = oButtons.Buttons[i];
                 if (!oDef.Visible || oDef.Kind == ButtonPredefines.Combo || oDef.Kind == ButtonPredefines.DropDown || oDef.Kind == ButtonPredefines.SpinUp || oDef.Kind == ButtonPredefines.SpinDown) continue;
                 if (this is ComboBoxEdit || this is DateEdit || this is SpinEdit) continue;
-                var oBtn = new Button { Text = oDef.DisplayText, Width = oDef.Width > 0 ? oDef.Width : 22, Dock = DockStyle.Right, Enabled = oDef.Enabled, Image = oDef.Image, TabStop = false };
+                var oBtn = new EditorButtonControl { Text = oDef.DisplayText, Width = oDef.Width > 0 ? oDef.Width : 22, Dock = DockStyle.Right, Enabled = oDef.Enabled, Image = oDef.Image, TabStop = false };
                 oBtn.Click += (s, e) => oButtons.RaiseButtonClick(this, new ButtonPressedEventArgs(oDef));
                 Controls.Add(oBtn);
             }
         }
+    }
+
+    // A button that does not take the focus, so pressing it keeps the in-place editor open.
+    internal class EditorButtonControl : Button
+    {
+        public EditorButtonControl() { SetStyle(ControlStyles.Selectable, false); }
     }
 
     public class ComboBoxEdit : ButtonEdit
@@ -184,8 +190,12 @@ namespace DevExpress.XtraEditors
             var oPicker = (DateTimePicker)Inner;
             var oDate = item as RepositoryItemDateEdit;
             if (oDate != null && !string.IsNullOrEmpty(oDate.DisplayFormat.FormatString)) { oPicker.Format = DateTimePickerFormat.Custom; oPicker.CustomFormat = oDate.DisplayFormat.FormatString; }
-            if (oDate != null && oDate.MinValue is DateTime) oPicker.MinDate = (DateTime)oDate.MinValue;
-            if (oDate != null && oDate.MaxValue is DateTime) oPicker.MaxDate = (DateTime)oDate.MaxValue;
+            try
+            {
+                if (oDate != null && oDate.MinValue is DateTime && (DateTime)oDate.MinValue > DateTimePicker.MinimumDateTime) oPicker.MinDate = (DateTime)oDate.MinValue;
+                if (oDate != null && oDate.MaxValue is DateTime && (DateTime)oDate.MaxValue < DateTimePicker.MaximumDateTime) oPicker.MaxDate = (DateTime)oDate.MaxValue;
+            }
+            catch (ArgumentException) { }
             oPicker.Enabled = !item.ReadOnly;
             oPicker.ValueChanged += (s, e) => { if (!bLoading) Modified = true; };
         }
@@ -195,7 +205,12 @@ namespace DevExpress.XtraEditors
         public override object EditValue
         {
             get { return ((DateTimePicker)Inner).Value; }
-            set { DateTime d; if (value is DateTime) ((DateTimePicker)Inner).Value = (DateTime)value; else if (!Val.IsNull(value) && DateTime.TryParse(value.ToString(), out d)) ((DateTimePicker)Inner).Value = d; }
+            set
+            {
+                var oPicker = (DateTimePicker)Inner; DateTime d;
+                if (value is DateTime) d = (DateTime)value; else if (Val.IsNull(value) || !DateTime.TryParse(value.ToString(), out d)) return;
+                if (d >= oPicker.MinDate && d <= oPicker.MaxDate) oPicker.Value = d;
+            }
         }
     }
 
@@ -239,7 +254,11 @@ namespace DevExpress.XtraEditors
         readonly Func<int, int, object, bool> fCommit;
         bool bClosing;
 
-        public InPlaceEditor(DataGridView grid, Func<int, int, object, bool> commit) { oGrid = grid; fCommit = commit; }
+        public InPlaceEditor(DataGridView grid, Func<int, int, object, bool> commit)
+        {
+            oGrid = grid; fCommit = commit;
+            oGrid.GotFocus += (s, e) => { if (Editor != null && !Editor.ContainsFocus) Close(true); };
+        }
 
         public BaseEdit Open(int iRow, int iCol, RepositoryItem oItem, object oValue)
         {
@@ -252,7 +271,7 @@ namespace DevExpress.XtraEditors
             oGrid.Controls.Add(Editor);
             Editor.BringToFront();
             Editor.KeyDown += OnKey;
-            foreach (Control c in Editor.Controls) c.Leave += OnLeave;
+            foreach (Control c in Editor.Controls) { c.Leave += OnLeave; c.LostFocus += OnLostFocus; }
             Editor.FocusInner();
             return Editor;
         }
@@ -271,6 +290,17 @@ namespace DevExpress.XtraEditors
             Close(true);
         }
 
+        // Focus went elsewhere (Leave is not raised when the form is not active); an open list or a date popup keeps the editor.
+        void OnLostFocus(object sender, EventArgs e)
+        {
+            if (Editor == null || Editor is DateEdit || !oGrid.IsHandleCreated) return;
+            oGrid.BeginInvoke((Action)(() =>
+            {
+                var oCombo = Editor == null ? null : Editor.Inner as ComboBox;
+                if (Editor != null && !Editor.IsDisposed && !Editor.ContainsFocus && (oCombo == null || !oCombo.DroppedDown)) Close(true);
+            }));
+        }
+
         /// <summary>Writes the editor's value back if it changed; false if the value was refused.</summary>
         public bool Close(bool bPost)
         {
@@ -283,7 +313,8 @@ namespace DevExpress.XtraEditors
                 var oEd = Editor;
                 Editor = null;
                 oGrid.Controls.Remove(oEd);
-                oEd.Dispose();
+                // Disposed later: Close can run inside one of the editor's own event handlers.
+                if (oGrid.IsHandleCreated) oGrid.BeginInvoke((Action)oEd.Dispose); else oEd.Dispose();
             }
             finally { bClosing = false; }
             return bOk;
@@ -293,6 +324,20 @@ namespace DevExpress.XtraEditors
         {
             if (Editor == null) return;
             if (Editor.Modified && fCommit(Row, Column, Editor.EditValue)) Editor.Modified = false;
+        }
+    }
+
+    /// <summary>A DataGridView that remembers whether a mouse press landed on the row that was already current.</summary>
+    internal class EditGrid : DataGridView
+    {
+        public bool ClickOnCurrentRow;
+        public EditGrid() { DoubleBuffered = true; }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            HitTestInfo h = HitTest(e.X, e.Y);
+            ClickOnCurrentRow = CurrentCell != null && h.RowIndex >= 0 && h.RowIndex == CurrentCell.RowIndex;
+            base.OnMouseDown(e);
         }
     }
 

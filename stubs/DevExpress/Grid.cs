@@ -89,7 +89,7 @@ namespace DevExpress.XtraGrid
     public class GridControl : Control, ISupportInitialize
     {
         public const int InvalidRowHandle = -2147483648;
-        internal readonly DataGridView Grid;
+        internal readonly EditGrid Grid;
         internal readonly InPlaceEditor Editor;
         internal bool Initializing;
         BaseView oMainView;
@@ -101,7 +101,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            Grid = new DataGridView
+            Grid = new EditGrid
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, ReadOnly = true, AutoGenerateColumns = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 24, BackgroundColor = SystemColors.Window,
@@ -111,8 +111,10 @@ namespace DevExpress.XtraGrid
             Editor = new InPlaceEditor(Grid, (r, c, v) => View == null || View.CommitCell(r, c, v));
             Grid.CellFormatting += (s, e) => { if (View != null) View.FormatCell(e); };
             Grid.CellClick += (s, e) => { if (View != null) View.CellClicked(e.RowIndex, e.ColumnIndex); };
+            Grid.CellPainting += (s, e) => { if (View != null) View.PaintCell(e); };
             Grid.CurrentCellChanged += (s, e) => { if (View != null) View.CurrentChanged(); };
             Grid.Scroll += (s, e) => Editor.Close(true);
+            Grid.HandleCreated += (s, e) => { if (View != null) View.BuildColumns(); };
             Grid.ColumnWidthChanged += (s, e) => Editor.Close(true);
             Grid.DataError += (s, e) => e.ThrowException = false;
             Grid.KeyDown += (s, e) => { if (View != null) View.GridKey(e, true); if (!e.Handled) OnKeyDown(e); };
@@ -160,7 +162,8 @@ namespace DevExpress.XtraGrid
             set { oToolTip = value; if (value != null) value.Attach(this, Grid); }
         }
 
-        public void RefreshDataSource() { if (View != null) View.Bind(); }
+        public void RefreshDataSource() { if (View != null) View.Bind(true); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); Grid.Focus(); }
         public BaseView GetViewAt(Point pt) { return ClientRectangle.Contains(pt) ? oMainView : null; }
         public void ExportToXls(string sPath) { if (View != null) View.Export(sPath, "xls", false); }
         public void BeginInit() { Initializing = true; }
@@ -223,7 +226,7 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible
         {
             get { return iVisibleIndex >= 0; }
-            set { if (value == Visible) { VisibilitySet = true; return; } VisibleIndex = value ? (View == null ? 0 : View.Columns.Max(c => c.VisibleIndex) + 1) : -1; }
+            set { if (value == Visible) { VisibilitySet = true; return; } VisibleIndex = value ? (View == null ? 0 : View.Columns.Select(c => c.VisibleIndex).DefaultIfEmpty(-1).Max() + 1) : -1; }
         }
 
         public int VisibleIndex
@@ -327,6 +330,7 @@ namespace DevExpress.XtraGrid.Views.Base
         readonly GridColumnCollection oColumns;
         internal DataView Data;
         DataView oSource;
+        string sSourceSort;
         int iFocused = GridControl.InvalidRowHandle;
         bool bSyncing, bLayoutDirty;
         GridColumn oFocusedColumn;
@@ -335,7 +339,16 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumnCollection Columns { get { return oColumns; } }
         public event FocusedRowChangedEventHandler FocusedRowChanged;
-        DataGridView G { get { return IsShown ? GridControl.Grid : null; } }
+        DataGridView G
+        {
+            get
+            {
+                if (!IsShown) return null;
+                var g = GridControl.Grid;
+                if (g.MultiSelect != MultiSelectOn) g.MultiSelect = MultiSelectOn;
+                return g;
+            }
+        }
         internal virtual bool MultiSelectOn { get { return false; } }
         internal virtual bool EditableOn { get { return true; } }
 
@@ -424,15 +437,24 @@ namespace DevExpress.XtraGrid.Views.Base
             return null;
         }
 
-        internal virtual string GroupSort() { return null; }
+        internal virtual string GroupSort(DataTable t) { return null; }
 
         /// <summary>Rebinds to the grid control's DataSource.</summary>
-        internal void Bind()
+        internal void Bind(bool bRefresh = false)
         {
             var oGrid = IsShown ? GridControl : null;
             if (oGrid == null || oGrid.Initializing) return;
             oGrid.Editor.Close(false);
             DataView oNew = ToView(oGrid.DataSource);
+            if (bRefresh && Data != null && oNew == oSource)
+            {
+                // Same source: keep the private view, its sort and the focused row.
+                Data.RowFilter = oSource.RowFilter;
+                BuildColumns();
+                G.Refresh();
+                SetFocused(RowCount == 0 ? GridControl.InvalidRowHandle : iFocused < 0 ? 0 : Math.Min(iFocused, RowCount - 1));
+                return;
+            }
             if (oSource != oNew)
             {
                 if (oSource != null) oSource.ListChanged -= SourceChanged;
@@ -440,7 +462,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (oSource != null) oSource.ListChanged += SourceChanged;
             }
             int iOld = FocusedRowHandle;
-            Data = oSource == null ? null : new DataView(oSource.Table, oSource.RowFilter, GroupSort() ?? oSource.Sort, oSource.RowStateFilter);
+            sSourceSort = oSource == null ? null : oSource.Sort;
+            Data = oSource == null ? null : new DataView(oSource.Table, oSource.RowFilter, GroupSort(oSource.Table) ?? oSource.Sort, oSource.RowStateFilter);
             if (Data != null && oColumns.Count == 0)
                 foreach (DataColumn dc in Data.Table.Columns) oColumns.AddRange(new[] { new GridColumn { FieldName = dc.ColumnName, Name = "col" + dc.ColumnName } });
             BuildColumns();
@@ -456,6 +479,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (e.ListChangedType != ListChangedType.Reset || Data == null || oSource == null) return;
             if (Data.RowFilter != oSource.RowFilter) Data.RowFilter = oSource.RowFilter;
+            if (sSourceSort != oSource.Sort) { sSourceSort = oSource.Sort; if (GroupSort(Data.Table) == null) Data.Sort = oSource.Sort; }
         }
 
         internal virtual List<GridColumn> VisibleColumns()
@@ -467,9 +491,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal void LayoutChanged()
         {
-            if (bLayoutDirty || G == null) return;
+            if (G == null) return;
+            bool bScheduled = bLayoutDirty;
             bLayoutDirty = true;
-            if (G.IsHandleCreated) G.BeginInvoke((Action)(() => { if (bLayoutDirty) BuildColumns(); }));
+            if (!bScheduled && G.IsHandleCreated) G.BeginInvoke((Action)(() => { if (bLayoutDirty && G != null && !G.IsDisposed) BuildColumns(); }));
         }
 
         internal void BuildColumns()
@@ -480,7 +505,7 @@ namespace DevExpress.XtraGrid.Views.Base
             g.MultiSelect = MultiSelectOn;
             var oList = VisibleColumns();
             bool bSame = g.Columns.Count == oList.Count;
-            for (int i = 0; bSame && i < oList.Count; i++) bSame = g.Columns[i].Tag == oList[i] && g.Columns[i].HeaderText == HeaderText(oList[i]) && (g.Columns[i] is DataGridViewCheckBoxColumn) == (oList[i].ColumnEdit is RepositoryItemCheckEdit);
+            for (int i = 0; bSame && i < oList.Count; i++) bSame = g.Columns[i].Tag == oList[i] && g.Columns[i].HeaderText == HeaderText(oList[i]);
             if (!bSame)
             {
                 bSyncing = true;
@@ -489,7 +514,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     g.Columns.Clear();
                     foreach (GridColumn c in oList)
                     {
-                        DataGridViewColumn d = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                        DataGridViewColumn d = new DataGridViewTextBoxColumn();
                         d.DataPropertyName = Data != null && Data.Table.Columns.Contains(c.FieldName) ? c.FieldName : "";
                         d.HeaderText = HeaderText(c);
                         d.Name = string.IsNullOrEmpty(c.Name) ? c.FieldName : c.Name;
@@ -502,6 +527,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 finally { bSyncing = false; }
             }
             g.AutoSizeColumnsMode = AutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            g.RowHeadersVisible = IndicatorOn;
             foreach (DataGridViewColumn d in g.Columns)
             {
                 var c = (GridColumn)d.Tag;
@@ -511,6 +537,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual bool AutoWidth { get { return false; } }
+        internal virtual bool IndicatorOn { get { return true; } }
 
         public override void RefreshData()
         {
@@ -538,14 +565,24 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c == null) return;
             object v = GetRowCellValue(e.RowIndex, c);
             RepositoryItem oItem = CellItem(e.RowIndex, c);
-            if (G.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
-            {
-                var oCheck = oItem as RepositoryItemCheckEdit;
-                e.Value = oCheck != null ? oCheck.IsChecked(v) : (object)(v is bool && (bool)v);
-            }
-            else e.Value = CellText(e.RowIndex, c);
+            e.Value = oItem is RepositoryItemCheckEdit ? "" : CellText(e.RowIndex, c);
             e.FormattingApplied = true;
             StyleCell(e.RowIndex, c, v, e.CellStyle);
+        }
+
+        // Cells edited by a check editor are drawn as a check box showing ValueChecked.
+        internal void PaintCell(DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || G == null) return;
+            var c = G.Columns[e.ColumnIndex].Tag as GridColumn;
+            var oCheck = c == null ? null : CellItem(e.RowIndex, c) as RepositoryItemCheckEdit;
+            if (oCheck == null) return;
+            bool bSelected = (e.State & DataGridViewElementStates.Selected) != 0;
+            e.PaintBackground(e.ClipBounds, bSelected);
+            int iSize = Math.Min(13, e.CellBounds.Height - 4);
+            var r = new Rectangle(e.CellBounds.X + (e.CellBounds.Width - iSize) / 2, e.CellBounds.Y + (e.CellBounds.Height - iSize) / 2, iSize, iSize);
+            ControlPaint.DrawCheckBox(e.Graphics, r, oCheck.IsChecked(GetRowCellValue(e.RowIndex, c)) ? ButtonState.Checked | ButtonState.Flat : ButtonState.Normal | ButtonState.Flat);
+            e.Handled = true;
         }
 
         internal virtual void StyleCell(int iRow, GridColumn c, object v, DataGridViewCellStyle oStyle) { }
@@ -563,6 +600,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c == null) return;
             RepositoryItem oItem = CellItem(iRow, c);
             if (!CanEdit(iRow, c, oItem)) return;
+            if (!(oItem is RepositoryItemCheckEdit) && !GridControl.Grid.ClickOnCurrentRow) return;
             if (oItem == null) oItem = new RepositoryItemTextEdit();
             BaseEdit oEd = GridControl.Editor.Open(iRow, iCol, oItem, GetRowCellValue(iRow, c));
             if (oEd is CheckEdit) { if (!oItem.ReadOnly) ((CheckEdit)oEd).Toggle(); GridControl.Editor.Close(true); }
@@ -584,7 +622,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         internal virtual void GridKey(KeyEventArgs e, bool bDown)
         {
-            if (bDown && e.KeyCode == Keys.F2 && G.CurrentCell != null) { CellClicked(G.CurrentCell.RowIndex, G.CurrentCell.ColumnIndex); e.Handled = true; }
+            if (bDown && e.KeyCode == Keys.F2 && G.CurrentCell != null) { GridControl.Grid.ClickOnCurrentRow = true; CellClicked(G.CurrentCell.RowIndex, G.CurrentCell.ColumnIndex); e.Handled = true; }
         }
 
         internal virtual void GridMouseDown(MouseEventArgs e) { }
@@ -707,13 +745,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override bool MultiSelectOn { get { return oSelection.MultiSelect; } }
         internal override bool EditableOn { get { return oBehavior.Editable && !oBehavior.ReadOnly; } }
         internal override bool AutoWidth { get { return oView.ColumnAutoWidth; } }
+        internal override bool IndicatorOn { get { return oView.ShowIndicator; } }
 
         public object FocusedValue { get { return FocusedRowHandle >= 0 && FocusedColumn != null ? GetRowCellValue(FocusedRowHandle, FocusedColumn) : null; } }
 
         // Grouping is shown as sorting on the group and sort columns.
-        internal override string GroupSort()
+        internal override string GroupSort(DataTable t)
         {
-            var oParts = oSort.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None && Data != null && GridControl != null)
+            var oParts = oSort.Where(s => s.Column != null && s.SortOrder != ColumnSortOrder.None && t.Columns.Contains(s.Column.FieldName))
                 .Select(s => "[" + s.Column.FieldName + "]" + (s.SortOrder == ColumnSortOrder.Descending ? " DESC" : " ASC")).ToList();
             return oParts.Count == 0 ? null : string.Join(",", oParts);
         }

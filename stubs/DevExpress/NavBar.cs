@@ -142,14 +142,13 @@ namespace DevExpress.XtraNavBar
         public void EndInit() { bInit = false; Relayout(); }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); Relayout(); }
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); DoLayoutNow(); }
 
         internal void Relayout()
         {
-            if (bInit) return;
-            if (!IsHandleCreated) { DoLayoutNow(); return; }
-            if (bPending) return;
+            if (bInit || bPending || !IsHandleCreated) return;
             bPending = true;
-            BeginInvoke((Action)(() => { bPending = false; DoLayoutNow(); }));
+            BeginInvoke((Action)(() => { bPending = false; if (!IsDisposed) DoLayoutNow(); }));
         }
 
         void DoLayoutNow()

@@ -82,6 +82,7 @@ namespace DevExpress.XtraTreeList.Columns
         public void BestFit() { FitPending = true; Changed(); }
         internal void Changed() { if (Tree != null) Tree.LayoutChanged(); }
         internal void SortOrderSilently(SortOrder e) { eSort = e; }
+        internal void WidthSilently(int i) { iWidth = i; }
         public override string ToString() { return Caption; }
     }
 
@@ -309,7 +310,7 @@ namespace DevExpress.XtraTreeList
     public class TreeList : Control, ISupportInitialize
     {
         const int Indent = 4;
-        readonly DataGridView G;
+        readonly EditGrid G;
         readonly InPlaceEditor oEditor;
         readonly TreeListColumnCollection oColumns;
         readonly TreeListMultiSelection oSelection;
@@ -328,15 +329,15 @@ namespace DevExpress.XtraTreeList
         object oDataSource;
         DataView oView;
         string sKeyField = "ID", sParentField = "ParentID";
-        bool bInit, bDataDirty, bViewDirty, bLayoutDirty = true, bScheduled, bBuilding, bSync, bWasCurrent;
-        int iNextId;
+        bool bAnyRootChildren, bInit, bDataDirty, bViewDirty, bLayoutDirty = true, bScheduled, bBuilding, bSync, bWasCurrent;
+        int iNextId, iGlyphCol;
 
         public TreeList()
         {
             oRoot = new TreeListNodes(this, null);
             oColumns = new TreeListColumnCollection(this);
             oSelection = new TreeListMultiSelection(this);
-            G = new DataGridView
+            G = new EditGrid
             {
                 Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, ReadOnly = true, AllowUserToResizeRows = false,
                 SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersWidth = 20, BackgroundColor = SystemColors.Window
@@ -350,6 +351,7 @@ namespace DevExpress.XtraTreeList
             G.SelectionChanged += (s, e) => SyncFromGrid();
             G.Scroll += (s, e) => oEditor.Close(true);
             G.ColumnHeaderMouseClick += GridHeaderClick;
+            G.ColumnWidthChanged += (s, e) => { if (!bSync && e.Column.Tag is TreeListColumn) ((TreeListColumn)e.Column.Tag).WidthSilently(e.Column.Width); };
             G.DataError += (s, e) => e.ThrowException = false;
             G.KeyDown += GridKeyDown;
             G.KeyUp += (s, e) => OnKeyUp(e);
@@ -450,10 +452,11 @@ namespace DevExpress.XtraTreeList
         {
             if (bScheduled || !IsHandleCreated) return;
             bScheduled = true;
-            BeginInvoke((Action)(() => { bScheduled = false; EnsureData(); EnsureView(); }));
+            BeginInvoke((Action)(() => { bScheduled = false; if (!IsDisposed) { EnsureData(); EnsureView(); } }));
         }
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); bViewDirty = true; Schedule(); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); G.Focus(); }
 
         internal void EnsureData() { if (bDataDirty && !bBuilding) Build(false); }
 
@@ -687,7 +690,7 @@ namespace DevExpress.XtraTreeList
             Schedule();
         }
 
-        public void ClearSorting() { foreach (var c in oColumns) c.SortOrderSilently(SortOrder.None); }
+        public void ClearSorting() { foreach (var c in oColumns) c.SortOrderSilently(SortOrder.None); MarkData(); }
 
         void SortNodes(TreeListNodes oNodes)
         {
@@ -832,6 +835,7 @@ namespace DevExpress.XtraTreeList
             bSync = true;
             try
             {
+                G.MultiSelect = oOptSelection.MultiSelect;
                 int i = oFocused == null ? -1 : oShown.IndexOf(oFocused);
                 if (i >= 0 && G.Columns.Count > 0)
                 {
@@ -875,6 +879,8 @@ namespace DevExpress.XtraTreeList
                         G.Columns.Add(d);
                     }
                 }
+                // The tree lines go into the first text column.
+                iGlyphCol = G.Columns.Cast<DataGridViewColumn>().Where(d => !(d is DataGridViewCheckBoxColumn)).Select(d => d.Index).DefaultIfEmpty(-1).First();
                 G.MultiSelect = oOptSelection.MultiSelect;
                 G.ColumnHeadersVisible = oOptView.ShowColumns;
                 G.RowHeadersVisible = oOptView.ShowIndicator;
@@ -882,6 +888,7 @@ namespace DevExpress.XtraTreeList
                 G.Rows.Clear();
                 oShown = new List<TreeListNode>();
                 AddShown(oRoot);
+                bAnyRootChildren = oRoot.List.Any(x => x.HasChildren);
                 if (G.Columns.Count > 0 && oShown.Count > 0)
                 {
                     G.Rows.Add(oShown.Count);
@@ -917,7 +924,7 @@ namespace DevExpress.XtraTreeList
                     var c = (TreeListColumn)G.Columns[i].Tag;
                     object v;
                     if (G.Columns[i] is DataGridViewCheckBoxColumn) v = ((RepositoryItemCheckEdit)c.ColumnEdit).IsChecked(GetNodeValue(n, c));
-                    else v = (i == 0 ? Prefix(n) : "") + DisplayText(n, c);
+                    else v = (i == iGlyphCol ? Prefix(n) : "") + DisplayText(n, c);
                     G.Rows[iRow].Cells[i].Value = v;
                 }
             }
@@ -928,7 +935,7 @@ namespace DevExpress.XtraTreeList
         string Prefix(TreeListNode n)
         {
             int iLevel = n.Level + (oOptView.ShowRoot ? 1 : 0);
-            string sGlyph = n.HasChildren && oOptView.ShowButtons ? (IsExpanded(n) ? "[-] " : "[+] ") : (iLevel > 0 || oRoot.List.Any(x => x.HasChildren) ? "    " : "");
+            string sGlyph = n.HasChildren && oOptView.ShowButtons ? (IsExpanded(n) ? "[-] " : "[+] ") : (iLevel > 0 || bAnyRootChildren ? "    " : "");
             return new string(' ', Math.Max(0, iLevel - 1) * Indent) + sGlyph;
         }
 
@@ -953,12 +960,11 @@ namespace DevExpress.XtraTreeList
 
         void GridCellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
         {
-            bWasCurrent = false;
+            bWasCurrent = G.ClickOnCurrentRow;
             if (e.RowIndex < 0 || e.RowIndex >= oShown.Count) return;
             var n = oShown[e.RowIndex];
-            bWasCurrent = n == oFocused;
             if (e.Button == MouseButtons.Right && !SelectedList.Contains(n)) SetFocus(n, true);
-            if (e.Button == MouseButtons.Left && e.ColumnIndex == 0 && n.HasChildren && oOptView.ShowButtons)
+            if (e.Button == MouseButtons.Left && e.ColumnIndex == iGlyphCol && n.HasChildren && oOptView.ShowButtons)
             {
                 int iGlyphEnd = TextRenderer.MeasureText(Prefix(n), G.Font).Width + 4;
                 if (e.X <= iGlyphEnd && e.X >= iGlyphEnd - TextRenderer.MeasureText("[+] ", G.Font).Width - 6) { bWasCurrent = false; SetExpanded(n, !IsExpanded(n)); EnsureView(); }

@@ -231,3 +231,41 @@ namespace Document
         }
     }
 }
+
+namespace Document
+{
+    /// <summary>Replaces the files of several documents: for each listed document the user picks the new file.</summary>
+    public class frmMultipleReplace : Form
+    {
+        private Tools oTools;
+        private List<int> mlDocIds;
+        private DataGridView grdDocs = UiKit.Grid(false);
+
+        public int miOperationStatus { get; private set; }
+
+        public frmMultipleReplace(ref Tools roTools, ref List<int> rlDocIds)
+        {
+            oTools = PlatformSql.Default(roTools);
+            mlDocIds = rlDocIds ?? new List<int>();
+            Button btnOK, btnCancel;
+            UiKit.Dialog(this, "Replace document files", 560, 340, out btnOK, out btnCancel);
+            btnOK.Text = "Replace...";
+            Controls.Add(grdDocs);
+            grdDocs.DataSource = Vault.Doc(oTools, "DI.IDOC_ID = ANY(@p0)", (object)mlDocIds.ToArray());
+            btnOK.Click += delegate
+            {
+                Tools t = oTools;
+                DocumentTools d = new DocumentTools(ref t);
+                int n = 0;
+                foreach (int i in mlDocIds)
+                {
+                    DataSet ds = null; string s = string.Empty;
+                    if (d.Replace_Doc(i, ref ds, ref s) == 1) n++;
+                    else if (s.Length > 0) MessageBox.Show(s, oTools.ApplicationName);
+                }
+                miOperationStatus = n == mlDocIds.Count ? 1 : 0;
+                DialogResult = DialogResult.OK;
+            };
+        }
+    }
+}

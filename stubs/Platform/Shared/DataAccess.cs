@@ -15,9 +15,16 @@ namespace Shared
         private static string sConnString;
         private static NpgsqlTransaction oTrans;
         private static int iSavepoint;
+        private static int iTransDepth;
 
         private static NpgsqlConnection Connection(string sConn)
         {
+            // outside a transaction a connection the server has dropped (e.g. the database was recreated) is replaced
+            if (oConn != null && oTrans == null && oConn.State == ConnectionState.Open)
+            {
+                try { using (NpgsqlCommand cmd = new NpgsqlCommand("SELECT 1", oConn)) cmd.ExecuteScalar(); }
+                catch (Exception) { try { oConn.Dispose(); } catch (Exception) { } oConn = null; }
+            }
             if (oConn != null && (oConn.State != ConnectionState.Open || (oTrans == null && sConn != sConnString)))
             {
                 try { oConn.Dispose(); } catch (Exception) { }
@@ -114,6 +121,20 @@ namespace Shared
             dt.AcceptChanges();
             return dt;
         }
+
+        /// <summary>For the other modules' logic: runs fWork with a command of sSql on the session connection, inside the
+        /// open DBTransaction if there is one (a failure then undoes only this command). Exceptions pass to the caller.</summary>
+        internal static T Run<T>(string sConn, string sSql, Func<NpgsqlCommand, T> fWork)
+        {
+            lock (oLock)
+            {
+                NpgsqlConnection c = Connection(sConn);
+                return Guarded(c, () => { using (NpgsqlCommand cmd = Command(c, sSql)) return fWork(cmd); });
+            }
+        }
+
+        /// <summary>True while a DBTransaction is open.</summary>
+        internal static bool InTransaction { get { return oTrans != null; } }
 
         public static int GetData(string sConn, string[] sPayloads, ref DataSet oDs, ref string sErr)
         {
@@ -221,16 +242,23 @@ namespace Shared
                     string m = (sMode ?? string.Empty).Trim().ToUpperInvariant();
                     if (m == "B")
                     {
+                        // nested begins are counted; the outermost commit ends the transaction
                         NpgsqlConnection c = Connection(sConn);
-                        if (oTrans != null) { sErr = "A transaction is already open."; return -1; }
-                        oTrans = c.BeginTransaction();
+                        if (oTrans == null)
+                        {
+                            oTrans = c.BeginTransaction();
+                            iTransDepth = 0;
+                        }
+                        iTransDepth++;
                         return 1;
                     }
                     if (m == "C" || m == "R")
                     {
                         if (oTrans == null) { sErr = "No transaction is open."; return -1; }
+                        if (m == "C" && iTransDepth > 1) { iTransDepth--; return 1; }
                         NpgsqlTransaction t = oTrans;
                         oTrans = null;
+                        iTransDepth = 0;
                         if (m == "C") t.Commit(); else t.Rollback();
                         return 1;
                     }

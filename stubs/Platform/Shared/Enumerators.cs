@@ -10,12 +10,14 @@ namespace Shared
             Revoke = 16, Send = 17, Workflow = 18
         }
 
-        /// <summary>BOM_HDR.BOM_STATUS: INWORK 0, APPROVED (completed) 1, RELEASED 2. Names whose text is read
-        /// (APPROVED, NEW_BOM, OPEN) have values of their own.</summary>
+        /// <summary>BOM_HDR.BOM_STATUS: 0 work in progress (INWORK, WIP, UnderConstruction, Work_In_Progress, Draft), 1 completed
+        /// (APPROVED), 2 released (RELEASED, Released), 3 archived. APPROVED, OPEN and NEW_BOM are read back by name
+        /// (ToString), so they have values of their own; Approved and KIV only stand for a status in code.</summary>
         public enum BOM_Status
         {
-            INWORK = 0, APPROVED = 1, RELEASED = 2, Archived = 3, OPEN = 4, NEW_BOM = 5,
-            WIP = 10, Work_In_Progress = 11, UnderConstruction = 12, Draft = 13, Approved = 14, KIV = 15, Released = 16
+            INWORK = 0, WIP = 0, UnderConstruction = 0, Work_In_Progress = 0, Draft = 0,
+            APPROVED = 1, RELEASED = 2, Released = 2, Archived = 3, OPEN = 4, NEW_BOM = 5,
+            Approved = 101, KIV = 102
         }
 
         /// <summary>PART_MASTER.PART_STATUS: 0 work in progress, 1 approved, 2 released, 3 obsoleted.</summary>
@@ -41,7 +43,16 @@ namespace Shared
         public enum BOM_WorkFlow_Purp { INTR = 0, REL = 1 }
         public enum Part_Security { IncompleteBOM = 1 }
         public enum Design_Driven_Part { YES = 1 }
-        public enum LevelSecurity { VariableItem = 1 }
+        /// <summary>Variable size properties of a BOM item: [i, 0] the BOM_DTL column, [i, 1] the name a shape formula uses.</summary>
+        public static class LevelSecurity
+        {
+            public static readonly object[,] VariableItem =
+            {
+                { "VAR_SIZE1", "SIZE1" }, { "VAR_SIZE2", "SIZE2" }, { "VAR_SIZE3", "SIZE3" },
+                { "VAR_SIZE4", "SIZE4" }, { "VAR_SIZE5", "SIZE5" }, { "VAR_SIZE6", "SIZE6" },
+                { "VAR_SIZE7", "SIZE7" }, { "VAR_SIZE8", "SIZE8" }, { "VAR_SIZE9", "SIZE9" }
+            };
+        }
         public enum ObjectType { BOM = 8 }
         public enum ViewDomain { Bom = 1 }
         public enum Workflow_Obj_Type { DOC = 0 }

@@ -24,13 +24,17 @@ namespace Shared
 
     public enum EntityTypes { Document = 0, Part = 2, BillofMaterial = 8 }
 
-    /// <summary>Result of CWEIManager.Initialise: compares with 1 or with CEnum.ReturnCodes.</summary>
-    public struct WEIResult
+    /// <summary>A return code that callers compare both with numbers (1, -1) and with CEnum.ReturnCodes
+    /// (CWEIManager.Initialise; usable by any method whose callers do both).</summary>
+    public struct ResultCode
     {
         private readonly int miValue;
-        public WEIResult(int iValue) { miValue = iValue; }
-        public static implicit operator int(WEIResult r) { return r.miValue; }
-        public static implicit operator WBizLogics.CEnum.ReturnCodes(WEIResult r) { return (WBizLogics.CEnum.ReturnCodes)r.miValue; }
+        public ResultCode(int iValue) { miValue = iValue; }
+        public static implicit operator int(ResultCode r) { return r.miValue; }
+        public static implicit operator WBizLogics.CEnum.ReturnCodes(ResultCode r) { return (WBizLogics.CEnum.ReturnCodes)r.miValue; }
+        public static implicit operator ResultCode(int i) { return new ResultCode(i); }
+        public static implicit operator ResultCode(WBizLogics.CEnum.ReturnCodes e) { return new ResultCode((int)e); }
+        public override string ToString() { return ((WBizLogics.CEnum.ReturnCodes)miValue).ToString(); }
     }
 
     /// <summary>Loads the extensions configured for a screen; this installation has none.</summary>
@@ -41,9 +45,9 @@ namespace Shared
         public CWEIManager(ref Tools oTools) { moTools = oTools; }
 
         /// <summary>No extension is installed: the form stays as it is and the call succeeds.</summary>
-        public WEIResult Initialise(string sAssembly, string sFormName, ref object oForm, ref string sErr)
+        public ResultCode Initialise(string sAssembly, string sFormName, ref object oForm, ref string sErr)
         {
-            return new WEIResult(1);
+            return new ResultCode(1);
         }
     }
 

@@ -176,9 +176,14 @@ namespace Utilities
             };
             btnOK.Click += delegate
             {
-                DataTable sel = UiKit.Selected(grdUsers);
+                DataTable sel = UiKit.Selected(grdUsers) ?? dt.Clone();
+                sel.Columns.Add("_W_SEARCH_RESULT_ID", typeof(string));
+                sel.Columns.Add("_W_SEARCH_RESULT_SEL", typeof(int));
+                int i = 1;
+                foreach (DataRow r in sel.Rows) { r["_W_SEARCH_RESULT_ID"] = (i++).ToString(); r["_W_SEARCH_RESULT_SEL"] = 1; }
+                sel.AcceptChanges();
                 PropoDsUsers = new DataSet();
-                PropoDsUsers.Tables.Add(sel ?? dt.Clone());
+                PropoDsUsers.Tables.Add(sel);
                 BOKButtonClicked = true;
                 DialogResult = DialogResult.OK;
             };
@@ -211,6 +216,31 @@ namespace Utilities
             Controls.Add(lblMessage);
             btnOK.Click += delegate { msResult = "OK"; base.DialogResult = System.Windows.Forms.DialogResult.OK; };
             btnCancel.Click += delegate { msResult = "CANCEL"; };
+        }
+    }
+}
+
+namespace Utilities
+{
+    /// <summary>Picks one row of a table; oSelected is the key column's value of the chosen row.</summary>
+    internal class frmHelpGridPick : System.Windows.Forms.Form
+    {
+        private System.Windows.Forms.DataGridView grd = UiKit.Grid(false);
+        internal object oSelected;
+
+        internal frmHelpGridPick(string sCaption, System.Data.DataTable dt, string sKey, object oDefault)
+        {
+            System.Windows.Forms.Button btnOK, btnCancel;
+            UiKit.Dialog(this, sCaption, 480, 320, out btnOK, out btnCancel);
+            Controls.Add(grd);
+            grd.DataSource = dt;
+            oSelected = oDefault;
+            btnOK.Click += delegate
+            {
+                System.Data.DataTable s = UiKit.Selected(grd);
+                if (s != null && s.Rows.Count > 0) oSelected = s.Rows[0][sKey];
+                DialogResult = System.Windows.Forms.DialogResult.OK;
+            };
         }
     }
 }

@@ -136,22 +136,22 @@ namespace Utilities
 
         public PartTools(ref Tools roTools) { oTools = roTools; }
 
-        /// <summary>Releases the part (PART_STATUS 2) with a comment; riStatus is the new status. 1 when done, -1 (EXCEPTION) on error.</summary>
-        public int ChangeStatusPart(int iPartId, ref int riStatus, Enumerators.Part_Actions eAction, ref string rsComment, ref string rsErr)
+        /// <summary>Releases the part (PART_STATUS 2) with a comment; riStatus is the new status. SUCCESS when done, NOT_OK when it cannot be released, EXCEPTION on error.</summary>
+        public WBizLogics.CEnum.ReturnCodes ChangeStatusPart(int iPartId, ref int riStatus, Enumerators.Part_Actions eAction, ref string rsComment, ref string rsErr)
         {
             try
             {
                 Tools t = PlatformSql.Default(oTools);
                 int iCur = t.ScalarInt("SELECT PART_STATUS FROM PART_MASTER WHERE PART_ID = @p0", iPartId);
-                if (iCur == (int)Enumerators.Part_Status.RELEASED) { rsErr = "The part is already released."; riStatus = iCur; return 0; }
-                if (iCur == (int)Enumerators.Part_Status.OBSOLETED) { rsErr = "An obsolete part cannot be released."; riStatus = iCur; return 0; }
+                if (iCur == (int)Enumerators.Part_Status.RELEASED) { rsErr = "The part is already released."; riStatus = iCur; return WBizLogics.CEnum.ReturnCodes.NOT_OK; }
+                if (iCur == (int)Enumerators.Part_Status.OBSOLETED) { rsErr = "An obsolete part cannot be released."; riStatus = iCur; return WBizLogics.CEnum.ReturnCodes.NOT_OK; }
                 t.Exec("UPDATE PART_MASTER SET PART_STATUS = @p1, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE PART_ID = @p0", iPartId, (int)Enumerators.Part_Status.RELEASED, PlatformSql.Login(t));
                 t.Exec("INSERT INTO PART_STATUS_HISTORY (PART_ID, OLD_STATUS, NEW_STATUS, COMMENTS, CHANGED_BY, CHANGED_ON) VALUES (@p0, @p1, @p2, @p3, @p4, now())",
                        iPartId, iCur, (int)Enumerators.Part_Status.RELEASED, rsComment ?? "", PlatformSql.Login(t));
                 riStatus = (int)Enumerators.Part_Status.RELEASED;
-                return 1;
+                return WBizLogics.CEnum.ReturnCodes.SUCCESS;
             }
-            catch (Exception ex) { rsErr = ex.Message; return -1; }
+            catch (Exception ex) { rsErr = ex.Message; return WBizLogics.CEnum.ReturnCodes.EXCEPTION; }
         }
     }
 

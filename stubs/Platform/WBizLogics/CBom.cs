@@ -462,7 +462,8 @@ namespace WBizLogics
 
         /// <summary>
         /// Changes the status of a BOM (and with the ...ALL actions of its child BOMs). Returns 1 when done, -1 on error.
-        /// Out values: the header after the change, and two texts (the BOM number and the old/new status).
+        /// Out values: the users to inform (LOGIN_NAME, MAIL_ID, _W_SEARCH_RESULT_ID, _W_SEARCH_RESULT_SEL) and the mail subject and text;
+        /// for Revoke the BOM number and the old and new status.
         /// </summary>
         public int ChangeStatus(CEnum.BOMCategory eCategory, int iBOMId, Enumerators.BOM_Actions eAction, string sComments, DataSet oDsHdr, DataSet oDsItems, ref DataSet roDsResult, ref string rs1, ref string rs2, ref string rsErr)
         {
@@ -494,19 +495,19 @@ namespace WBizLogics
                         if (sAction.StartsWith("VALIDATE") || sAction == "COMPLETED")
                         {
                             if (iCur != STATUS_WIP) continue;
-                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, APPROVED_BY = @p2, APPROVED_ON = now(), LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_COMPLETED, sLogin);
+                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, APPROVED_BY = @p2, APPROVED_ON = now(), COMMENT_ON_COMPLETE = @p3, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_COMPLETED, sLogin, sComments ?? "");
                         }
                         else if (sAction.StartsWith("RELEASE"))
                         {
                             if (iCur >= STATUS_RELEASED) continue;
-                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, RELEASED_BY = @p2, RELEASED_ON = now(), IS_UNDER_REV = 0, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_RELEASED, sLogin);
+                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, RELEASED_BY = @p2, RELEASED_ON = now(), COMMENT_ON_RELEASE = @p3, IS_UNDER_REV = 0, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_RELEASED, sLogin, sComments ?? "");
                             t.Exec("DELETE FROM BOM_HDR_REV WHERE BOM_ID = @p0 AND INT_REV_NO = (SELECT INT_REV_NO FROM BOM_HDR WHERE BOM_ID = @p0)", b);
                             t.Exec("INSERT INTO BOM_HDR_REV (BOM_ID, PARENT_PART_ID, INT_REV_NO, INT_REV_NO_INDEX, REV_SERIES_ID, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON) " +
                                    "SELECT BOM_ID, PARENT_PART_ID, INT_REV_NO, INT_REV_NO_INDEX, REV_SERIES_ID, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON FROM BOM_HDR WHERE BOM_ID = @p0", b);
                         }
                         else if (sAction == "REVOKE")
                         {
-                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, APPROVED_BY = NULL, APPROVED_ON = NULL, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_WIP, sLogin);
+                            t.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1, APPROVED_BY = NULL, APPROVED_ON = NULL, REVOKED_BY = @p2, REVOKED_ON = now(), COMMENT_ON_REVOKE = @p3, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_WIP, sLogin, sComments ?? "");
                         }
                         else if (sAction == "REVISIONUP" || sAction == "REVISE")
                         {
@@ -522,13 +523,37 @@ namespace WBizLogics
                     }
                 });
                 iNew = t.ScalarInt("SELECT BOM_STATUS FROM BOM_HDR WHERE BOM_ID = @p0", iBOMId);
-                roDsResult = t.QuerySet(HDR_SELECT + " WHERE BH.BOM_ID = @p0", iBOMId);
-                rs1 = roDsResult.Tables[0].Rows.Count > 0 ? roDsResult.Tables[0].Rows[0]["PART_NO"].ToString() : iBOMId.ToString();
-                rs2 = StatusText(iOld);
-                rs3 = StatusText(iNew);
+                DataTable dtHdr = t.Query(HDR_SELECT + " WHERE BH.BOM_ID = @p0", iBOMId);
+                string sBom = dtHdr.Rows.Count > 0 ? dtHdr.Rows[0]["PART_NO"] + (PlatformSql.ToInt(dtHdr.Rows[0]["BOM_ALT"]) > 0 ? "/" + dtHdr.Rows[0]["BOM_ALT"] : "") : iBOMId.ToString();
+                roDsResult = new DataSet();
+                roDsResult.Tables.Add(UsersToInform(t, iBOMId));
+                if (sAction == "REVOKE")
+                {
+                    rs1 = sBom; rs2 = StatusText(iOld); rs3 = StatusText(iNew);
+                }
+                else
+                {
+                    rs1 = "BOM " + sBom + " " + StatusText(iNew);
+                    rs2 = "The BOM " + sBom + " was changed from " + StatusText(iOld) + " to " + StatusText(iNew) + " by " + sLogin + "." + (string.IsNullOrEmpty(sComments) ? "" : " Comments: " + sComments);
+                }
                 return 1;
             }
             catch (Exception ex) { Failed(ex, ref rsErr, "ChangeStatus"); return -1; }
+        }
+
+        /// <summary>Users to tell about a BOM's change: its creator and editors, the users already informed about it and its workflow users.</summary>
+        internal static DataTable UsersToInform(Tools t, int iBOMId)
+        {
+            DataTable dt = t.Query("SELECT DISTINCT U.LOGIN_NAME, U.USER_NAME, U.MAIL_ID FROM USER_MSTR U WHERE COALESCE(U.USERDISABLED,0) = 0 AND UPPER(U.LOGIN_NAME) IN (" +
+                "SELECT UPPER(CREATED_BY) FROM BOM_HDR WHERE BOM_ID = @p0 UNION SELECT UPPER(LAST_EDITED_BY) FROM BOM_HDR WHERE BOM_ID = @p0 " +
+                "UNION SELECT UPPER(LOGIN_NAME) FROM OBJECT_INFORMED_USERLIST WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8 " +
+                "UNION SELECT UPPER(LOGIN_NAME) FROM WF_RUN_STAGE_RES_LIST_PRES WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8) ORDER BY U.LOGIN_NAME", iBOMId);
+            dt.Columns.Add("_W_SEARCH_RESULT_ID", typeof(string));
+            dt.Columns.Add("_W_SEARCH_RESULT_SEL", typeof(int));
+            int i = 1;
+            foreach (DataRow r in dt.Rows) { r["_W_SEARCH_RESULT_ID"] = (i++).ToString(); r["_W_SEARCH_RESULT_SEL"] = 1; }
+            dt.AcceptChanges();
+            return dt;
         }
 
         internal static string StatusText(int i)
@@ -952,7 +977,7 @@ namespace WBizLogics
             catch (Exception ex) { return Failed(ex, ref rsErr, "SaveSubstituteParts"); }
         }
 
-        /// <summary>Replaces the item's vendors with the rows of the DataSet (SOURCE_ID or VENDOR_ID).</summary>
+        /// <summary>Replaces the item's vendors with the rows of the DataSet (SOURCE_ID, VENDOR_ID or VENDOR_CODE; PRIORITY, VENDOR_REMARKS).</summary>
         public CEnum.ReturnCodes AssignVendorsToSource(int iItemId, DataSet oDs, ref string rsErr)
         {
             try
@@ -961,16 +986,20 @@ namespace WBizLogics
                 t.InTransaction(delegate
                 {
                     t.Exec("DELETE FROM BOM_ITEM_VENDORS WHERE ITEM_ID = @p0", iItemId);
-                    if (oDs != null && oDs.Tables.Count > 0)
+                    if (oDs == null || oDs.Tables.Count == 0) return;
+                    DataColumnCollection c = oDs.Tables[0].Columns;
+                    int iPrio = 0;
+                    foreach (DataRow r in oDs.Tables[0].Rows)
                     {
-                        DataColumnCollection c = oDs.Tables[0].Columns;
-                        string sCol = c.Contains("SOURCE_ID") ? "SOURCE_ID" : (c.Contains("VENDOR_ID") ? "VENDOR_ID" : null);
-                        if (sCol != null)
-                            foreach (DataRow r in oDs.Tables[0].Rows)
-                            {
-                                if (r.RowState == DataRowState.Deleted || r[sCol] == DBNull.Value) continue;
-                                t.Exec("INSERT INTO BOM_ITEM_VENDORS (ITEM_ID, SOURCE_ID) VALUES (@p0, @p1)", iItemId, PlatformSql.ToInt(r[sCol]));
-                            }
+                        if (r.RowState == DataRowState.Deleted) continue;
+                        object oSource = null;
+                        if (c.Contains("SOURCE_ID") && r["SOURCE_ID"] != DBNull.Value) oSource = PlatformSql.ToInt(r["SOURCE_ID"]);
+                        else if (c.Contains("VENDOR_ID") && r["VENDOR_ID"] != DBNull.Value) oSource = PlatformSql.ToInt(r["VENDOR_ID"]);
+                        else if (c.Contains("VENDOR_CODE") && r["VENDOR_CODE"].ToString() != "") oSource = t.Scalar("SELECT SOURCE_ID FROM SOURCE_MASTER WHERE SOURCE_CODE = @p0", r["VENDOR_CODE"].ToString());
+                        if (oSource == null) continue;
+                        iPrio++;
+                        t.Exec("INSERT INTO BOM_ITEM_VENDORS (ITEM_ID, SOURCE_ID, PRIORITY, VENDOR_REMARKS) VALUES (@p0, @p1, @p2, @p3)", iItemId, Convert.ToInt32(oSource),
+                               c.Contains("PRIORITY") && r["PRIORITY"] != DBNull.Value ? PlatformSql.ToInt(r["PRIORITY"]) : iPrio, c.Contains("VENDOR_REMARKS") ? r["VENDOR_REMARKS"].ToString() : "");
                     }
                 });
                 return Ok;
@@ -1078,7 +1107,7 @@ namespace WBizLogics
                     int iId = t.ScalarInt("SELECT COALESCE(MAX(LINK_ID),0) + 1 FROM BOM_IMP_LINK_HDR");
                     t.Exec("INSERT INTO BOM_IMP_LINK_HDR (LINK_ID, LINK_NAME, CREATED_BY, CREATED_ON) VALUES (@p0, @p1, @p2, now())", iId, sName.Trim(), PlatformSql.Login(t));
                     foreach (DataRowView r in v)
-                        n += t.Exec("INSERT INTO BOM_IMP_LINK_DTL (LINK_ID, WRENCH_FIELD, EXCEL_COLUMN, TYPE) VALUES (@p0, @p1, @p2, 'BOM')", iId, r["FIELD"].ToString(), r["LINK"].ToString());
+                        n += t.Exec("INSERT INTO BOM_IMP_LINK_DTL (LINK_ID, WRENCH_FIELD, EXCEL_COLUMN, TYPE) VALUES (@p0, @p1, @p2, 0)", iId, r["FIELD"].ToString(), r["LINK"].ToString());
                 });
                 return n;
             }
@@ -1115,7 +1144,7 @@ namespace WBizLogics
         {
             try
             {
-                roDs = T.QuerySet("SELECT LINK_ID, LINK_NAME FROM BOM_IMP_LINK_HDR WHERE EXISTS (SELECT 1 FROM BOM_IMP_LINK_DTL D WHERE D.LINK_ID = BOM_IMP_LINK_HDR.LINK_ID AND D.TYPE = 'BOM') ORDER BY LINK_NAME");
+                roDs = T.QuerySet("SELECT LINK_ID, LINK_NAME FROM BOM_IMP_LINK_HDR WHERE EXISTS (SELECT 1 FROM BOM_IMP_LINK_DTL D WHERE D.LINK_ID = BOM_IMP_LINK_HDR.LINK_ID) ORDER BY LINK_NAME");
                 return roDs.Tables[0].Rows.Count;
             }
             catch (Exception ex) { Failed(ex, ref rsErr, "GetLinkNames"); return -1; }
@@ -1168,11 +1197,14 @@ namespace WBizLogics
 
         #endregion
     }
+}
 
+namespace Shared
+{
     /// <summary>Forms of CBom calls that differ only in out/ref from the instance method (C# cannot overload on that).</summary>
     public static class CBomOutCalls
     {
-        public static int GetCircuitReference(this CBom oBom, string sCriteria, out DataSet roDs, out string rsErr)
+        public static int GetCircuitReference(this WBizLogics.CBom oBom, string sCriteria, out DataSet roDs, out string rsErr)
         {
             DataSet ds = null; string s = string.Empty;
             int i = oBom.GetCircuitReference(sCriteria, ref ds, ref s);

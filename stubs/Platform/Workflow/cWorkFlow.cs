@@ -116,7 +116,7 @@ namespace Workflow
         {
             try
             {
-                roDs = T.QuerySet("SELECT R.RUN_ID, R.WF_TEAM_ID, R.OBJECT_ID, R.OBJECT_TYPE, R.CURRENT_STAGE_ID AS STAGE_ID, S.LOGIN_NAME, S.STAGE_SEQ, S.STATUS " +
+                roDs = T.QuerySet("SELECT R.RUN_ID, R.WF_TEAM_ID, R.OBJECT_ID, R.OBJECT_TYPE, R.CURRENT_STAGE_ID AS STAGE_ID, R.CURRENT_STAGE_ID AS ROUTING_ID, COALESCE(S.STAGE_SEQ,0) AS ROUTING_SUB_ID, S.LOGIN_NAME, S.STAGE_SEQ, S.STATUS " +
                     "FROM WF_RUN R LEFT JOIN WF_RUN_STAGE_RES_LIST_PRES S ON S.RUN_ID = R.RUN_ID AND S.STAGE_ID = R.CURRENT_STAGE_ID " +
                     "WHERE R.OBJECT_ID = @p0 AND R.OBJECT_TYPE = @p1 AND COALESCE(R.STATUS,0) = 0", iObjectId, TypeCode(sType));
                 return 1;
@@ -287,10 +287,14 @@ namespace Workflow
             return i;
         }
     }
+}
 
+namespace Shared
+{
+    /// <summary>Forms of cWorkFlow calls that differ only in out/ref from the instance method (C# cannot overload on that).</summary>
     public static class cWorkFlowOutCalls
     {
-        public static int HasWorkFlowIsGuidedWorkflow(this cWorkFlow oWF, int iObjectId, string sType, out bool rbHasWF, out bool rbGuided, out int riWorkflowId, out string rsErr)
+        public static int HasWorkFlowIsGuidedWorkflow(this Workflow.cWorkFlow oWF, int iObjectId, string sType, out bool rbHasWF, out bool rbGuided, out int riWorkflowId, out string rsErr)
         {
             bool a = false, b = false; int i = 0; string s = string.Empty;
             int r = oWF.HasWorkFlowIsGuidedWorkflow(iObjectId, sType, ref a, ref b, ref i, ref s);
