@@ -62,7 +62,7 @@ namespace BOM
                         // Returns -1 only when several headers match and GetBOMDtlForPart fails.
                         // When nothing matches, or the user declines, iChildBOMId stays 0 and the
                         // result is still 1.
-                        if (oCBOM.GetBOMHdrDetails(sCondStr, "", ref odsBom, ref sErr) != -1)
+                        if ((int)oCBOM.GetBOMHdrDetails(sCondStr, "", ref odsBom, ref sErr) != -1)
                         {
                             if (odsBom != null && odsBom.Tables.Count > 0 && odsBom.Tables[0].Rows.Count > 0)
                             {

@@ -776,7 +776,7 @@ using DevExpress.Data;
                             sErr = string.Empty;
                             // The category id is cast to the enum without a range check; a failed
                             // lookup shows the message and opens nothing.
-                            if (oCBOM.GetBOMCategoryGenoKey(ref iGeniKey,(CEnum.BOMCategory)iBomCatId,ref sErr) == (int)CEnum.Status.FAILURE)
+                            if ((int)oCBOM.GetBOMCategoryGenoKey(ref iGeniKey,(CEnum.BOMCategory)iBomCatId,ref sErr) == (int)CEnum.Status.FAILURE)
                             {
                                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return;

@@ -27,19 +27,36 @@ namespace Shared
         private static readonly MethodInfo miConnection = typeof(DataAccess).GetMethod("Connection", BindingFlags.NonPublic | BindingFlags.Static);
         private static int iSave;
 
-        private static NpgsqlTransaction Trans { get { return (NpgsqlTransaction)fiTrans.GetValue(null); } }
+        private static readonly object oOwnLock = new object();
+        private static NpgsqlConnection oOwnConn;
+
+        private static NpgsqlTransaction Trans { get { return fiTrans == null ? null : (NpgsqlTransaction)fiTrans.GetValue(null); } }
+
+        /// <summary>The session connection of the data stand-in; a connection of our own should that ever not be reachable.</summary>
+        private static NpgsqlConnection Connection(Tools oTools)
+        {
+            if (miConnection != null)
+            {
+                try { return (NpgsqlConnection)miConnection.Invoke(null, new object[] { oTools.ConnectionString }); }
+                catch (TargetInvocationException ex) { throw ex.InnerException; }
+            }
+            if (oOwnConn == null || oOwnConn.State != ConnectionState.Open)
+            {
+                oOwnConn = new NpgsqlConnection(oTools.ConnectionString);
+                oOwnConn.Open();
+            }
+            return oOwnConn;
+        }
 
         internal static bool TransactionOpen { get { return Trans != null; } }
 
         /// <summary>Runs fWork with a command on the session connection; inside a transaction a failure undoes only this command.</summary>
         private static TResult Run<TResult>(Tools oTools, string sSql, object[] args, Func<NpgsqlCommand, TResult> fWork)
         {
-            object oLock = fiLock.GetValue(null);
+            object oLock = fiLock == null ? oOwnLock : fiLock.GetValue(null);
             lock (oLock)
             {
-                NpgsqlConnection oConn;
-                try { oConn = (NpgsqlConnection)miConnection.Invoke(null, new object[] { oTools.ConnectionString }); }
-                catch (TargetInvocationException ex) { throw ex.InnerException; }
+                NpgsqlConnection oConn = Connection(oTools);
                 NpgsqlTransaction oTrans = Trans;
                 string sSave = null;
                 if (oTrans != null)
@@ -134,6 +151,8 @@ namespace Shared
             return Convert.ToInt32(o);
         }
 
+        private static readonly Dictionary<string, Dictionary<string, string>> mTypes = new Dictionary<string, Dictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
+
         /// <summary>Column names of a table, upper case.</summary>
         internal static List<string> Columns(this Tools oTools, string sTable)
         {
@@ -141,12 +160,37 @@ namespace Shared
             {
                 List<string> l;
                 if (mColumns.TryGetValue(sTable, out l)) return l;
-                DataTable dt = Query(oTools, "SELECT column_name FROM information_schema.columns WHERE lower(table_name) = lower(@p0) AND table_schema = current_schema() ORDER BY ordinal_position", sTable);
+                DataTable dt = Query(oTools, "SELECT column_name, data_type FROM information_schema.columns WHERE lower(table_name) = lower(@p0) AND table_schema = current_schema() ORDER BY ordinal_position", sTable);
                 l = new List<string>();
-                foreach (DataRow r in dt.Rows) l.Add(r[0].ToString().ToUpperInvariant());
+                Dictionary<string, string> t = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+                foreach (DataRow r in dt.Rows) { l.Add(r[0].ToString().ToUpperInvariant()); t[r[0].ToString()] = r[1].ToString(); }
                 mColumns[sTable] = l;
+                mTypes[sTable] = t;
                 return l;
             }
+        }
+
+        /// <summary>A value converted to the column's database type (texts from sheets or text boxes become numbers or dates).</summary>
+        private static object Typed(string sTable, string sCol, object v)
+        {
+            if (v == null || v == DBNull.Value) return null;
+            Dictionary<string, string> t;
+            string sType;
+            if (!mTypes.TryGetValue(sTable, out t) || !t.TryGetValue(sCol, out sType)) return v;
+            if (v is string && ((string)v).Trim().Length == 0 && sType != "character varying" && sType != "text" && sType != "character") return null;
+            try
+            {
+                switch (sType)
+                {
+                    case "integer": case "smallint": return v is bool ? ((bool)v ? 1 : 0) : (object)Convert.ToInt32(Convert.ToDecimal(v, System.Globalization.CultureInfo.InvariantCulture));
+                    case "bigint": return Convert.ToInt64(v);
+                    case "numeric": case "double precision": case "real": return Convert.ToDecimal(v, System.Globalization.CultureInfo.InvariantCulture);
+                    case "timestamp without time zone": case "date": return v is DateTime ? v : Convert.ToDateTime(v);
+                    case "character varying": case "text": case "character": return v is string ? v : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
+                    default: return v;
+                }
+            }
+            catch (FormatException ex) { throw new FormatException("The value '" + v + "' does not suit the field " + sCol + ".", ex); }
         }
 
         private static object Value(DataRow dr, string sCol)
@@ -170,7 +214,7 @@ namespace Shared
                 if (oSet != null && oSet.ContainsKey(c)) { v = oSet[c]; bHas = true; }
                 else if (dr != null && dr.Table.Columns.Contains(c)) { v = Value(dr, c); bHas = v != null; }
                 if (!bHas) continue;
-                lNames.Add(c); lVals.Add(v);
+                lNames.Add(c); lVals.Add(Typed(sTable, c, v));
             }
             string[] sP = new string[lNames.Count];
             for (int i = 0; i < sP.Length; i++) sP[i] = "@p" + i;
@@ -190,7 +234,7 @@ namespace Shared
                 if (oSet != null && oSet.ContainsKey(c)) v = oSet[c];
                 else if (dr != null && dr.Table.Columns.Contains(c)) v = Value(dr, c);
                 else continue;
-                lSets.Add(c + " = @p" + lVals.Count); lVals.Add(v);
+                lSets.Add(c + " = @p" + lVals.Count); lVals.Add(Typed(sTable, c, v));
             }
             if (lSets.Count == 0) return 0;
             lVals.Add(oKey);

@@ -214,7 +214,7 @@ namespace AppLink
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
 
-        /// <summary>Writes the table (its name becomes the file and sheet name) to the user's export folder and opens that folder's file list request. 1 when written.</summary>
+        /// <summary>Writes the table to an Excel file the user chooses (the table name is the suggested file and sheet name). 1 when written, 0 when cancelled.</summary>
         public int WriteToExcel(DataTable dt, ref string rsErr)
         {
             try

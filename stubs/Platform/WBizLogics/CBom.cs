@@ -29,21 +29,19 @@ namespace WBizLogics
         // Status codes of BOM_HDR.BOM_STATUS as the callers test them: 0 work in progress, 1 completed, 2 released.
         internal const int STATUS_WIP = 0, STATUS_COMPLETED = 1, STATUS_RELEASED = 2, STATUS_ARCHIVED = 3;
 
-        internal const string STATUS_DESC = "CASE BH.BOM_STATUS WHEN 0 THEN 'Work-In-Progress' WHEN 1 THEN 'Completed' WHEN 2 THEN 'Released' WHEN 3 THEN 'Archived' ELSE '' END";
-
         /// <summary>Header columns with the descriptions the property screens show; wrapped so that fragments may name BH.x or x.</summary>
         internal const string HDR_SELECT =
             "SELECT * FROM (SELECT H.*, PM.PART_NO, PM.PART_DESC, PM.GENO_KEY AS PART_GENOKEY, PM.UOM_CODE AS UOM, PM.INT_REV_NO AS PART_REV_NO, " +
-            "PM.PART_STATUS, CASE PM.PART_STATUS WHEN 1 THEN 'Approved' WHEN 2 THEN 'Released' WHEN 3 THEN 'Obsoleted' ELSE 'Work-In-Progress' END AS PART_STATUS_DESC, " +
-            "UM.BOM_USAGE, GM.BOM_GROUP, RS.DESCR AS REV_SERIES_DESCR, " +
+            "PM.PART_STATUS, CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
+            "UM.BOM_USAGE, GM.BOM_GROUP, RS.DESCR AS REV_SERIES_DESCR, CM.BOM_CATEGORY AS BOM_CATEGORY_DESC, " +
             "COALESCE((SELECT RD.EXTERNAL_REV_NO FROM REV_SERIES_DTL_MSTR RD WHERE RD.REV_SERIES_ID = H.REV_SERIES_ID AND RD.INTERNAL_REV_NO = H.INT_REV_NO LIMIT 1), CAST(H.INT_REV_NO AS VARCHAR)) AS EXTERNAL_REV_NO, " +
-            "CASE H.BOM_STATUS WHEN 0 THEN 'Work-In-Progress' WHEN 1 THEN 'Completed' WHEN 2 THEN 'Released' WHEN 3 THEN 'Archived' ELSE '' END AS BOM_STATUS_DESC, " +
+            "CASE H.BOM_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'COMPLETED' WHEN 2 THEN 'RELEASED' ELSE 'ARCHIVED' END AS BOM_STATUS_DESC, " +
             "CASE COALESCE(H.BOM_ERP_STATUS,0) WHEN 1 THEN 'Transferred' ELSE 'Not Transferred' END AS BOM_ERP_STATUS_DESC, " +
             "CASE WHEN H.BOM_STATUS = 0 THEN 1 ELSE 0 END AS IS_EDITABLE " +
             "FROM BOM_HDR H LEFT JOIN PART_MASTER PM ON PM.PART_ID = H.PARENT_PART_ID " +
             "LEFT JOIN BOM_USAGE_MASTER UM ON UM.BOM_USAGE_ID = H.BOM_USAGE_ID " +
             "LEFT JOIN BOM_GROUP_MASTER GM ON GM.BOM_GROUP_ID = H.BOM_GROUP_ID " +
-            "LEFT JOIN REV_SERIES_HDR_MST RS ON RS.REV_SERIES_ID = H.REV_SERIES_ID) BH";
+            "LEFT JOIN REV_SERIES_HDR_MST RS ON RS.REV_SERIES_ID = H.REV_SERIES_ID LEFT JOIN BOM_CATEGORY_MASTER CM ON CM.BOM_CATEGORY_ID = H.BOM_CATEGORY_ID) BH";
 
         /// <summary>Item columns: BOM_DTL plus the part, genealogy and description columns the item screens show.</summary>
         internal const string DTL_SELECT =
@@ -217,13 +215,17 @@ namespace WBizLogics
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetGeneratedBOMDetails"); }
         }
 
-        /// <summary>Documents of the BOM's parent part and of its items' parts.</summary>
+        /// <summary>Documents of the BOM's parent part and of its items' parts (LINK_TYPE 0 attached, 1 linked, 2 referred).</summary>
         public CEnum.ReturnCodes GetBOMDocuments(int iBOMId, ref DataSet roDs, ref string rsErr)
         {
             try
             {
-                roDs = T.QuerySet("SELECT DISTINCT DI.IDOC_ID, DI.DOC_NO, DI.DOC_DESCRIPTION, DI.REV_NO_VALUE, DI.SHEET_NO, DI.DOC_STATUS, DS.DOC_STATUS_DESC, PD.LINK_TYPE, PD.PART_ID, PM.PART_NO, DI.FILE_ID, CAST(NULL AS INTEGER) AS PARENT_ID " +
-                    "FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID LEFT JOIN DOC_STATUS_MSTR DS ON DS.DOC_STATUS_ID = DI.DOC_STATUS LEFT JOIN PART_MASTER PM ON PM.PART_ID = PD.PART_ID " +
+                roDs = T.QuerySet("SELECT DISTINCT DI.IDOC_ID, DI.DOC_NO, DI.DOC_DESCRIPTION, DI.REV_NO_VALUE AS USER_REV_NO, DI.IREV_NO AS REVISION_NO, DI.SHEET_NO, " +
+                    "DS.DOC_STATUS_DESC AS DOC_STATUS, DI.DOC_STATUS AS DOC_STATUS_ID, PD.LINK_TYPE, " +
+                    "CASE PD.LINK_TYPE WHEN 0 THEN 'Attachment' WHEN 1 THEN 'Link' ELSE 'Reference' END AS LINK_TYPE_DESC, PD.PART_ID, PM.PART_NO, DI.FILE_ID, FI.ORIGINAL_F_NAME, " +
+                    "G.GENEALOGY_STRING, CAST(NULL AS INTEGER) AS PARENT_ID " +
+                    "FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID LEFT JOIN DOC_STATUS_MSTR DS ON DS.DOC_STATUS_ID = DI.DOC_STATUS " +
+                    "LEFT JOIN PART_MASTER PM ON PM.PART_ID = PD.PART_ID LEFT JOIN FILE_INDEX FI ON FI.FILE_ID = DI.FILE_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = DI.GENO_KEY " +
                     "WHERE PD.PART_ID IN (SELECT PARENT_PART_ID FROM BOM_HDR WHERE BOM_ID = @p0 UNION SELECT CHILD_PART_ID FROM BOM_DTL WHERE BOM_ID = @p0 AND COALESCE(IS_DELETED,0) = 0) ORDER BY DI.DOC_NO", iBOMId);
                 return Ok;
             }
@@ -259,79 +261,68 @@ namespace WBizLogics
 
         #region Structure
 
-        private static DataTable NewTreeTable()
-        {
-            DataTable dt = new DataTable("BOM_DETAILS");
-            string[] sInt = { "SL_NO", "P_SL_NO", "LEVEL", "BOM_ID", "ORIGINAL_BOM_ID", "ITEM_ID", "CHILD_PART_ID", "CHILD_BOM_ID", "BOM_STATUS", "BOM_CATEGORY_ID",
-                              "PART_GENOKEY", "ITEM_INDICATOR", "ITEM_NO", "ITEM_CAT_ID", "SUB", "IS_SELECTED", "ITEM_ERR_STATUS", "COMP_BOM_CHILD_BOM_REL", "PART_STATUS", "IS_DESIGN_DRIVEN", "HAS_DOC" };
-            foreach (string s in sInt) dt.Columns.Add(s, typeof(int));
-            dt.Columns.Add("BASE_QTY", typeof(double));
-            string[] sStr = { "SUB_ITEM_NO", "ITEM_NO_DESC", "PART_NO", "PART_DESC", "UOM", "BASE_UOM_CODE", "GENEALOGY_STRING", "LEVEL_CODE", "CIRCUIT_REF", "BOM_STATUS_DESC", "BOM_ALT" };
-            foreach (string s in sStr) dt.Columns.Add(s, typeof(string));
-            return dt;
-        }
+        /// <summary>Tree rows: the item view of the database (BOM_TREE_INFO) with the part's geno key and level code.</summary>
+        private const string TREE_SELECT = "SELECT I.*, PM.GENO_KEY AS PART_GENOKEY, G.LEVEL_CODE, PM.UNIT_WEIGHT AS PART_UNIT_WEIGHT, CM.BOM_CATEGORY AS CATEGORY_NAME FROM BOM_TREE_INFO I " +
+                                           "LEFT JOIN PART_MASTER PM ON PM.PART_ID = I.CHILD_PART_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY " +
+                                           "LEFT JOIN BOM_CATEGORY_MASTER CM ON CM.BOM_CATEGORY_ID = I.BOM_CATEGORY_ID";
+
+        private static readonly string[] TREE_EXTRA = { "SL_NO", "P_SL_NO", "LEVEL", "ORIGINAL_BOM_ID", "SUB", "IS_SELECTED", "ITEM_ERR_STATUS", "COMP_BOM_CHILD_BOM_REL" };
 
         /// <summary>
         /// The BOM as a flat tree: row 1 is the BOM itself (LEVEL 0, BOM_ID null, CHILD_BOM_ID = the BOM), then its items,
-        /// and with bAllLevels the items of every child BOM below them. SL_NO / P_SL_NO link each row to its parent row.
+        /// and with bAllLevels the items of every child BOM below them. SL_NO / P_SL_NO link each row to its parent row;
+        /// DISPLAY_QTY is the quantity in the top BOM. BOM_ID 0 gives the empty layout.
         /// </summary>
         public CEnum.ReturnCodes GetBOMDetails(int iBOMId, ref DataSet roDs, bool bAllLevels, ref string rsErr)
         {
             try
             {
-                DataTable dt = NewTreeTable();
+                DataTable dtHdr = T.Query(TREE_SELECT + " WHERE I.CHILD_BOM_ID = @p0 AND (I.BOM_ID IS NULL OR I.BOM_ID = 0 OR I.ITEM_ID <= 0) LIMIT 1", iBOMId);
+                DataTable dt = dtHdr.Clone();
+                foreach (string c in TREE_EXTRA) if (!dt.Columns.Contains(c)) dt.Columns.Add(c, typeof(int));
+                if (!dt.Columns.Contains("DISPLAY_QTY")) dt.Columns.Add("DISPLAY_QTY", typeof(decimal));
+                foreach (DataColumn c in dt.Columns) c.ReadOnly = false;
+                dt.TableName = "BOM_DETAILS";
                 roDs = new DataSet();
                 roDs.Tables.Add(dt);
                 if (iBOMId <= 0) return Ok;
-                DataTable dtHdr = T.Query(HDR_SELECT + " WHERE BH.BOM_ID = @p0", iBOMId);
                 if (dtHdr.Rows.Count == 0) { rsErr = "BOM " + iBOMId + " does not exist."; return Fail; }
                 int iCompRel = 0;
-                try { iCompRel = T.ScalarInt("SELECT COALESCE(MAX(COMP_BOM_CHILD_BOM_REL),0) FROM BOM_CONTROL_SETTING"); } catch { }
-                DataRow h = dtHdr.Rows[0];
+                try { iCompRel = T.ScalarInt("SELECT COALESCE(MAX(COMP_BOM_CHILD_BOM_REL),0) FROM BOM_CONTROL_SETTING"); } catch (Exception) { }
                 DataRow r = dt.NewRow();
-                r["SL_NO"] = 1; r["LEVEL"] = 0; r["SUB"] = 0; r["IS_SELECTED"] = 0;
-                r["CHILD_BOM_ID"] = iBOMId; r["ORIGINAL_BOM_ID"] = iBOMId; r["CHILD_PART_ID"] = h["PARENT_PART_ID"];
-                r["BOM_STATUS"] = h["BOM_STATUS"]; r["BOM_CATEGORY_ID"] = h["BOM_CATEGORY_ID"]; r["PART_GENOKEY"] = h["PART_GENOKEY"];
-                r["PART_NO"] = h["PART_NO"]; r["PART_DESC"] = h["PART_DESC"]; r["UOM"] = h["UOM"]; r["BOM_STATUS_DESC"] = h["BOM_STATUS_DESC"];
-                r["BOM_ALT"] = h["BOM_ALT"]; r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["ITEM_ERR_STATUS"] = 0;
+                foreach (DataColumn c in dtHdr.Columns) r[c.ColumnName] = dtHdr.Rows[0][c];
+                r["BOM_ID"] = DBNull.Value; r["ITEM_ID"] = DBNull.Value;
+                if (dt.Columns.Contains("BOM_CATEGORY_DESC") && r["CATEGORY_NAME"] != DBNull.Value) r["BOM_CATEGORY_DESC"] = r["CATEGORY_NAME"];
+                r["SL_NO"] = 1; r["LEVEL"] = 0; r["SUB"] = 0; r["IS_SELECTED"] = 0; r["ITEM_ERR_STATUS"] = 0; r["ORIGINAL_BOM_ID"] = iBOMId;
+                r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["DISPLAY_QTY"] = 1m;
                 dt.Rows.Add(r);
                 int iSl = 1;
-                AddItems(dt, iBOMId, 1, 1, bAllLevels, ref iSl, new HashSet<int> { iBOMId }, iCompRel);
+                AddItems(dt, iBOMId, 1, 1, 1m, bAllLevels, ref iSl, new HashSet<int> { iBOMId }, iCompRel);
                 dt.AcceptChanges();
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetBOMDetails"); }
         }
 
-        private void AddItems(DataTable dt, int iBOMId, int iParentSl, int iLevel, bool bAllLevels, ref int riSl, HashSet<int> oPath, int iCompRel)
+        private void AddItems(DataTable dt, int iBOMId, int iParentSl, int iLevel, decimal dParentQty, bool bAllLevels, ref int riSl, HashSet<int> oPath, int iCompRel)
         {
-            DataTable dtItems = T.Query("SELECT BD.*, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE, PM.GENO_KEY AS PART_GENOKEY, PM.PART_STATUS, PM.IS_DESIGN_DRIVEN, G.GENEALOGY_STRING, G.LEVEL_CODE, " +
-                "CH.BOM_STATUS AS C_BOM_STATUS, CH.BOM_CATEGORY_ID AS C_BOM_CATEGORY_ID, CH.BOM_ALT AS C_BOM_ALT, " +
-                "(SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BD.CHILD_PART_ID) AS HAS_DOC, " +
-                "(SELECT STRING_AGG(CR.CIRCUIT_REF, ',') FROM BOM_CIRCUIT_REF CR WHERE CR.BOM_ID = BD.BOM_ID AND CR.ITEM_ID = BD.ITEM_ID) AS CIRCUIT_REFS " +
-                "FROM BOM_DTL BD LEFT JOIN PART_MASTER PM ON PM.PART_ID = BD.CHILD_PART_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY " +
-                "LEFT JOIN BOM_HDR CH ON CH.BOM_ID = BD.CHILD_BOM_ID WHERE BD.BOM_ID = @p0 AND COALESCE(BD.IS_DELETED,0) = 0 ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO", iBOMId);
+            DataTable dtItems = T.Query(TREE_SELECT + " WHERE I.BOM_ID = @p0 AND COALESCE(I.IS_DELETED,0) = 0 ORDER BY I.ITEM_NO, I.SUB_ITEM_NO, I.ITEM_ID", iBOMId);
             foreach (DataRow i in dtItems.Rows)
             {
                 DataRow r = dt.NewRow();
+                foreach (DataColumn c in dtItems.Columns) if (dt.Columns.Contains(c.ColumnName)) r[c.ColumnName] = i[c];
+                if (dt.Columns.Contains("BOM_CATEGORY_DESC") && i["CATEGORY_NAME"] != DBNull.Value) r["BOM_CATEGORY_DESC"] = i["CATEGORY_NAME"];
                 riSl++;
                 int iSl = riSl;
+                decimal dQty = (i["BASE_QTY"] == DBNull.Value ? 0m : Convert.ToDecimal(i["BASE_QTY"])) * dParentQty;
                 r["SL_NO"] = iSl; r["P_SL_NO"] = iParentSl; r["LEVEL"] = iLevel; r["SUB"] = 0; r["IS_SELECTED"] = 0; r["ITEM_ERR_STATUS"] = 0;
-                r["BOM_ID"] = iBOMId; r["ORIGINAL_BOM_ID"] = iBOMId; r["ITEM_ID"] = i["ITEM_ID"]; r["CHILD_PART_ID"] = i["CHILD_PART_ID"];
-                r["CHILD_BOM_ID"] = i["CHILD_BOM_ID"]; r["BOM_STATUS"] = i["C_BOM_STATUS"]; r["BOM_CATEGORY_ID"] = i["C_BOM_CATEGORY_ID"];
-                r["BOM_ALT"] = i["C_BOM_ALT"];
-                r["PART_GENOKEY"] = i["PART_GENOKEY"]; r["ITEM_INDICATOR"] = i["ITEM_INDICATOR"]; r["ITEM_NO"] = i["ITEM_NO"];
-                r["ITEM_CAT_ID"] = i["ITEM_CAT_ID"]; r["SUB_ITEM_NO"] = i["SUB_ITEM_NO"]; r["ITEM_NO_DESC"] = i["ITEM_NO"].ToString();
-                r["PART_NO"] = i["PART_NO"]; r["PART_DESC"] = i["PART_DESC"]; r["UOM"] = i["UOM_CODE"]; r["BASE_UOM_CODE"] = i["BASE_UOM_CODE"];
-                r["BASE_QTY"] = i["BASE_QTY"]; r["GENEALOGY_STRING"] = i["GENEALOGY_STRING"]; r["LEVEL_CODE"] = i["LEVEL_CODE"];
-                r["PART_STATUS"] = i["PART_STATUS"]; r["IS_DESIGN_DRIVEN"] = i["IS_DESIGN_DRIVEN"]; r["HAS_DOC"] = i["HAS_DOC"];
-                r["CIRCUIT_REF"] = i["CIRCUIT_REFS"]; r["COMP_BOM_CHILD_BOM_REL"] = iCompRel;
+                r["ORIGINAL_BOM_ID"] = iBOMId; r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["DISPLAY_QTY"] = dQty;
                 dt.Rows.Add(r);
                 int iChild = PlatformSql.ToInt(i["CHILD_BOM_ID"]);
                 if (bAllLevels && iChild > 0 && !oPath.Contains(iChild))
                 {
                     oPath.Add(iChild);
-                    AddItems(dt, iChild, iSl, iLevel + 1, true, ref riSl, oPath, iCompRel);
+                    AddItems(dt, iChild, iSl, iLevel + 1, dQty, true, ref riSl, oPath, iCompRel);
                     oPath.Remove(iChild);
                 }
             }
@@ -558,7 +549,7 @@ namespace WBizLogics
 
         internal static string StatusText(int i)
         {
-            switch (i) { case 0: return "Work-In-Progress"; case 1: return "Completed"; case 2: return "Released"; case 3: return "Archived"; default: return i.ToString(); }
+            switch (i) { case 0: return "WORK-IN-PROGRESS"; case 1: return "COMPLETED"; case 2: return "RELEASED"; case 3: return "ARCHIVED"; default: return i.ToString(); }
         }
 
         private static void SnapshotItems(Tools t, int iBOMId)
@@ -682,7 +673,11 @@ namespace WBizLogics
         {
             try
             {
-                DataRow dr = LastRow(roDsItem);
+                DataRow dr = null;
+                if (roDsItem != null && roDsItem.Tables.Count > 0 && roDsItem.Tables[0].Columns.Contains("ITEM_ID"))
+                    foreach (DataRow r in roDsItem.Tables[0].Rows)
+                        if (r.RowState != DataRowState.Deleted && PlatformSql.ToInt(r["ITEM_ID"]) == iItemId) { dr = r; break; }
+                if (dr == null) dr = LastRow(roDsItem);
                 if (dr == null) { rsErr = "There is no item to save."; return Fail; }
                 Tools t = T;
                 t.UpdateRow("BOM_DTL", dr, null, "ITEM_ID", iItemId);
@@ -733,10 +728,11 @@ namespace WBizLogics
         }
 
         /// <summary>
-        /// Copies rows into a BOM as new items (generated lists, imports). Each row needs CHILD_PART_ID; ITEM_NO/SUB_ITEM_NO are kept when
-        /// bKeepNumbers, otherwise numbered on from the BOM's highest item number. Returns 1 when all rows were added, -1 otherwise.
+        /// Copies rows into a BOM as new items (generated lists, imports). Each row needs CHILD_PART_ID; rows with IS_SELECTED 0 and the
+        /// BOM's own row (BOM_ID null) are skipped. With bRenumber the items are numbered on from the BOM's highest item number by the
+        /// genealogy's increment, otherwise their ITEM_NO/SUB_ITEM_NO are kept. Returns 1 when all rows were added, -1 otherwise.
         /// </summary>
-        public int ImportSelectedItems(bool bNewList, DataSet oDsItems, DataSet oDsAll, int iIsUnderRevision, CEnum.BOM_Status eStatus, CEnum.BOMCategory eCategory, int iBOMId, int iParentPartId, int iGenoKey, bool bKeepNumbers, ref string rsErr)
+        public int ImportSelectedItems(bool bNewList, DataSet oDsItems, DataSet oDsAll, int iIsUnderRevision, CEnum.BOM_Status eStatus, CEnum.BOMCategory eCategory, int iBOMId, int iParentPartId, int iGenoKey, bool bRenumber, ref string rsErr)
         {
             try
             {
@@ -751,9 +747,9 @@ namespace WBizLogics
                     foreach (DataRow dr in oDsItems.Tables[0].Rows)
                     {
                         if (dr.RowState == DataRowState.Deleted) continue;
-                        if (dr.Table.Columns.Contains("IS_SELECTED") && dr["IS_SELECTED"] != DBNull.Value && PlatformSql.ToInt(dr["IS_SELECTED"]) == 0 && !bNewList) continue;
+                        if (dr.Table.Columns.Contains("IS_SELECTED") && dr["IS_SELECTED"] != DBNull.Value && PlatformSql.ToInt(dr["IS_SELECTED"]) == 0) continue;
                         int iPart = dr.Table.Columns.Contains("CHILD_PART_ID") ? PlatformSql.ToInt(dr["CHILD_PART_ID"]) : 0;
-                        if (iPart <= 0 || dr.Table.Columns.Contains("LEVEL") && PlatformSql.ToInt(dr["LEVEL"]) == 0 && dr["BOM_ID"] == DBNull.Value) continue;
+                        if (iPart <= 0 || dr.Table.Columns.Contains("BOM_ID") && dr.Table.Columns.Contains("SL_NO") && dr["BOM_ID"] == DBNull.Value) continue;
                         bool bLoop = false; string s = string.Empty;
                         CheckIntegrity(iParentPartId, iPart, ref bLoop, ref s);
                         if (bLoop) throw new Exception("Part " + (dr.Table.Columns.Contains("PART_NO") ? dr["PART_NO"].ToString() : iPart.ToString()) + " would make the BOM recursive.");
@@ -762,7 +758,7 @@ namespace WBizLogics
                         oSet["BOM_ID"] = iBOMId;
                         oSet["IS_DELETED"] = 0;
                         oSet["PLANT_ID"] = t.miPlantID;
-                        if (!bKeepNumbers || !dr.Table.Columns.Contains("ITEM_NO") || dr["ITEM_NO"] == DBNull.Value)
+                        if (bRenumber || !dr.Table.Columns.Contains("ITEM_NO") || dr["ITEM_NO"] == DBNull.Value)
                         {
                             iNext += iIncr;
                             oSet["ITEM_NO"] = iNext;
@@ -862,7 +858,7 @@ namespace WBizLogics
         {
             try
             {
-                roDs = T.QuerySet("SELECT BCR.CIRCUIT_REF, BCR.ITEM_ID, BCR.BOM_ID FROM BOM_CIRCUIT_REF BCR WHERE BCR.BOM_ID = " + sCriteria + " ORDER BY BCR.CIRCUIT_REF");
+                roDs = T.QuerySet("SELECT CAST(ROW_NUMBER() OVER (ORDER BY BCR.CIRCUIT_REF) AS INTEGER) AS SL_NO, BCR.CIRCUIT_REF, BCR.ITEM_ID, BCR.BOM_ID FROM BOM_CIRCUIT_REF BCR WHERE BCR.BOM_ID = " + sCriteria + " ORDER BY BCR.CIRCUIT_REF");
                 return 1;
             }
             catch (Exception ex) { rsErr = ex.Message; PlatformSql.Log(oTools, ex, "CBom.GetCircuitReference"); return -1; }
@@ -1188,9 +1184,8 @@ namespace WBizLogics
                 }
                 DataSet ds = new DataSet();
                 ds.Tables.Add(dt);
-                bool bKeep = dt.Columns.Contains("ITEM_NO");
                 int iGeno = 0;
-                return ImportSelectedItems(true, ds, ds, 0, CEnum.BOM_Status.WIP, CEnum.BOMCategory.EBOM, iBOMId, iParentPart, iGeno, bKeep, ref rsErr);
+                return ImportSelectedItems(true, ds, ds, 0, CEnum.BOM_Status.WIP, CEnum.BOMCategory.EBOM, iBOMId, iParentPart, iGeno, !dt.Columns.Contains("ITEM_NO"), ref rsErr);
             }
             catch (Exception ex) { Failed(ex, ref rsErr, "BulckImportDtl"); return -1; }
         }

@@ -189,7 +189,7 @@ namespace Workflow
                     int iFirst = dtStages.Rows.Count > 0 ? PlatformSql.ToInt(dtStages.Rows[0]["STAGE_ID"]) : 1;
                     t.Exec("INSERT INTO WF_RUN (RUN_ID, WF_TEAM_ID, OBJECT_ID, OBJECT_TYPE, CURRENT_STAGE_ID, STATUS, PURPOSE, IS_GUIDED, ROUTE_MSG, MAIL_REQUIRED, STARTED_BY, STARTED_ON) " +
                            "VALUES (@p0, @p1, @p2, @p3, @p4, 0, @p5, @p6, @p7, @p8, @p9, now())",
-                           iRun, iTeamId, iObjectId, s, iFirst, iPurpose, bGuided ? 1 : 0, sRouteMsg ?? "", iMail, PlatformSql.Login(t));
+                           iRun, iTeamId, iObjectId, s, iFirst, iPurpose, (bGuided || oDsUsers == null) ? 1 : 0, sRouteMsg ?? "", iMail, PlatformSql.Login(t));
                     if (oDsUsers != null && oDsUsers.Tables.Count > 0 && oDsUsers.Tables[0].Columns.Contains("LOGIN_NAME"))
                     {
                         foreach (DataRow u in oDsUsers.Tables[0].Rows)

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace BOM.Tests
+{
+    /// <summary>
+    /// Drives the BOM program's forms in tests (under Xvfb): answers the modal dialogs and message boxes that a job
+    /// opens, and records their texts, so that a job runs to its end without a person at the screen.
+    /// </summary>
+    public sealed class Ui : IDisposable
+    {
+        public readonly List<string> Seen = new List<string>();
+        /// <summary>Called for each modal form that opens; returns true when it has closed or answered it.</summary>
+        public Func<Form, bool> OnDialog;
+        public DialogResult Answer = DialogResult.OK;
+        private readonly Timer oTimer = new Timer { Interval = 50 };
+        private readonly HashSet<Form> oHandled = new HashSet<Form>();
+
+        public Ui()
+        {
+            oTimer.Tick += (s, e) => Sweep();
+            oTimer.Start();
+        }
+
+        private void Sweep()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!f.Modal || !f.Visible || oHandled.Contains(f)) continue;
+                oHandled.Add(f);
+                Seen.Add(f.Text + ": " + Text(f));
+                if (OnDialog != null && OnDialog(f)) continue;
+                f.DialogResult = f.GetType().Name == "MessageBoxForm" ? Answer : DialogResult.Cancel;
+                f.Close();
+            }
+        }
+
+        /// <summary>The message of a message box (Mono keeps it in a private field), else the form's labels.</summary>
+        public static string Text(Form f)
+        {
+            var fields = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f) as string).Where(x => !string.IsNullOrEmpty(x));
+            return string.Join(" ", fields.Concat(f.Controls.OfType<Label>().Select(l => l.Text)));
+        }
+
+        /// <summary>Raises a nav bar item's LinkClicked as a click on its link does.</summary>
+        public static void Click(DevExpress.XtraNavBar.NavBarItem oItem)
+        {
+            oItem.GetType().GetMethod("RaiseClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oItem, new object[] { null });
+        }
+
+        /// <summary>Reads a private field of a form (its controls and state).</summary>
+        public static T Field<T>(object o, string sName)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (fi != null) return (T)fi.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, sName);
+        }
+
+        /// <summary>Lets the message loop run (layout, timers, posted events).</summary>
+        public static void Pump(int iMs = 100)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(iMs);
+            while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        public void Dispose() { oTimer.Stop(); oTimer.Dispose(); }
+    }
+}
