@@ -144,9 +144,12 @@ CREATE TABLE SHAPE_MASTER (
     CONSTANT9 numeric(18,6)
 );
 
+-- sub-item numbers: SUB_ITEM_VAL is the item indicator (0 standard, 1 alternate, 2 optional),
+-- INTERNAL_SERIES_ID the position in its series, EXTERNAL_SERIES_ID the number shown
 CREATE TABLE SUB_ITEM_SERIES_MASTER (
-    EXTERNAL_SERIES_ID integer NOT NULL,
-    SUB_ITEM_VAL       varchar(20) NOT NULL
+    SUB_ITEM_VAL       integer NOT NULL,
+    INTERNAL_SERIES_ID integer NOT NULL,
+    EXTERNAL_SERIES_ID varchar(20) NOT NULL
 );
 
 -- Genealogy (classification tree) and number levels
@@ -191,6 +194,8 @@ CREATE TABLE PART_MASTER (
     UOM_CODE           varchar(20),
     WEIGHT_UOM         varchar(20),
     UNIT_WEIGHT        numeric(18,6),
+    SHAPE_ID           integer,                      -- default shape and source an item of the part takes
+    SOURCE_ID          integer,
     REV_SERIES_ID      integer,
     INT_REV_NO         integer NOT NULL DEFAULT 0,
     INT_REV_NO_INDEX   integer NOT NULL DEFAULT 0,
@@ -617,7 +622,7 @@ CREATE TABLE SPR_GEN_REPORT_DTLS (
 -- Stored procedures (called without EXEC; the data layer sends SELECT * FROM NAME(args))
 -- ---------------------------------------------------------------------------------------------
 
--- One row per BOM item as the BOM explorer tree shows it, plus one row per BOM header (ITEM_ID 0, BOM_ID 0,
+-- One row per BOM item as the BOM explorer tree shows it, plus one row per BOM header (ITEM_ID 0, BOM_ID NULL,
 -- CHILD_BOM_ID = the BOM) standing for the top of a tree. Assembly columns (BOM_STATUS ... EXTERNAL_REV_NO) describe the item's child BOM.
 CREATE VIEW BOM_TREE_ITEM AS
 SELECT D.ITEM_ID, D.BOM_ID, D.ITEM_NO, D.SUB_ITEM_NO,
@@ -628,7 +633,7 @@ SELECT D.ITEM_ID, D.BOM_ID, D.ITEM_NO, D.SUB_ITEM_NO,
        D.VAR_SIZE1, D.VAR_SIZE2, D.VAR_SIZE3, D.VAR_SIZE4, D.VAR_SIZE5, D.VAR_SIZE6, D.VAR_SIZE7, D.VAR_SIZE8, D.VAR_SIZE9
 FROM BOM_DTL D JOIN BOM_HDR H ON H.BOM_ID = D.BOM_ID
 UNION ALL
-SELECT 0, 0, 0, NULL, '', 0, H.PARENT_PART_ID, H.BOM_ID,
+SELECT 0, NULL, 0, NULL, '', 0, H.PARENT_PART_ID, H.BOM_ID,
        H.QTY, H.UOM_CODE, 0, 0, 0, NULL, NULL, NULL, H.PLANT_ID, 0,
        NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL, NULL
 FROM BOM_HDR H;
@@ -657,7 +662,8 @@ SELECT T.*,
        CASE WHEN CH.BOM_ID IS NULL THEN NULL WHEN CH.IS_VARIANT = 1 THEN 'VAR' ELSE 'ALT' END AS BOM_TYPE,
        CH.BOM_ALT,
        CASE WHEN CH.BOM_ID IS NULL THEN NULL WHEN CH.IS_VARIANT = 1 THEN 'VAR: ' ELSE 'ALT: ' END || CAST(CH.BOM_ALT AS varchar) AS BOM_ALT_DESC,
-       COALESCE(BRS.EXTERNAL_REV_NO, CAST(CH.INT_REV_NO AS varchar)) AS EXTERNAL_REV_NO
+       COALESCE(BRS.EXTERNAL_REV_NO, CAST(CH.INT_REV_NO AS varchar)) AS EXTERNAL_REV_NO,
+       COALESCE(CH.IS_UNDER_REV, 0) AS IS_UNDER_REV
 FROM BOM_TREE_ITEM T
 LEFT JOIN PART_MASTER PM ON PM.PART_ID = T.CHILD_PART_ID
 LEFT JOIN PART_TYPE_MASTER PTM ON PTM.PART_TYPE_ID = PM.PART_TYPE_ID
@@ -669,10 +675,22 @@ LEFT JOIN BOM_HDR CH ON CH.BOM_ID = T.CHILD_BOM_ID
 LEFT JOIN BOM_USAGE_MASTER BUM ON BUM.BOM_USAGE_ID = CH.BOM_USAGE_ID
 LEFT JOIN REV_SERIES_DTL_MSTR BRS ON BRS.REV_SERIES_ID = CH.REV_SERIES_ID AND BRS.INTERNAL_REV_NO = CH.INT_REV_NO;
 
--- row type of the tree procedures: SL_NO (node key), P_SL_NO (parent node), LEVEL (0 = top), DISPLAY_QTY, item columns
+-- a tree node of the explorer: the item columns plus the header of its child BOM (usage, group, type, revision series,
+-- remarks, base quantity) and its part's geno key and unit, as the explorer's edit and assign dialogs read them
+CREATE VIEW BOM_TREE_NODE AS
+SELECT I.*, CH.BOM_USAGE_ID, CH.BOM_GROUP_ID, BGM.BOM_GROUP, CH.IS_VARIANT, CH.REV_SERIES_ID AS BOM_REV_SERIES_ID,
+       RSH.DESCR AS REV_SERIES_DESCR, CH.REMARKS AS BOM_REMARKS, CH.QTY AS BOM_BASE_QTY,
+       PM.GENO_KEY AS PART_GENOKEY, PM.UOM_CODE AS PART_UOM_CODE
+FROM BOM_TREE_INFO I
+LEFT JOIN BOM_HDR CH ON CH.BOM_ID = I.CHILD_BOM_ID
+LEFT JOIN BOM_GROUP_MASTER BGM ON BGM.BOM_GROUP_ID = CH.BOM_GROUP_ID
+LEFT JOIN REV_SERIES_HDR_MST RSH ON RSH.REV_SERIES_ID = CH.REV_SERIES_ID
+LEFT JOIN PART_MASTER PM ON PM.PART_ID = I.CHILD_PART_ID;
+
+-- row type of the tree procedures: SL_NO (node key), P_SL_NO (parent node), LEVEL (0 = top), DISPLAY_QTY, node columns
 CREATE VIEW BOM_TREE_ROW AS
 SELECT 0 AS SL_NO, 0 AS P_SL_NO, 0 AS "level", CAST(0 AS numeric(18,3)) AS DISPLAY_QTY, I.*
-FROM BOM_TREE_INFO I WHERE false;
+FROM BOM_TREE_NODE I WHERE false;
 
 -- BOMTree BOM_ID, PLANT_ID, LOGIN_NAME, PATH, FILE: the whole tree of a BOM. The first row (SL_NO 1, LEVEL 0) is the BOM
 -- itself (CHILD_BOM_ID = the BOM); then its items depth first in ITEM_NO order, each under its parent's SL_NO.
@@ -692,7 +710,7 @@ RETURNS SETOF BOM_TREE_ROW LANGUAGE sql STABLE AS $$
     SELECT N.SL_NO, COALESCE(P.SL_NO, 0), N.LVL, CAST(N.QTY AS numeric(18,3)), I.*
     FROM N
     LEFT JOIN N P ON P.PATH = N.PATH[1:array_length(N.PATH, 1) - 2] AND N.LVL > 0
-    JOIN BOM_TREE_INFO I ON I.ITEM_ID = N.ITEM_ID AND (N.ITEM_ID <> 0 OR I.CHILD_BOM_ID = N.CHILD_BOM_ID)
+    JOIN BOM_TREE_NODE I ON I.ITEM_ID = N.ITEM_ID AND (N.ITEM_ID <> 0 OR I.CHILD_BOM_ID = N.CHILD_BOM_ID)
     ORDER BY N.SL_NO
 $$;
 
@@ -703,7 +721,7 @@ CREATE FUNCTION BOMTreeOnExpand(p_bom_id integer, p_level integer, p_first_sl_no
 RETURNS SETOF BOM_TREE_ROW LANGUAGE sql STABLE AS $$
     SELECT CAST(p_first_sl_no + ROW_NUMBER() OVER (ORDER BY I.ITEM_NO, I.ITEM_ID) - 1 AS integer), p_parent_sl_no, p_level + 1,
            CAST(I.BASE_QTY AS numeric(18,3)), I.*
-    FROM BOM_TREE_INFO I
+    FROM BOM_TREE_NODE I
     WHERE I.BOM_ID = p_bom_id AND I.ITEM_ID <> 0 AND I.IS_DELETED = 0
     ORDER BY I.ITEM_NO, I.ITEM_ID
 $$;
@@ -796,7 +814,8 @@ INSERT INTO REV_SERIES_HDR_MST VALUES (1, 'NUMERIC', 1), (2, 'PART NUMERIC', 0);
 INSERT INTO REV_SERIES_DTL_MSTR (REV_SERIES_ID, INTERNAL_REV_NO, EXTERNAL_REV_NO)
     SELECT S, N, CAST(N AS varchar) FROM generate_series(1, 2) S, generate_series(0, 99) N;
 INSERT INTO SOURCE_MASTER VALUES (1, 'MAKE', 'In-house'), (2, 'BUY', 'Purchased');
-INSERT INTO SUB_ITEM_SERIES_MASTER VALUES (1, 'A'), (1, 'B'), (1, 'C'), (1, 'D');
+INSERT INTO SUB_ITEM_SERIES_MASTER (SUB_ITEM_VAL, INTERNAL_SERIES_ID, EXTERNAL_SERIES_ID)
+    SELECT 0, 1, 'A' UNION ALL SELECT V, N, chr(64 + N) FROM generate_series(1, 2) V, generate_series(1, 26) N;
 INSERT INTO DOC_STATUS_MSTR VALUES (0, 'WORK-IN-PROGRESS'), (1, 'APPROVED'), (2, 'RELEASED'), (3, 'OBSOLETED');
 INSERT INTO DOC_SIZE_MSTR VALUES ('A4', 'A4'), ('A3', 'A3'), ('A1', 'A1');
 -- genealogy: a part classification root and the product structure (BOM) categories

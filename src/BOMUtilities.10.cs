@@ -339,6 +339,9 @@ namespace BOM
         {
             string[,] sFieldDetails = new string[,] { {"Level Number:*","LEVEL_NO"},
                                                       {"Item Number:*","ITEM_NO"},
+                                                      {"Sub Item Number:*","SUB_ITEM_NO"},
+                                                      {"Item Category:*","ITEM_CAT_ID"},
+                                                      {"Item Indicator:*","ITEM_INDICATOR"},
                                                       {"Part Number:*","CHILD_PART_ID"},
                                                       {"Item Qty","BASE_QTY"},
                                                       {"Assign BOM","ASSIGN_BOM"},

@@ -827,7 +827,7 @@ namespace BOM
                 // The compared IDs come from a copy of coDs made after SelectBOM. A non-numeric
                 // BOM_ID throws, and the catch shows the message.
                 dtTempbom = coDs.Copy();
-                if (coDs.Tables.Count != 0)
+                if (coDs.Tables.Count != 0 && coDs.Tables[0].Rows.Count != 0)
                 {
                     foreach (DataRow dr in dtTempbom.Tables[0].Rows)
                     {
@@ -1001,7 +1001,7 @@ namespace BOM
 
                     // The cell shows the parent folder name. The filter uses the folder name and
                     // ID stored below.
-                    grdSR.MainView.ActiveEditor.Text = "Smart Folders---- >" + frmSelFolder.sParentFolderName;
+                    grdBOM.MainView.ActiveEditor.Text = "Smart Folders---- >" + frmSelFolder.sParentFolderName;
                     sDocPersonalFolder = frmSelFolder.sFolderName;
                     iPersonalFolderId = frmSelFolder.iFolderID;
                 }

@@ -807,8 +807,9 @@ namespace BOM
                 //Accept the changes
                 coDs.AcceptChanges();
                 // Hide, not Close, so the form object and coDs are still there for the opener to
-                // read after the dialog returns.
-                this.Hide();
+                // read after the dialog returns. A dialog is ended through its result, which also
+                // enables its owner again under Mono (a hidden dialog leaves it disabled there).
+                if (this.Modal) this.DialogResult = DialogResult.OK; else this.Hide();
             }
             catch (Exception ex)
             {

@@ -605,7 +605,8 @@ namespace BOM
                 nbiItemDetails.Enabled = bSingle && !bRoot;
                 nbiPartProp.Enabled = bSingle;
                 nbiCopy.Enabled = bSelected && !bRoot;
-                nbiAddItem.Enabled = bEdit && bSingle;
+                // Items are added to a BOM: the root or a node that has a child BOM.
+                nbiAddItem.Enabled = bEdit && bSingle && (bRoot || bHasChildBOM);
                 nbiRemoveItem.Enabled = bEdit && bSelected && !bRoot;
                 nbiPaste.Enabled = bEdit && bSingle && File.Exists(sClipBoardFileName);
                 nbiEditBOM.Enabled = bEdit && bSingle && bHasChildBOM;
@@ -618,7 +619,7 @@ namespace BOM
                 tsmPartProperties.Enabled = bSingle;
                 tsmBOMProperties.Enabled = bSingle && bHasChildBOM;
                 tsmCopy.Enabled = bSelected && !bRoot;
-                tsmAddItem.Enabled = bEdit && bSingle;
+                tsmAddItem.Enabled = bEdit && bSingle && (bRoot || bHasChildBOM);
                 tsmRemoveItem.Enabled = bEdit && bSelected && !bRoot;
                 tsmPaste.Enabled = bEdit && bSingle && File.Exists(sClipBoardFileName);
                 tsmEditBOM.Enabled = bEdit && bSingle && bHasChildBOM;

@@ -181,6 +181,8 @@ namespace BOM
 
                 oDtStructure = BuildStructure(oDsTree.Tables[0]);
                 dgvStructure.DataSource = oDtStructure;
+                foreach (DataGridViewColumn oColumn in dgvStructure.Columns)
+                    oColumn.HeaderText = ColumnCaption(oColumn.DataPropertyName);
             }
             finally
             {
@@ -214,6 +216,31 @@ namespace BOM
             if (iViewType == 2 && oDtView.Columns.Contains("LEVEL"))
                 oDtView.DefaultView.Sort = "LEVEL";
             return oDtView;
+        }
+
+        /// <summary>
+        /// Column heading: the field name in words ("PART_DESC" gives "Part Desc").
+        /// </summary>
+        private static string ColumnCaption(string sField)
+        {
+            switch (sField)
+            {
+                case "PART_NO": return "Part No";
+                case "PART_DESC": return "Part Description";
+                case "DISPLAY_QTY": return "Qty";
+                case "BOM_STATUS_DESC": return "BOM Status";
+                case "PART_STATUS_DESC": return "Part Status";
+                case "EXTERNAL_REV_NO": return "BOM Rev No";
+                case "SL_NO": return "Sl No";
+                case "P_SL_NO": return "Parent Sl No";
+            }
+            string[] sWords = sField.ToLower().Split('_');
+            for (int iWord = 0; iWord < sWords.Length; iWord++)
+            {
+                if (sWords[iWord].Length > 0) sWords[iWord] = char.ToUpper(sWords[iWord][0]) + sWords[iWord].Substring(1);
+                if (sWords[iWord] == "Uom" || sWords[iWord] == "Bom" || sWords[iWord] == "Id") sWords[iWord] = sWords[iWord].ToUpper();
+            }
+            return string.Join(" ", sWords);
         }
 
         private void AddWithChildren(DataTable oDtTree, DataTable oDtView, DataRow oDrTree, int iDepth)

@@ -153,7 +153,9 @@ namespace BOM
                             oDsSelect.AcceptChanges();
                         }
                     }
-                    this.Hide();
+                    // Ended through its result, so that Mono enables the owner again (a hidden
+                    // dialog leaves it disabled there).
+                    if (this.Modal) this.DialogResult = DialogResult.OK; else this.Hide();
                 }
             }
             catch (Exception Ex)

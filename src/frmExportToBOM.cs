@@ -319,7 +319,7 @@ namespace BOM
                 dtErrors.Columns.Add(drError);
                 CBom oBom = new CBom();
                 DataSet dsData = new DataSet();
-                oBom.GetDataToValidateBulckImport(ref dsData, ref sErrMessage);
+                iRet = oBom.GetDataToValidateBulckImport(ref dsData, ref sErrMessage);
                 if (iRet == -1)
                 {
                     if (dtErrors.Rows.Count > 0)
@@ -386,6 +386,10 @@ namespace BOM
             DataTable dt = null;
             try
             {
+                // Jet/OleDb is there on Windows only: under Mono an OleDbConnection cannot be made, and the
+                // finaliser of the half-made object ends the process, so no sheet is read there.
+                if (Type.GetType("Mono.Runtime") != null)
+                    return null;
                 // This connection string is kept in a field; cboSheets_SelectedIndexChanged reuses
                 // it to read the chosen sheet. IMEX=1 makes Jet read mixed-type columns as text.
                 connString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + excelFile + ";Extended Properties=\"Excel 8.0;IMEX=1;\"";

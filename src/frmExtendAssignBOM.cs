@@ -92,6 +92,7 @@ namespace BOM
         private void btnRemove_Click(object sender, EventArgs e)
         {
             // to remove existing records from the database
+            sErr = string.Empty;
             try
             {
                 DataRow[] aoDataRow = new DataRow[1];
@@ -131,8 +132,7 @@ namespace BOM
                 }
                 catch { }
             }
-            // sErr starts as null, which is not equal to string.Empty. Unless a call has set it to
-            // an empty string, this box appears even after a successful removal.
+            // sErr is emptied above, so this box shows only a message left by this removal.
             if (sErr != string.Empty)
                 MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
           

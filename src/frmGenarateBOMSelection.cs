@@ -245,7 +245,8 @@ namespace BOM
 
 				DataRow[] drFilteredRows = null;
 				DataRow[] drTempRows = null;
-				drFilteredRows = oDsBOMDtl.Tables[0].Select("ITEM_INDICATOR=" + (int)CEnum.BOM_Level_Indicator.Parent);
+				// The top row (the BOM itself, without BOM_ID) belongs to no item group.
+				drFilteredRows = oDsBOMDtl.Tables[0].Select("ITEM_INDICATOR=" + (int)CEnum.BOM_Level_Indicator.Parent + " AND BOM_ID IS NOT NULL");
 				
 				if(drFilteredRows.Length != 0)
 				{
@@ -275,7 +276,7 @@ namespace BOM
 				}
 
 				// Reference groups may have no selected row, but never more than one.
-				drFilteredRows = oDsBOMDtl.Tables[0].Select("ITEM_INDICATOR=" + (int)CEnum.BOM_Level_Indicator.Reference);
+				drFilteredRows = oDsBOMDtl.Tables[0].Select("ITEM_INDICATOR=" + (int)CEnum.BOM_Level_Indicator.Reference + " AND BOM_ID IS NOT NULL");
 				if(drFilteredRows.Length != 0)
 				{
 					oDSTempRef.Merge(drFilteredRows);
@@ -465,7 +466,8 @@ namespace BOM
 						// IS_SELECTED starts as DBNull, which ToString renders as "". Every row is
 						// set to 0 before SelectOperation runs, because SelectOperation converts
 						// the value with Convert.ToInt32, which throws on an empty string.
-						oDsBOMDtl.Tables[0].Columns.Add("IS_SELECTED", typeof(int));
+						if(!oDsBOMDtl.Tables[0].Columns.Contains("IS_SELECTED"))
+							oDsBOMDtl.Tables[0].Columns.Add("IS_SELECTED", typeof(int));
 				
 						foreach (DataRow drowV in oDsBOMDtl.Tables[0].Rows)
 						{
@@ -483,12 +485,9 @@ namespace BOM
 						// P_SL_No matches no SL_No show as roots.
 						xtlBOM.KeyFieldName = "SL_No";
 						xtlBOM.ParentFieldName = "P_SL_No";
+						// ITEM_NO keeps the loaded item number: the generate and check handlers group
+						// the rows of one item position by it.
 						oDsBOMDtl.Tables[0].DefaultView.Sort = "ITEM_NO,SUB_ITEM_NO";
-						// From here ITEM_NO is a read-only computed column holding the length of
-						// SUB_ITEM_NO. The ITEM_NO filters in the generate and check handlers
-						// therefore compare that length, not the loaded item number. The view sort
-						// set just above also sorts on the computed value.
-						oDsBOMDtl.Tables[0].Columns["ITEM_NO"].Expression = "Len(SUB_ITEM_NO)";
 						xtlBOM.DataSource = oDsBOMDtl.Tables[0].DefaultView;
 						// An empty result leaves the tree without nodes, so the first node is
 						// selected only if one exists.

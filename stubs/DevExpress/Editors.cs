@@ -81,6 +81,9 @@ namespace DevExpress.XtraEditors
     /// <summary>A text box with the repository item's buttons at its right.</summary>
     public class ButtonEdit : TextEdit
     {
+        // True while a button's handler runs: a dialog it opens takes the focus without closing the in-place editor.
+        internal bool bInButton;
+
         internal ButtonEdit(RepositoryItem item) : base(item)
         {
             var oButtons = item as RepositoryItemButtonEdit;
@@ -91,7 +94,7 @@ namespace DevExpress.XtraEditors
                 if (!oDef.Visible || oDef.Kind == ButtonPredefines.Combo || oDef.Kind == ButtonPredefines.DropDown || oDef.Kind == ButtonPredefines.SpinUp || oDef.Kind == ButtonPredefines.SpinDown) continue;
                 if (this is ComboBoxEdit || this is DateEdit || this is SpinEdit) continue;
                 var oBtn = new EditorButtonControl { Text = oDef.DisplayText, Width = oDef.Width > 0 ? oDef.Width : 22, Dock = DockStyle.Right, Enabled = oDef.Enabled, Image = oDef.Image, TabStop = false };
-                oBtn.Click += (s, e) => oButtons.RaiseButtonClick(this, new ButtonPressedEventArgs(oDef));
+                oBtn.Click += (s, e) => { bInButton = true; try { oButtons.RaiseButtonClick(this, new ButtonPressedEventArgs(oDef)); } finally { bInButton = false; } };
                 Controls.Add(oBtn);
             }
         }
@@ -252,7 +255,7 @@ namespace DevExpress.XtraEditors
         public int Row, Column;
         readonly DataGridView oGrid;
         readonly Func<int, int, object, bool> fCommit;
-        bool bClosing;
+        bool bClosing, bOpening;
 
         public InPlaceEditor(DataGridView grid, Func<int, int, object, bool> commit)
         {
@@ -268,7 +271,10 @@ namespace DevExpress.XtraEditors
             Editor.Load(oValue);
             Rectangle r = oGrid.GetCellDisplayRectangle(iCol, iRow, false);
             Editor.Bounds = new Rectangle(r.X, r.Y, Math.Max(r.Width, 40), Math.Max(r.Height, 20));
-            oGrid.Controls.Add(Editor);
+            // Adding the editor lays the grid out again; a fill grid then resizes its columns,
+            // which must not close the editor being opened.
+            bOpening = true;
+            try { oGrid.Controls.Add(Editor); } finally { bOpening = false; }
             Editor.BringToFront();
             Editor.KeyDown += OnKey;
             foreach (Control c in Editor.Controls) { c.Leave += OnLeave; c.LostFocus += OnLostFocus; }
@@ -285,7 +291,7 @@ namespace DevExpress.XtraEditors
         void OnLeave(object sender, EventArgs e)
         {
             // Leaving for one of the editor's own parts (its buttons) keeps it open.
-            if (Editor != null && Editor.ContainsFocus) return;
+            if (Editor != null && (Editor.ContainsFocus || (Editor is ButtonEdit && ((ButtonEdit)Editor).bInButton))) return;
             if (Editor != null && oGrid.FindForm() != null && oGrid.FindForm().ActiveControl != null && Editor.Contains(oGrid.FindForm().ActiveControl)) return;
             Close(true);
         }
@@ -297,14 +303,14 @@ namespace DevExpress.XtraEditors
             oGrid.BeginInvoke((Action)(() =>
             {
                 var oCombo = Editor == null ? null : Editor.Inner as ComboBox;
-                if (Editor != null && !Editor.IsDisposed && !Editor.ContainsFocus && (oCombo == null || !oCombo.DroppedDown)) Close(true);
+                if (Editor != null && !Editor.IsDisposed && !Editor.ContainsFocus && (oCombo == null || !oCombo.DroppedDown) && !(Editor is ButtonEdit && ((ButtonEdit)Editor).bInButton)) Close(true);
             }));
         }
 
         /// <summary>Writes the editor's value back if it changed; false if the value was refused.</summary>
         public bool Close(bool bPost)
         {
-            if (Editor == null || bClosing) return true;
+            if (Editor == null || bClosing || bOpening) return true;
             bClosing = true;
             bool bOk = true;
             try

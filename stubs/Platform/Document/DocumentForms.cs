@@ -23,7 +23,8 @@ namespace Document
         {
             oTools = t; iDocId = iDoc;
             Button btnSave, btnClose;
-            FlowLayoutPanel p = UiKit.Dialog(this, "Document details", 520, 380, out btnSave, out btnClose);
+            string[] sTabs = { "", "Specification files", "Attachments", "Comment files", "Markups", "Squad-check comments", "Client comments" };
+            FlowLayoutPanel p = UiKit.Dialog(this, "Document details" + (iTab > 0 && iTab < sTabs.Length ? " - " + sTabs[iTab] : ""), 520, 380, out btnSave, out btnClose);
             btnSave.Text = "Save"; btnClose.Text = "Close";
             Button btnView = new Button(); btnView.Text = "View"; btnView.Name = "btnView";
             p.Controls.Add(btnView);
@@ -181,13 +182,13 @@ namespace Document
 
         private void Attach()
         {
-            using (OpenFileDialog d = new OpenFileDialog())
+            string sFile = frmPickFile.Ask("Attach file to documents");
+            if (sFile != null)
             {
-                if (d.ShowDialog() != DialogResult.OK) return;
                 Tools t = oTools;
                 t.InTransaction(delegate
                 {
-                    int iFile = Vault.Store(t, d.FileName);
+                    int iFile = Vault.Store(t, sFile);
                     foreach (DataRow r in dtDocs.Rows)
                         t.Exec("INSERT INTO DOC_ATTACHMENTS (IDOC_ID, FILE_ID, ATTACHED_BY, ATTACHED_ON) VALUES (@p0, @p1, @p2, now())", PlatformSql.ToInt(r["IDOC_ID"]), iFile, PlatformSql.Login(t));
                 });

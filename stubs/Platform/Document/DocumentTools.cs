@@ -214,14 +214,11 @@ namespace Document
             {
                 DataRow r = DocRow(iDocId);
                 if (r == null) { rsErr = "The document does not exist."; return -1; }
-                using (OpenFileDialog d = new OpenFileDialog())
-                {
-                    d.Title = "Replace the file of " + r["DOC_NO"];
-                    if (d.ShowDialog() != DialogResult.OK) return 0;
-                    Tools t = T;
-                    if (r["FILE_ID"] == DBNull.Value) t.Exec("UPDATE DOC_INFO SET FILE_ID = @p1 WHERE IDOC_ID = @p0", iDocId, Vault.Store(t, d.FileName));
-                    else Vault.Replace(t, PlatformSql.ToInt(r["FILE_ID"]), d.FileName);
-                }
+                string sFile = Utilities.frmPickFile.Ask("Replace the file of " + r["DOC_NO"]);
+                if (sFile == null) return 0;
+                Tools t = T;
+                if (r["FILE_ID"] == DBNull.Value) t.Exec("UPDATE DOC_INFO SET FILE_ID = @p1 WHERE IDOC_ID = @p0", iDocId, Vault.Store(t, sFile));
+                else Vault.Replace(t, PlatformSql.ToInt(r["FILE_ID"]), sFile);
                 roDs = new DataSet();
                 roDs.Tables.Add(Vault.Doc(T, "DI.IDOC_ID = @p0", iDocId));
                 return 1;
@@ -229,66 +226,54 @@ namespace Document
             catch (Exception ex) { return Fail(ex, ref rsErr, "Replace_Doc"); }
         }
 
-        /// <summary>Copies a document (a new DOC_INFO row with a copy of its file, linked to the same parts). Returns the new id.</summary>
-        internal int CopyOne(Tools t, int iDocId)
+        /// <summary>Copies the document's vault file out to the user's copy-out folder (CopyOut\DOC_NO\file); returns the path, empty when not copied.</summary>
+        internal string CopyOne(Tools t, DataRow r, ref string rsErr)
         {
-            DataRow r = DocRow(iDocId);
-            if (r == null) throw new Exception("The document " + iDocId + " does not exist.");
-            int iNew = t.ScalarInt("SELECT COALESCE(MAX(IDOC_ID),0) + 1 FROM DOC_INFO");
-            object oFile = DBNull.Value;
-            if (r["FILE_ID"] != DBNull.Value)
-            {
-                string sTmp = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + "_" + r["ORIGINAL_F_NAME"]);
-                string s = string.Empty;
-                if (Vault.Fetch(t, PlatformSql.ToInt(r["FILE_ID"]), sTmp, ref s)) { oFile = Vault.Store(t, sTmp); File.Delete(sTmp); }
-            }
-            string sNo = r["DOC_NO"] + "-COPY";
-            for (int k = 2; t.ScalarInt("SELECT COUNT(*) FROM DOC_INFO WHERE DOC_NO = @p0", sNo) > 0; k++) sNo = r["DOC_NO"] + "-COPY" + k;
-            t.Exec("INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, DOC_DESCRIPTION, DOC_STATUS, DOC_TYPE, FILE_ID, REV_NO_VALUE, IREV_NO, SHEET_NO, NO_OF_SHEETS, SHEET_SIZE, GENO_KEY, CREATED_BY, CREATED_ON) " +
-                   "SELECT @p1, @p2, DOC_DESCRIPTION, 0, DOC_TYPE, @p3, REV_NO_VALUE, 0, SHEET_NO, NO_OF_SHEETS, SHEET_SIZE, GENO_KEY, @p4, now() FROM DOC_INFO WHERE IDOC_ID = @p0",
-                   iDocId, iNew, sNo, oFile, PlatformSql.Login(t));
-            t.Exec("INSERT INTO PART_DOCUMENTS (PART_ID, IDOC_ID, LINK_TYPE) SELECT PART_ID, @p1, LINK_TYPE FROM PART_DOCUMENTS WHERE IDOC_ID = @p0", iDocId, iNew);
-            return iNew;
+            if (r["FILE_ID"] == DBNull.Value) { rsErr = "The document " + r["DOC_NO"] + " has no file."; return ""; }
+            if (!WSecurity.CSecurity.UserActive(t, PlatformSql.Login(t), ref rsErr)) return "";
+            string sTarget = Path.Combine(Path.Combine(Path.Combine(t.LocalUserAppDataPath, "CopyOut"), r["DOC_NO"].ToString()), r["ORIGINAL_F_NAME"].ToString());
+            return Vault.Fetch(t, PlatformSql.ToInt(r["FILE_ID"]), sTarget, ref rsErr) ? sTarget : "";
         }
 
+        /// <summary>Copies the document's file out of the vault. 1 when copied.</summary>
         public int Copy(int iDocId, ref string rsErr)
         {
             try
             {
-                Tools t = T;
-                t.InTransaction(delegate { CopyOne(t, iDocId); });
-                return 1;
+                DataRow r = DocRow(iDocId);
+                if (r == null) { rsErr = "The document does not exist."; return -1; }
+                return CopyOne(T, r, ref rsErr).Length > 0 ? 1 : -1;
             }
             catch (Exception ex) { return Fail(ex, ref rsErr, "Copy"); }
         }
 
-        /// <summary>Copies each listed document; rsDocNumbers lists the new numbers, roDsErr the documents that could not be copied.</summary>
-        public int Copy_Bulk(ArrayList oDocIds, ref string rsDocNumbers, ref DataSet roDsErr, ref string rsErr)
+        /// <summary>
+        /// Copies the files of the listed documents out of the vault; roDs lists each document with IS_COPIED (1/0) and
+        /// TARGET_PATH, rsDocNumbers the numbers copied.
+        /// </summary>
+        public int Copy_Bulk(ArrayList oDocIds, ref string rsDocNumbers, ref DataSet roDs, ref string rsErr)
         {
             try
             {
-                DataTable dtErr = new DataTable("ERRORS");
-                dtErr.Columns.Add("IDOC_ID", typeof(int)); dtErr.Columns.Add("DOC_NO", typeof(string)); dtErr.Columns.Add("ERROR", typeof(string));
-                List<string> lNew = new List<string>();
                 Tools t = T;
-                foreach (object o in oDocIds)
+                List<int> l = new List<int>();
+                foreach (object o in oDocIds) l.Add(PlatformSql.ToInt(o));
+                DataTable dt = t.Query("SELECT DI.IDOC_ID, DI.DOC_NO, DI.DOC_DESCRIPTION, FI.ORIGINAL_F_NAME, G.GENEALOGY_STRING, DI.GENO_KEY, DI.FILE_ID, " +
+                    "CAST('' AS VARCHAR(1000)) AS TARGET_PATH, 0 AS IS_COPIED FROM DOC_INFO DI LEFT JOIN FILE_INDEX FI ON FI.FILE_ID = DI.FILE_ID " +
+                    "LEFT JOIN GENEALOGY G ON G.GENO_KEY = DI.GENO_KEY WHERE DI.IDOC_ID = ANY(@p0) ORDER BY DI.DOC_NO", (object)l.ToArray());
+                List<string> lNew = new List<string>();
+                foreach (DataRow r in dt.Rows)
                 {
-                    int iDoc = PlatformSql.ToInt(o);
-                    try
-                    {
-                        int iNew = 0;
-                        t.InTransaction(delegate { iNew = CopyOne(t, iDoc); });
-                        lNew.Add(t.Scalar("SELECT DOC_NO FROM DOC_INFO WHERE IDOC_ID = @p0", iNew).ToString());
-                    }
-                    catch (Exception ex)
-                    {
-                        object oNo = t.Scalar("SELECT DOC_NO FROM DOC_INFO WHERE IDOC_ID = @p0", iDoc);
-                        dtErr.Rows.Add(iDoc, oNo == null ? "" : oNo.ToString(), ex.Message);
-                    }
+                    string s = string.Empty;
+                    r["TARGET_PATH"] = CopyOne(t, r, ref s);
+                    r["IS_COPIED"] = r["TARGET_PATH"].ToString().Length > 0 ? 1 : 0;
+                    if (PlatformSql.ToInt(r["IS_COPIED"]) == 1) lNew.Add(r["DOC_NO"].ToString());
                 }
+                dt.Columns.Remove("FILE_ID");
+                dt.AcceptChanges();
                 rsDocNumbers = string.Join(", ", lNew.ToArray());
-                roDsErr = new DataSet();
-                roDsErr.Tables.Add(dtErr);
+                roDs = new DataSet();
+                roDs.Tables.Add(dt);
                 return 1;
             }
             catch (Exception ex) { return Fail(ex, ref rsErr, "Copy_Bulk"); }

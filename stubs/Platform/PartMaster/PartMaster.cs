@@ -18,22 +18,31 @@ namespace PartMaster
         public PartTools(ref Tools roTools) { oTools = roTools; }
 
         /// <summary>
-        /// Prepares relating documents to the part of the DataSet: the part must not be obsolete. Gives its number and revision;
-        /// riCounter is 1 when document numbers follow the part number with the genealogy code (CONFIG_PART). NORMAL_RETURN (1) when allowed.
+        /// Prepares relating documents to the parts of the DataSet: a part must not be obsolete. Each row gets OBJECT_PERMISSION
+        /// (1 allowed, 0 not) and SEC_MESSAGE. With one part gives its number and revision; riCounter is 1 when document numbers
+        /// follow the part number with the genealogy code (CONFIG_PART). NORMAL_RETURN (1) when all parts are allowed, 0 otherwise.
         /// </summary>
         public int DocumentAdd(DataSet oDsPart, Enumerators.Part_Obj_Relation eRelation, ref int riCounter, ref string rsPartNo, ref string rsRevNo, ref string rsErr)
         {
             try
             {
                 Tools t = PlatformSql.Default(oTools);
-                int iPart = PlatformSql.ToInt(oDsPart.Tables[0].Rows[0]["PART_ID"]);
-                DataTable dt = t.Query(CPartMaster.PART_SELECT + " WHERE PM.PART_ID = @p0", iPart);
-                if (dt.Rows.Count == 0) { rsErr = "The part does not exist."; return -1; }
-                if (PlatformSql.ToInt(dt.Rows[0]["PART_STATUS"]) == (int)Enumerators.Part_Status.OBSOLETED) { rsErr = "Documents cannot be added to an obsolete part."; return 0; }
-                rsPartNo = dt.Rows[0]["PART_NO"].ToString();
-                rsRevNo = dt.Rows[0]["REVISION_NO"].ToString();
+                DataTable dtParts = oDsPart.Tables[0];
+                if (!dtParts.Columns.Contains("OBJECT_PERMISSION")) dtParts.Columns.Add("OBJECT_PERMISSION", typeof(int));
+                if (!dtParts.Columns.Contains("SEC_MESSAGE")) dtParts.Columns.Add("SEC_MESSAGE", typeof(string));
+                int iDenied = 0;
+                foreach (DataRow r in dtParts.Rows)
+                {
+                    DataTable dt = t.Query(CPartMaster.PART_SELECT + " WHERE PM.PART_ID = @p0", PlatformSql.ToInt(r["PART_ID"]));
+                    string sMsg = dt.Rows.Count == 0 ? "The part does not exist."
+                        : PlatformSql.ToInt(dt.Rows[0]["PART_STATUS"]) == (int)Enumerators.Part_Status.OBSOLETED ? "Documents cannot be added to an obsolete part." : "";
+                    r["OBJECT_PERMISSION"] = sMsg.Length == 0 ? 1 : 0;
+                    r["SEC_MESSAGE"] = sMsg;
+                    if (sMsg.Length > 0) { iDenied++; rsErr = sMsg; }
+                    else if (dtParts.Rows.Count == 1) { rsPartNo = dt.Rows[0]["PART_NO"].ToString(); rsRevNo = dt.Rows[0]["REVISION_NO"].ToString(); }
+                }
                 riCounter = t.ScalarInt("SELECT COALESCE(MAX(DOC_NO_EQLTO_PART_NO_GENO_CODE),0) FROM CONFIG_PART") == 1 ? 1 : 0;
-                return 1;
+                return iDenied == 0 ? 1 : 0;
             }
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
@@ -258,6 +267,7 @@ namespace PartMaster
         private DataSet oDsAdded;
         private TextBox txtDocNo = new TextBox();
         private TextBox txtDocDesc = new TextBox();
+        private TextBox txtFile = new TextBox();
         private DataGridView grdDocs = UiKit.Grid(false);
 
         public int iDocGen { get; set; }
@@ -291,11 +301,14 @@ namespace PartMaster
             Button btnOK, btnCancel;
             UiKit.Dialog(this, "Relate document", 560, 380, out btnOK, out btnCancel);
             TableLayoutPanel tl = new TableLayoutPanel();
-            tl.Dock = DockStyle.Top; tl.Height = 64; tl.ColumnCount = 2;
+            tl.Dock = DockStyle.Top; tl.Height = 96; tl.ColumnCount = 2;
             tl.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 120)); tl.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             txtDocNo.Dock = DockStyle.Fill; txtDocNo.Name = "txtDocNo"; txtDocDesc.Dock = DockStyle.Fill; txtDocDesc.Name = "txtDocDesc";
             tl.Controls.Add(new Label { Text = "Document No", AutoSize = true }, 0, 0); tl.Controls.Add(txtDocNo, 1, 0);
             tl.Controls.Add(new Label { Text = "Description", AutoSize = true }, 0, 1); tl.Controls.Add(txtDocDesc, 1, 1);
+            txtFile.Dock = DockStyle.Fill; txtFile.Name = "txtFile";
+            txtFile.DoubleClick += delegate { using (OpenFileDialog d = new OpenFileDialog()) if (d.ShowDialog() == DialogResult.OK) txtFile.Text = d.FileName; };
+            tl.Controls.Add(new Label { Text = "File (new document)", AutoSize = true }, 0, 2); tl.Controls.Add(txtFile, 1, 2);
             Controls.Add(grdDocs);
             Controls.Add(UiKit.Caption("Existing documents (pick one, or enter a new number above)"));
             Controls.Add(tl);
@@ -315,15 +328,19 @@ namespace PartMaster
             if (lPartIds.Count == 0) { MessageBox.Show("There is no part to relate the document to.", oTools.ApplicationName); return; }
             Tools t = oTools;
             int iDoc = 0;
+            object oOld = t.Scalar("SELECT IDOC_ID FROM DOC_INFO WHERE DOC_NO = @p0 ORDER BY IDOC_ID LIMIT 1", sNo);
+            if (oOld != null && t.ScalarInt("SELECT COUNT(*) FROM PART_DOCUMENTS WHERE IDOC_ID = @p0 AND PART_ID = ANY(@p1)", Convert.ToInt32(oOld), lPartIds.ToArray()) == lPartIds.Count)
+            { MessageBox.Show("The document " + sNo + " is already related to the part.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information); return; }
             t.InTransaction(delegate
             {
-                object o = t.Scalar("SELECT IDOC_ID FROM DOC_INFO WHERE DOC_NO = @p0 ORDER BY IDOC_ID LIMIT 1", sNo);
+                object o = oOld;
                 if (o == null)
                 {
                     iDoc = t.ScalarInt("SELECT COALESCE(MAX(IDOC_ID),0) + 1 FROM DOC_INFO");
                     object oGeno = string.IsNullOrEmpty(sDocGenealogyString) ? null : t.Scalar("SELECT GENO_KEY FROM GENEALOGY WHERE GENEALOGY_STRING = @p0 LIMIT 1", sDocGenealogyString);
-                    t.Exec("INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, DOC_DESCRIPTION, DOC_STATUS, IREV_NO, GENO_KEY, CREATED_BY, CREATED_ON) VALUES (@p0, @p1, @p2, 0, 0, @p3, @p4, now())",
-                           iDoc, sNo, txtDocDesc.Text.Trim(), oGeno, PlatformSql.Login(t));
+                    object oFile = txtFile.Text.Trim().Length == 0 ? null : (object)Document.Vault.Store(t, txtFile.Text.Trim());
+                    t.Exec("INSERT INTO DOC_INFO (IDOC_ID, DOC_NO, DOC_DESCRIPTION, DOC_STATUS, IREV_NO, GENO_KEY, FILE_ID, CREATED_BY, CREATED_ON) VALUES (@p0, @p1, @p2, 0, 0, @p3, @p5, @p4, now())",
+                           iDoc, sNo, txtDocDesc.Text.Trim(), oGeno, PlatformSql.Login(t), oFile);
                 }
                 else iDoc = Convert.ToInt32(o);
                 foreach (int p in lPartIds)

@@ -27,7 +27,7 @@ namespace Shared
         }
 
         public enum Objects { Part = 2, PartMaster = 2, BOM = 8, BomItems = 10, ITEM = 10, Item = 10, ItemValues = 11, Project = 12 }
-        public enum Part_Obj_Relation { Attachment = 0, OBJ_FILE_RELATION = 0, LINK = 1, REF = 2, REFER = 2, Reference = 2 }
+        public enum Part_Obj_Relation { LINK = 0, REF = 1, REFER = 1, Reference = 1, Attachment = 2, OBJ_FILE_RELATION = 2 }
 
         public class Mail
         {

@@ -219,6 +219,10 @@ namespace Shared
                     }
                 }
                 sb.Append(c);
+                // a number written against a keyword (T-SQL reads "!=3ORDER BY" as "3 ORDER BY")
+                if (char.IsDigit(c) && i + 1 < s.Length && char.IsLetter(s[i + 1]) && Regex.IsMatch(sb.ToString(), @"(^|[^A-Za-z0-9_$#@.])[0-9.]+$")
+                    && Regex.IsMatch(s.Substring(i + 1), @"^(ORDER|AND|OR|GROUP|UNION|WHERE|THEN|ELSE|END)\b", RegexOptions.IgnoreCase))
+                    sb.Append(' ');
             }
             string sOut = sb.ToString();
             if (sLimit != null) sOut = sOut.TrimEnd().TrimEnd(';') + " LIMIT " + sLimit;

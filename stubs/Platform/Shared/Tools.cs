@@ -321,9 +321,12 @@ namespace Shared
             BOMDetailsRequested?.Invoke(this, new HostEventArgs("ShowBOMDetails", null, iCategoryId, iGenoKey, iBomId, iTab));
         }
 
+        /// <summary>The host shows the document's details: a handler when one is joined, else the document module's details dialog.</summary>
         public void ShowDocDetails(int iDocId)
         {
-            DocDetailsRequested?.Invoke(this, new HostEventArgs("ShowDocDetails", null, iDocId));
+            if (DocDetailsRequested != null) { DocDetailsRequested(this, new HostEventArgs("ShowDocDetails", null, iDocId)); return; }
+            Tools t = this; string sErr = string.Empty;
+            if (new Document.DocumentTools(ref t).Show(iDocId, 0, ref sErr) != 1) MessageBox.Show(sErr, ApplicationName);
         }
 
         public void ShowCN(int iObjectId, int iRevNo, int iType)

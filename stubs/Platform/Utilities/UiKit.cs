@@ -71,4 +71,35 @@ namespace Utilities
             return l;
         }
     }
+
+    /// <summary>Asks for a file: its path typed in, or chosen with Browse (the system's open-file dialog).</summary>
+    internal class frmPickFile : Form
+    {
+        private TextBox txtFile = new TextBox();
+
+        internal string FileName { get { return txtFile.Text.Trim(); } }
+
+        internal frmPickFile(string sTitle)
+        {
+            Button btnOK, btnCancel;
+            UiKit.Dialog(this, sTitle, 480, 70, out btnOK, out btnCancel);
+            txtFile.Dock = DockStyle.Top; txtFile.Name = "txtFile";
+            Button btnBrowse = new Button(); btnBrowse.Text = "Browse..."; btnBrowse.Name = "btnBrowse";
+            ((FlowLayoutPanel)btnOK.Parent).Controls.Add(btnBrowse);
+            Controls.Add(txtFile);
+            Controls.Add(UiKit.Caption("File"));
+            btnBrowse.Click += delegate { using (OpenFileDialog d = new OpenFileDialog()) if (d.ShowDialog() == DialogResult.OK) txtFile.Text = d.FileName; };
+            btnOK.Click += delegate
+            {
+                if (!System.IO.File.Exists(FileName)) { MessageBox.Show("The file " + FileName + " does not exist.", Text); return; }
+                DialogResult = DialogResult.OK;
+            };
+        }
+
+        /// <summary>The chosen file, or null when cancelled.</summary>
+        internal static string Ask(string sTitle)
+        {
+            using (frmPickFile f = new frmPickFile(sTitle)) return f.ShowDialog() == DialogResult.OK ? f.FileName : null;
+        }
+    }
 }

@@ -31,7 +31,7 @@ namespace WBizLogics
 
         /// <summary>Header columns with the descriptions the property screens show; wrapped so that fragments may name BH.x or x.</summary>
         internal const string HDR_SELECT =
-            "SELECT * FROM (SELECT H.*, PM.PART_NO, PM.PART_DESC, PM.GENO_KEY AS PART_GENOKEY, PM.UOM_CODE AS UOM, PM.INT_REV_NO AS PART_REV_NO, " +
+            "SELECT * FROM (SELECT H.*, PM.PART_ID, PM.PART_NO, PM.PART_DESC, PM.GENO_KEY AS PART_GENOKEY, PM.UOM_CODE AS UOM, PM.INT_REV_NO AS PART_REV_NO, " +
             "PM.PART_STATUS, CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
             "UM.BOM_USAGE, GM.BOM_GROUP, RS.DESCR AS REV_SERIES_DESCR, CM.BOM_CATEGORY AS BOM_CATEGORY_DESC, " +
             "COALESCE((SELECT RD.EXTERNAL_REV_NO FROM REV_SERIES_DTL_MSTR RD WHERE RD.REV_SERIES_ID = H.REV_SERIES_ID AND RD.INTERNAL_REV_NO = H.INT_REV_NO LIMIT 1), CAST(H.INT_REV_NO AS VARCHAR)) AS EXTERNAL_REV_NO, " +
@@ -65,6 +65,7 @@ namespace WBizLogics
             {
                 string sSql = HDR_SELECT + (string.IsNullOrEmpty(sWhere) ? "" : " WHERE " + sWhere) + (string.IsNullOrEmpty(sOrderBy) ? "" : " ORDER BY " + sOrderBy);
                 roDs = T.QuerySet(sSql);
+                try { roDs.Tables[0].PrimaryKey = new DataColumn[] { roDs.Tables[0].Columns["BOM_ID"] }; } catch (Exception) { }
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetBOMHdrDetails"); }
@@ -215,14 +216,14 @@ namespace WBizLogics
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetGeneratedBOMDetails"); }
         }
 
-        /// <summary>Documents of the BOM's parent part and of its items' parts (LINK_TYPE 0 attached, 1 linked, 2 referred).</summary>
+        /// <summary>Documents of the BOM's parent part and of its items' parts (LINK_TYPE 0 linked, 1 referred, 2 attached).</summary>
         public CEnum.ReturnCodes GetBOMDocuments(int iBOMId, ref DataSet roDs, ref string rsErr)
         {
             try
             {
                 roDs = T.QuerySet("SELECT DISTINCT DI.IDOC_ID, DI.DOC_NO, DI.DOC_DESCRIPTION, DI.REV_NO_VALUE AS USER_REV_NO, DI.IREV_NO AS REVISION_NO, DI.SHEET_NO, " +
                     "DS.DOC_STATUS_DESC AS DOC_STATUS, DI.DOC_STATUS AS DOC_STATUS_ID, PD.LINK_TYPE, " +
-                    "CASE PD.LINK_TYPE WHEN 0 THEN 'Attachment' WHEN 1 THEN 'Link' ELSE 'Reference' END AS LINK_TYPE_DESC, PD.PART_ID, PM.PART_NO, DI.FILE_ID, FI.ORIGINAL_F_NAME, " +
+                    "CASE PD.LINK_TYPE WHEN 0 THEN 'Link' WHEN 1 THEN 'Reference' ELSE 'Attachment' END AS LINK_TYPE_DESC, PD.PART_ID, PM.PART_NO, DI.FILE_ID, FI.ORIGINAL_F_NAME, " +
                     "G.GENEALOGY_STRING, CAST(NULL AS INTEGER) AS PARENT_ID " +
                     "FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID LEFT JOIN DOC_STATUS_MSTR DS ON DS.DOC_STATUS_ID = DI.DOC_STATUS " +
                     "LEFT JOIN PART_MASTER PM ON PM.PART_ID = PD.PART_ID LEFT JOIN FILE_INDEX FI ON FI.FILE_ID = DI.FILE_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = DI.GENO_KEY " +
@@ -285,7 +286,13 @@ namespace WBizLogics
                 dt.TableName = "BOM_DETAILS";
                 roDs = new DataSet();
                 roDs.Tables.Add(dt);
-                if (iBOMId <= 0) return Ok;
+                if (iBOMId <= 0)
+                {
+                    // the empty layout is the one an item is saved from: it carries every BOM_DTL column
+                    foreach (DataColumn c in T.Query("SELECT * FROM BOM_DTL WHERE 1 = 0").Columns)
+                        if (!dt.Columns.Contains(c.ColumnName)) dt.Columns.Add(c.ColumnName, c.DataType);
+                    return Ok;
+                }
                 if (dtHdr.Rows.Count == 0) { rsErr = "BOM " + iBOMId + " does not exist."; return Fail; }
                 int iCompRel = 0;
                 try { iCompRel = T.ScalarInt("SELECT COALESCE(MAX(COMP_BOM_CHILD_BOM_REL),0) FROM BOM_CONTROL_SETTING"); } catch (Exception) { }
@@ -334,6 +341,8 @@ namespace WBizLogics
             try
             {
                 roDs = T.QuerySet(DTL_SELECT + (string.IsNullOrEmpty(sWhere) ? "" : " WHERE " + sWhere) + " ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO");
+                // Keyed by ITEM_ID as the data layer's schema gives it (the item details find their row with Rows.Find).
+                try { roDs.Tables[0].PrimaryKey = new DataColumn[] { roDs.Tables[0].Columns["ITEM_ID"] }; } catch (Exception) { }
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetSelectedBOMDetails"); }
@@ -413,7 +422,7 @@ namespace WBizLogics
 
         /// <summary>
         /// Checks a header before a status change. Rows that block it go to rdtErrors (help-grid layout); returns FAILURE when any does.
-        /// Completing needs items and (single BOM) completed child BOMs; releasing needs a completed BOM and (single BOM) released child BOMs.
+        /// Completing needs items and (single BOM) completed child BOMs; releasing needs a completed BOM, released item parts and (single BOM) released child BOMs.
         /// </summary>
         public CEnum.ReturnCodes ValidateHdr(CEnum.BOMCategory eCategory, int iBOMId, int iStatus, Enumerators.BOM_Actions eAction, DataSet oDsBOM, ref DataTable rdtErrors, ref string rsErr)
         {
@@ -433,10 +442,12 @@ namespace WBizLogics
                 List<DataRow> lBad = new List<DataRow>();
                 List<DataRow> lObs = new List<DataRow>();
                 List<DataRow> lQty = new List<DataRow>();
+                List<DataRow> lPart = new List<DataRow>();
                 foreach (DataRow r in dt.Rows)
                 {
                     if (r["BOM_ID"] == DBNull.Value) continue;
                     if (dt.Columns.Contains("PART_STATUS") && PlatformSql.ToInt(r["PART_STATUS"]) == 3) lObs.Add(r);
+                    else if (bRelease && dt.Columns.Contains("PART_STATUS") && PlatformSql.ToInt(r["PART_STATUS"]) < 2) lPart.Add(r);
                     if (dt.Columns.Contains("BASE_QTY") && r["BASE_QTY"] != DBNull.Value && Convert.ToDouble(r["BASE_QTY"]) < 0) lQty.Add(r);
                     if (bAll || r["CHILD_BOM_ID"] == DBNull.Value || r["BOM_STATUS"] == DBNull.Value) continue;
                     int iChildStatus = PlatformSql.ToInt(r["BOM_STATUS"]);
@@ -446,13 +457,14 @@ namespace WBizLogics
                 if (lBad.Count > 0) DefineErrors(ref rdtErrors, lBad.ToArray(), bRelease ? "Failed to Release BOM" : "Failed to Validate BOM", bRelease ? "The child BOM is not released." : "The child BOM is not completed.");
                 if (lObs.Count > 0) DefineErrors(ref rdtErrors, lObs.ToArray(), "Failed to Validate BOM", "The part is obsolete.");
                 if (lQty.Count > 0) DefineErrors(ref rdtErrors, lQty.ToArray(), "Failed to Validate BOM", "The quantity is negative.");
+                if (lPart.Count > 0) DefineErrors(ref rdtErrors, lPart.ToArray(), "Failed to Release BOM", "The part is not released.");
                 return (rdtErrors != null && rdtErrors.Rows.Count > 0) || rsErr.Length > 0 ? Fail : Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "ValidateHdr"); }
         }
 
         /// <summary>
-        /// Changes the status of a BOM (and with the ...ALL actions of its child BOMs). Returns 1 when done, -1 on error.
+        /// Changes the status of a BOM (and with Release and the ...ALL actions of its child BOMs). Returns 1 when done, -1 on error.
         /// Out values: the users to inform (LOGIN_NAME, MAIL_ID, _W_SEARCH_RESULT_ID, _W_SEARCH_RESULT_SEL) and the mail subject and text;
         /// for Revoke the BOM number and the old and new status.
         /// </summary>
@@ -470,7 +482,8 @@ namespace WBizLogics
                 string sLogin = PlatformSql.Login(oTools);
                 string sAction = eAction.ToString().ToUpperInvariant();
                 List<int> lBoms = new List<int> { iBOMId };
-                if (sAction.EndsWith("ALL") && oDsItems != null && oDsItems.Tables.Count > 0 && oDsItems.Tables[0].Columns.Contains("CHILD_BOM_ID"))
+                // Releasing takes the child BOMs along: a single release has found them released already, "release all" releases them.
+                if ((sAction.EndsWith("ALL") || sAction == "RELEASE") && oDsItems != null && oDsItems.Tables.Count > 0 && oDsItems.Tables[0].Columns.Contains("CHILD_BOM_ID"))
                     foreach (DataRow r in oDsItems.Tables[0].Rows)
                     {
                         int c = PlatformSql.ToInt(r["CHILD_BOM_ID"]);
@@ -728,7 +741,7 @@ namespace WBizLogics
         }
 
         /// <summary>
-        /// Copies rows into a BOM as new items (generated lists, imports). Each row needs CHILD_PART_ID; rows with IS_SELECTED 0 and the
+        /// Copies rows into a BOM as new items (generated lists, imports). Each row needs CHILD_PART_ID; in a new list (bNewList) rows with IS_SELECTED 0 and the
         /// BOM's own row (BOM_ID null) are skipped. With bRenumber the items are numbered on from the BOM's highest item number by the
         /// genealogy's increment, otherwise their ITEM_NO/SUB_ITEM_NO are kept. Returns 1 when all rows were added, -1 otherwise.
         /// </summary>
@@ -747,7 +760,7 @@ namespace WBizLogics
                     foreach (DataRow dr in oDsItems.Tables[0].Rows)
                     {
                         if (dr.RowState == DataRowState.Deleted) continue;
-                        if (dr.Table.Columns.Contains("IS_SELECTED") && dr["IS_SELECTED"] != DBNull.Value && PlatformSql.ToInt(dr["IS_SELECTED"]) == 0) continue;
+                        if (bNewList && dr.Table.Columns.Contains("IS_SELECTED") && dr["IS_SELECTED"] != DBNull.Value && PlatformSql.ToInt(dr["IS_SELECTED"]) == 0) continue;
                         int iPart = dr.Table.Columns.Contains("CHILD_PART_ID") ? PlatformSql.ToInt(dr["CHILD_PART_ID"]) : 0;
                         if (iPart <= 0 || dr.Table.Columns.Contains("BOM_ID") && dr.Table.Columns.Contains("SL_NO") && dr["BOM_ID"] == DBNull.Value) continue;
                         bool bLoop = false; string s = string.Empty;
@@ -1044,7 +1057,7 @@ namespace WBizLogics
             {
                 if (roDs == null || roDs.Tables.Count < 2) { rsErr = "There are no plants to assign."; return -1; }
                 DataRow[] a = roDs.Tables[1].Select("SELECTED = 1 OR SELECTED = true");
-                if (a.Length == 0) { rsErr = "Select the plants to assign the BOM to."; return 0; }
+                if (a.Length == 0) { rsErr = "Select the plants to assign the BOM to."; return -1; }
                 Tools t = T;
                 t.InTransaction(delegate
                 {
@@ -1169,6 +1182,7 @@ namespace WBizLogics
                 Tools t = T;
                 DataTable dt = roDs.Tables[0].Copy();
                 foreach (DataColumn c in dt.Columns) c.ColumnName = c.ColumnName.Trim().ToUpperInvariant().Replace(' ', '_');
+                if (!dt.Columns.Contains("PART_NO") && !dt.Columns.Contains("CHILD_PART_ID")) { rsErr = "The sheet has no PART_NO column."; return -1; }
                 if (!dt.Columns.Contains("CHILD_PART_ID")) dt.Columns.Add("CHILD_PART_ID", typeof(int));
                 int iParentPart = t.ScalarInt("SELECT PARENT_PART_ID FROM BOM_HDR WHERE BOM_ID = @p0", iBOMId);
                 int iLine = 0;

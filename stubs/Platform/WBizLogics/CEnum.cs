@@ -25,19 +25,22 @@ namespace WBizLogics
         public enum BOMCategory
         {
             GeneralBOM = 0, EBOM = 0, Engineering = 0, BOMENGG = 0, Buy = 0, CATEGORY_PROCESS = 0, FINISHED_GOODS = 0, Finished = 0, FG = 0,
-            Designer = 0, BASE = 0, STANDARD = 0, STANDARDBOM = 0, BILL_OF_MATERIAL = 0, PBOM = 0, ProductBOM = 0, PRODUCT_STRUCTURE = 0,
+            Designer = 0, BASE = 0, STANDARD = 0, STANDARDBOM = 0, SingleLevel = 0, BILL_OF_MATERIAL = 0, PBOM = 0, ProductBOM = 0, PRODUCT_STRUCTURE = 0,
             Make = 1, Manufacturing = 1, MBOM = 1, BOMMFG = 1, MF = 1, CATEGORY_MATERIAL = 1, MATERIAL_BOM = 1, MaterialBOM = 1,
             RAW_MATERIAL = 1, Raw = 1, RM = 1, ALTERNATE = 1, Alternative = 1,
             MODEL_BOM = 2, COSTING_BOM = 3, CONFIGBOM = 4, ConfigBOM = 4, Config = 4, CONFIGURABLE = 4,
-            PROJECT_SPECIFIC_TEMPLATE = 5, BOOK = 6, MASK = 7, WIP = 8, Archieve = 9, BOM_LIST = 10, SingleLevel = 11,
+            PROJECT_SPECIFIC_TEMPLATE = 5, BOOK = 6, MASK = 7, WIP = 8, Archieve = 9, BOM_LIST = 10,
             ALL = 99, NONE = -1
         }
 
         public enum WorkflowAction
         {
-            NONE = 0, WF_NONE = 0, CREATE = 1, ASSIGN = 2, ACTION_EDIT = 3, ACTION_ROUTE = 4, WF_ROUTE = 4, ACTION_RESOURCE_REASSIGNMENT = 5,
-            ROUTED_FOR_APPROVAL = 6, ROUTED_FOR_APPROVAL_2 = 7, STEP_BY_STEP_EXECUTION = 8, WF_DETAILS = 9, WF_WORKFLOW = 10,
-            CANAssignDefW = 11, CANAssignW = 12, CANPmtToNextStep = 13, CANUpdateW = 14, aborted = 15, validated = 16
+            NONE = 0, WF_NONE = 0, CREATE = 1, ACTION_EDIT = 3, ACTION_ROUTE = 4, WF_ROUTE = 4, ACTION_RESOURCE_REASSIGNMENT = 5,
+            WF_DETAILS = 9, WF_WORKFLOW = 10,
+            CANAssignDefW = 11, CANAssignW = 12, CANPmtToNextStep = 13, CANUpdateW = 14, aborted = 15, validated = 16,
+            // The BOM properties screen reads GetWorkflowData's answers under these names: no workflow yet (assign),
+            // a workflow the user only follows (show), the user's active stage (show, flush), a workspace step (show, flush, route).
+            ASSIGN = CANAssignDefW, ROUTED_FOR_APPROVAL = CANAssignW, ROUTED_FOR_APPROVAL_2 = CANPmtToNextStep, STEP_BY_STEP_EXECUTION = CANUpdateW
         }
 
         /// <summary>BOM_DTL.ITEM_INDICATOR.</summary>

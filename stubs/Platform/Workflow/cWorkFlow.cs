@@ -171,7 +171,7 @@ namespace Workflow
 
         /// <summary>
         /// Starts a workflow run of team iTeamId on the object: its stages and users are copied from the team (or, for the ad hoc
-        /// team, one stage with the users of oDsUsers). Returns the RUN_ID, -1 on error.
+        /// team, one stage with the users of oDsUsers). Returns 1 (the callers test for 1), -1 on error.
         /// </summary>
         public int Assign(int iObjectId, string sType, int iTeamId, int iObjectTypeId, int iPurpose, int i2, int i3, int iShortCut, int i5, DataSet oDsUsers, string sRouteMsg, int iMail, ref string rsErr, bool bGuided)
         {
@@ -206,7 +206,7 @@ namespace Workflow
                         t.Exec("INSERT INTO WF_RUN_STAGE_RES_LIST_PRES (RUN_ID, STAGE_ID, STAGE_SEQ, OBJECT_ID, OBJECT_TYPE, LOGIN_NAME, STATUS) VALUES (@p0, @p1, 1, @p2, @p3, @p4, 0)",
                                iRun, iFirst, iObjectId, s, PlatformSql.Login(t));
                 });
-                return iRun;
+                return 1;
             }
             catch (Exception ex) { return Fail(ex, ref rsErr, "Assign"); }
         }

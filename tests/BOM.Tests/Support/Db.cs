@@ -54,8 +54,8 @@ namespace BOM.Tests
         public static int Bom(int iParentPartId, params int[] iChildPartIds)
         {
             int iBomId = NextId();
-            Exec("INSERT INTO BOM_HDR (BOM_ID, PARENT_PART_ID, BOM_USAGE_ID, BOM_GROUP_ID, BOM_CATEGORY_ID, BOM_STATUS, PLANT_ID, QTY, UOM_CODE, REV_SERIES_ID, CREATED_BY, CREATED_ON) " +
-                 "VALUES (@p0, @p1, 1, 1, 0, 0, 1, 1, 'EA', 1, 'ADMIN', now())", iBomId, iParentPartId);
+            Exec("INSERT INTO BOM_HDR (BOM_ID, PARENT_PART_ID, BOM_USAGE_ID, BOM_GROUP_ID, BOM_CATEGORY_ID, BOM_STATUS, PLANT_ID, QTY, UOM_CODE, REV_SERIES_ID, VALID_FROM, CREATED_BY, CREATED_ON) " +
+                 "VALUES (@p0, @p1, 1, 1, 0, 0, 1, 1, 'EA', 1, now(), 'ADMIN', now())", iBomId, iParentPartId);
             Exec("INSERT INTO BOM_PLANT (BOM_ID, PLANT_ID, EXTEND_ASSIGN) VALUES (@p0, 1, 1)", iBomId);
             int iItemNo = 0;
             foreach (int iChild in iChildPartIds)
