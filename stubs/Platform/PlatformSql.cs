@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Reflection;
 using Npgsql;
 
 namespace Shared
@@ -20,75 +19,23 @@ namespace Shared
             return WBizLogics.CAccessGateway.Session;
         }
 
-        // The session's connection and transaction live in Shared.DataAccess (the data stand-in); the module logic runs its
-        // parameterised commands on that same connection, so they take part in an open DBTransaction.
-        private static readonly FieldInfo fiLock = typeof(DataAccess).GetField("oLock", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly FieldInfo fiTrans = typeof(DataAccess).GetField("oTrans", BindingFlags.NonPublic | BindingFlags.Static);
-        private static readonly MethodInfo miConnection = typeof(DataAccess).GetMethod("Connection", BindingFlags.NonPublic | BindingFlags.Static);
-        private static int iSave;
+        internal static bool TransactionOpen { get { return DataAccess.InTransaction; } }
 
-        private static readonly object oOwnLock = new object();
-        private static NpgsqlConnection oOwnConn;
-
-        private static NpgsqlTransaction Trans { get { return fiTrans == null ? null : (NpgsqlTransaction)fiTrans.GetValue(null); } }
-
-        /// <summary>The session connection of the data stand-in; a connection of our own should that ever not be reachable.</summary>
-        private static NpgsqlConnection Connection(Tools oTools)
-        {
-            if (miConnection != null)
-            {
-                try { return (NpgsqlConnection)miConnection.Invoke(null, new object[] { oTools.ConnectionString }); }
-                catch (TargetInvocationException ex) { throw ex.InnerException; }
-            }
-            if (oOwnConn == null || oOwnConn.State != ConnectionState.Open)
-            {
-                oOwnConn = new NpgsqlConnection(oTools.ConnectionString);
-                oOwnConn.Open();
-            }
-            return oOwnConn;
-        }
-
-        internal static bool TransactionOpen { get { return Trans != null; } }
-
-        /// <summary>Runs fWork with a command on the session connection; inside a transaction a failure undoes only this command.</summary>
+        /// <summary>Runs fWork with a command on the session connection (Shared.DataAccess), inside the open DBTransaction
+        /// if there is one, where a failure undoes only this command.</summary>
         private static TResult Run<TResult>(Tools oTools, string sSql, object[] args, Func<NpgsqlCommand, TResult> fWork)
         {
-            object oLock = fiLock == null ? oOwnLock : fiLock.GetValue(null);
-            lock (oLock)
+            return DataAccess.Run(oTools.ConnectionString, sSql, delegate (NpgsqlCommand oCmd)
             {
-                NpgsqlConnection oConn = Connection(oTools);
-                NpgsqlTransaction oTrans = Trans;
-                string sSave = null;
-                if (oTrans != null)
+                for (int i = 0; args != null && i < args.Length; i++)
                 {
-                    sSave = "mod" + (++iSave);
-                    using (NpgsqlCommand c = new NpgsqlCommand("SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery();
+                    object v = args[i];
+                    if (v == null) v = DBNull.Value;
+                    else if (v is Enum) v = Convert.ToInt32(v);
+                    oCmd.Parameters.AddWithValue("p" + i, v);
                 }
-                try
-                {
-                    TResult r;
-                    using (NpgsqlCommand oCmd = new NpgsqlCommand(sSql, oConn, oTrans))
-                    {
-                        oCmd.CommandTimeout = 300;
-                        for (int i = 0; args != null && i < args.Length; i++)
-                        {
-                            object v = args[i];
-                            if (v == null) v = DBNull.Value;
-                            else if (v is Enum) v = Convert.ToInt32(v);
-                            oCmd.Parameters.AddWithValue("p" + i, v);
-                        }
-                        r = fWork(oCmd);
-                    }
-                    if (sSave != null) using (NpgsqlCommand c = new NpgsqlCommand("RELEASE SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery();
-                    return r;
-                }
-                catch
-                {
-                    if (sSave != null)
-                        try { using (NpgsqlCommand c = new NpgsqlCommand("ROLLBACK TO SAVEPOINT " + sSave, oConn, oTrans)) c.ExecuteNonQuery(); } catch { }
-                    throw;
-                }
-            }
+                return fWork(oCmd);
+            });
         }
 
         /// <summary>Runs a SELECT; column names come back in upper case.</summary>
