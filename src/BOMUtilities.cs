@@ -138,9 +138,7 @@ namespace BOM
                                                         " INSERT INTO MESSAGE_SETTING(LOGIN_NAME,BOM_RELEASE_MAIL) VALUES( N'" + oTools.CompileSQL(oTools.LoginName) + "'," + ofrmSelectUsers.IDoNotShowMessage + ")";
                     }
 
-                    // Other actions store no choice: the payload still holds the query above.
-                    if (!sPayLoad[0].StartsWith("*,"))
-                        ires = oTools.ExecuteSQL(oTools.Native, sPayLoad, ref sProc, ref sErr);
+                    ires = oTools.ExecuteSQL(oTools.Native, sPayLoad, ref sProc, ref sErr);
                 }
                 else
                 {

@@ -94,7 +94,7 @@ namespace BOM
             {
             // Hides without AcceptChanges. Toggles already written to rows stay in the DataSet
             // with their rows marked Modified.
-            this.Hide();
+            this.DialogResult = DialogResult.Cancel;
             }
 
         /// <summary>
@@ -139,9 +139,9 @@ namespace BOM
                 // Marks every row Unchanged. The caller reads the chosen IS_SELECTED values back
                 // through Accessories after the form hides.
                 oDsAccessories.AcceptChanges();
-                // Hide, not Close, keeps the instance and its DataSet alive for the caller to
-                // read.
-                this.Hide();
+                // Ending the dialog, not Close, keeps the instance and its DataSet alive for the
+                // caller to read (Hide would leave the owner disabled under Mono).
+                this.DialogResult = DialogResult.OK;
                 }
             catch (Exception ex)
                 {

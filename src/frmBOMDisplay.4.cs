@@ -471,7 +471,7 @@ namespace BOM
                 {
                     // The UI is cleared when the search has no basic rows or when custom
                     // properties are present.
-                    if ((ods == null || ods.Tables.Count <= 0 || ods.Tables[0].Rows.Count <= 0) || oDsCustomProperties.Tables[0].Rows.Count > 0)
+                    if ((ods == null || ods.Tables.Count <= 0 || ods.Tables[0].Rows.Count <= 0) || (oDsCustomProperties != null && oDsCustomProperties.Tables.Count > 0 && oDsCustomProperties.Tables[0].Rows.Count > 0))
                     {
                         ClearUI();
                     }
@@ -525,7 +525,7 @@ namespace BOM
                     }
 
                     //Custom properties search values
-                    if ((Ods1.Tables[0].Rows.Count > 0) && (oDsCustomProperties.Tables[0].Rows.Count > 0))
+                    if ((Ods1.Tables[0].Rows.Count > 0) && oDsCustomProperties != null && oDsCustomProperties.Tables.Count > 0 && (oDsCustomProperties.Tables[0].Rows.Count > 0))
                     {
                         foreach (DataRow drr in oDsCustomProperties.Tables[0].Rows)
                         {

@@ -176,13 +176,14 @@ namespace BOM
         private void btnOK_Click(object sender, System.EventArgs e)
         {
             SelectBOM();
-            // Hide, not Close, keeps the form and SelectedBOM readable by the caller.
-            this.Hide();
+            // Ending the dialog, not Close, keeps the form and SelectedBOM readable by the caller
+            // (Hide would leave the owner disabled under Mono).
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
 
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
-            this.Hide();
+            this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 
         }
         #endregion

@@ -346,7 +346,7 @@ namespace BOM
                          "FROM CUSTOM_OBJ_TYPE_CLASS_LINK CL " +
                          "LEFT JOIN CUSTOM_CLASS_CHAR_MSTR CLC ON CL.CLASS_ID=CLC.CLASS_ID " +
                          "LEFT JOIN CUSTOM_CHAR_MSTR CM ON CLC.CHAR_ID=CM.CHAR_ID " +
-                         "LEFT JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CCM.CHAR_ID = COT.CHAR_ID AND COT.OBJECT_TYPE = CL.FIELD_OBJECT_TYPE " +
+                         "LEFT JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CM.CHAR_ID = COT.CHAR_ID AND COT.OBJECT_TYPE = CL.FIELD_OBJECT_TYPE " +
                          "WHERE CL.OBJ_TYPE=" + (int)Shared.NucleusEnumerators.Nucleus_Objects.Product_Structure +
                          " AND CM.FIELD_NAME IS NOT NULL AND CLC.IS_OBSOLETE=0 " +
                          "ORDER BY CHAR_NAME";
@@ -584,7 +584,7 @@ namespace BOM
                           " CL.OBJ_TYPE_ID,CM.TABLE_ID,CL.CLASS_ID,CLC.IS_OBSOLETE   FROM CUSTOM_OBJ_TYPE_CLASS_LINK CL LEFT OUTER JOIN " +
                           " CUSTOM_CLASS_CHAR_MSTR CLC ON " +
                           " CL.CLASS_ID = CLC.CLASS_ID LEFT OUTER JOIN CUSTOM_CHAR_MSTR CM ON " +
-                          " CLC.CHAR_ID = CM.CHAR_ID LEFT JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CCM.CHAR_ID = COT.CHAR_ID AND COT.OBJECT_TYPE = CL.FIELD_OBJECT_TYPE WHERE (CL.OBJ_TYPE = " + (int)NucleusEnumerators.Nucleus_Objects.Product_Structure + " OR CL.OBJ_TYPE = " + (int)NucleusEnumerators.Nucleus_Objects.BOM_Usage + ") AND (CM.FIELD_NAME IS NOT NULL)";
+                          " CLC.CHAR_ID = CM.CHAR_ID LEFT JOIN CUSTOM_OBJECT_TYPE_CHAR_LINK COT ON CM.CHAR_ID = COT.CHAR_ID AND COT.OBJECT_TYPE = CL.FIELD_OBJECT_TYPE WHERE (CL.OBJ_TYPE = " + (int)NucleusEnumerators.Nucleus_Objects.Product_Structure + " OR CL.OBJ_TYPE = " + (int)NucleusEnumerators.Nucleus_Objects.BOM_Usage + ") AND (CM.FIELD_NAME IS NOT NULL)";
                 SQL[12] = "*, SELECT CHAR_ID,LOV_VALUE,CLASS_ID,LOV_ID FROM CUSTOM_LOV_MSTR WHERE CHAR_ID IN (SELECT DISTINCT CM.CHAR_ID " +
                           " FROM CUSTOM_OBJ_TYPE_CLASS_LINK CL LEFT JOIN CUSTOM_CLASS_CHAR_MSTR CLC " +
                           " ON CL.CLASS_ID=CLC.CLASS_ID LEFT JOIN CUSTOM_CHAR_MSTR CM " +
@@ -1057,7 +1057,7 @@ namespace BOM
                             else
                             {
 
-                                var drArray = oDsMastersClone.Tables["SUB_ITEM_SERIES_MASTER"].Select("SUB_ITEM_VAL = " + iIIE + " AND EXTERNAL_SERIES_ID='" + oTools.CompileSQL(oDt.Rows[r]["SUB_ITEM_NO"].ToString()) + "'");
+                                var drArray = oDsMastersClone.Tables["SUB_ITEM_SERIES_MASTER"].Select("SUB_ITEM_VAL = " + iIIE + " AND EXTERNAL_SERIES_ID='" + oTools.CompileSQL(oDt.Rows[r]["SUB_ITEM_NO\\W"].ToString().Trim()) + "'");
 
                                 if (drArray.Length == 0)
                                 {

@@ -302,9 +302,9 @@ namespace BOM
                         oDsSubstitueParts.Tables[0].AcceptChanges();
 					}
 					
-					// OK and Cancel only hide the form, so the caller reads the result from
-					// SubstituteParts after the dialog returns.
-					this.Hide();
+					// OK and Cancel only end the dialog (Hide would leave the owner disabled under
+					// Mono), so the caller reads the result from SubstituteParts after it returns.
+					this.DialogResult = System.Windows.Forms.DialogResult.OK;
 
                 }
                 
@@ -325,7 +325,7 @@ namespace BOM
 
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
-			this.Hide();
+			this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 		}
 
 		private void frmSubstitutePart_Load(object sender, System.EventArgs e)

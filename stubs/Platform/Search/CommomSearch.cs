@@ -173,14 +173,14 @@ namespace Search
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
 
+        // A loaded search as the search screen reads it: each criterion as SEARCH_LOCATION / SEARCH_VALUE with the saved
+        // layout's FILE_ID, and each custom value with SEARCH_LOCATION "charId-classId".
         private void Load(int iSearchId, ref DataSet roDsEntry, ref DataSet roDsCustom)
         {
-            string s = string.Empty;
-            Get_Save_Search_Dataset(ref roDsEntry, ref roDsCustom, ref s);
-            foreach (DataRow r in T.Query("SELECT CONTROL_NAME, CONTROL_VALUE FROM SAVED_SEARCH_BASIC WHERE SEARCH_ID = @p0", iSearchId).Rows)
-                roDsEntry.Tables[0].Rows.Add(r[0], r[1]);
-            foreach (DataRow r in T.Query("SELECT CHAR_ID, CLASS_ID, CHAR_VALUE, CHAR_NAME FROM SAVED_SEARCH_CUSTOM WHERE SEARCH_ID = @p0", iSearchId).Rows)
-                roDsCustom.Tables[0].Rows.Add(r[0], r[1], r[2], r[3]);
+            roDsEntry = new DataSet(); roDsCustom = new DataSet();
+            roDsEntry.Tables.Add(T.Query("SELECT B.CONTROL_NAME AS SEARCH_LOCATION, B.CONTROL_VALUE AS SEARCH_VALUE, H.VIEW_FILE_ID AS FILE_ID FROM SAVED_SEARCH_BASIC B " +
+                                         "JOIN SAVED_SEARCH_HDR H ON H.SEARCH_ID = B.SEARCH_ID WHERE B.SEARCH_ID = @p0", iSearchId));
+            roDsCustom.Tables.Add(T.Query("SELECT CHAR_ID || '-' || CLASS_ID AS SEARCH_LOCATION, CHAR_VALUE AS SEARCH_VALUE, CHAR_ID, CLASS_ID, CHAR_NAME FROM SAVED_SEARCH_CUSTOM WHERE SEARCH_ID = @p0", iSearchId));
         }
 
         /// <summary>
@@ -228,13 +228,14 @@ namespace Search
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
 
-        /// <summary>Loads the saved search of that name (the user's own first, then a public one). 1 when found, 0 when not.</summary>
+        /// <summary>Loads the saved search of that name (the user's own first, then a public one). 1 when found, 0 when not.
+        /// iType tells the user's own searches (0) from the shared ones (1); iMode is the search type they were saved under.</summary>
         public int Open_SaveSearch(string sName, int iType, int iMode, ref DataSet roDsEntry, ref DataSet roDsCustom, ref string rsErr)
         {
             try
             {
                 object o = T.Scalar("SELECT SEARCH_ID FROM SAVED_SEARCH_HDR WHERE SEARCH_NAME = @p0 AND SEARCH_TYPE = @p1 AND (UPPER(LOGIN_NAME) = UPPER(@p2) OR IS_PUBLIC = 1) " +
-                                    "ORDER BY CASE WHEN UPPER(LOGIN_NAME) = UPPER(@p2) THEN 0 ELSE 1 END LIMIT 1", sName, iType, PlatformSql.Login(T));
+                                    "ORDER BY CASE WHEN UPPER(LOGIN_NAME) = UPPER(@p2) THEN 0 ELSE 1 END LIMIT 1", sName, iMode, PlatformSql.Login(T));
                 if (o == null) { rsErr = "The saved search " + sName + " was not found."; return 0; }
                 Load(Convert.ToInt32(o), ref roDsEntry, ref roDsCustom);
                 return 1;

@@ -208,7 +208,8 @@ namespace Shared
                     {
                         if (string.IsNullOrEmpty(sStatements[i]) || sStatements[i].Trim().Length == 0) continue;
                         iCurrent = i;
-                        string sText = sStatements[i];
+                        // a query payload ("*,SELECT ...") given to ExecuteSQL runs as its statement
+                        string sText = SqlDialect.StripPrefix(sStatements[i]);
                         int iRows = bOwnTrans ? ExecuteBatch(c, sText) : Guarded(c, () => ExecuteBatch(c, sText));
                         sResults[i] = iRows.ToString(CultureInfo.InvariantCulture);
                     }

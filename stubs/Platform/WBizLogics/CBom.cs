@@ -224,7 +224,7 @@ namespace WBizLogics
                 roDs = T.QuerySet("SELECT DISTINCT DI.IDOC_ID, DI.DOC_NO, DI.DOC_DESCRIPTION, DI.REV_NO_VALUE AS USER_REV_NO, DI.IREV_NO AS REVISION_NO, DI.SHEET_NO, " +
                     "DS.DOC_STATUS_DESC AS DOC_STATUS, DI.DOC_STATUS AS DOC_STATUS_ID, PD.LINK_TYPE, " +
                     "CASE PD.LINK_TYPE WHEN 0 THEN 'Link' WHEN 1 THEN 'Reference' ELSE 'Attachment' END AS LINK_TYPE_DESC, PD.PART_ID, PM.PART_NO, DI.FILE_ID, FI.ORIGINAL_F_NAME, " +
-                    "G.GENEALOGY_STRING, CAST(NULL AS INTEGER) AS PARENT_ID " +
+                    "G.GENEALOGY_STRING, CAST(NULL AS INTEGER) AS PARENT_ID, 0 AS FILE_COMPOSITION " +
                     "FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID LEFT JOIN DOC_STATUS_MSTR DS ON DS.DOC_STATUS_ID = DI.DOC_STATUS " +
                     "LEFT JOIN PART_MASTER PM ON PM.PART_ID = PD.PART_ID LEFT JOIN FILE_INDEX FI ON FI.FILE_ID = DI.FILE_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = DI.GENO_KEY " +
                     "WHERE PD.PART_ID IN (SELECT PARENT_PART_ID FROM BOM_HDR WHERE BOM_ID = @p0 UNION SELECT CHILD_PART_ID FROM BOM_DTL WHERE BOM_ID = @p0 AND COALESCE(IS_DELETED,0) = 0) ORDER BY DI.DOC_NO", iBOMId);
@@ -354,8 +354,16 @@ namespace WBizLogics
             try
             {
                 roDs = T.QuerySet("SELECT BD.*, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, " +
-                    "(SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BD.CHILD_PART_ID) AS HAS_DOC " +
-                    "FROM BOM_DTL_REV BD LEFT JOIN PART_MASTER PM ON PM.PART_ID = BD.CHILD_PART_ID WHERE BD.BOM_ID = @p0 AND BD.INT_REV_NO = @p1 ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO", iBOMId, iRevNo);
+                    "(SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BD.CHILD_PART_ID) AS HAS_DOC, " +
+                    "CAST(BD.ITEM_NO AS VARCHAR) AS ITEM_NO_DESC, BD.BASE_QTY AS DISPLAY_QTY, PM.MANUFACTURER_PART_NO, PM.INT_REV_NO AS PART_REV_NO, " +
+                    "CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
+                    "G.GENEALOGY_STRING, G.LEVEL_CODE, PT.PART_TYPE_CODE " +
+                    "FROM BOM_DTL_REV BD LEFT JOIN PART_MASTER PM ON PM.PART_ID = BD.CHILD_PART_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY " +
+                    "LEFT JOIN PART_TYPE_MASTER PT ON PT.PART_TYPE_ID = PM.PART_TYPE_ID WHERE BD.BOM_ID = @p0 AND BD.INT_REV_NO = @p1 ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO", iBOMId, iRevNo);
+                // The item layout the export reads; what a revision does not keep stays empty.
+                foreach (string c in new string[] { "BOM_ALT", "BOM_CATEGORY_DESC", "BOM_STATUS_DESC", "BOM_USAGE", "CONFIGURABLE_STATUS", "EXTERNAL_REV_NO", "FORMULA",
+                    "ITEM_CATEGORY_DESC", "REV_SERIES_DESCR", "SHAPE_CODE", "SOURCE_NAME", "WEIGHT_UOM" })
+                    if (!roDs.Tables[0].Columns.Contains(c)) roDs.Tables[0].Columns.Add(c);
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetOldBOM"); }
@@ -1021,7 +1029,7 @@ namespace WBizLogics
         {
             try
             {
-                roDs = T.QuerySet("SELECT 0 AS IS_SELECTED, A.ACC_PART_ID AS PART_ID, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE, PM.GENO_KEY, A.QTY " +
+                roDs = T.QuerySet("SELECT 0 AS IS_SELECTED, A.ACC_PART_ID AS PART_ID, A.ACC_PART_ID AS CHILD_PART_ID, PM.UOM_CODE AS BASE_UOM_CODE, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE, PM.GENO_KEY, A.QTY " +
                     "FROM PART_ACCESSORIES A JOIN PART_MASTER PM ON PM.PART_ID = A.ACC_PART_ID WHERE A.PART_ID = @p0 ORDER BY PM.PART_NO", iPartId);
                 if (roDs.Tables[0].Rows.Count == 0) { rsErr = "The part has no accessories."; return Fail; }
                 return Ok;
