@@ -48,7 +48,8 @@ CREATE TABLE BOM_SUBSTITUTE_PARTS (
     ITEM_ID     integer NOT NULL,
     BOM_ID      integer,
     SUB_PART_ID integer NOT NULL,
-    PRIORITY    integer
+    PRIORITY    integer,
+    REMARKS     varchar(500)
 );
 
 CREATE TABLE BOM_ITEM_VENDORS (

@@ -168,7 +168,7 @@ namespace BOM
                 if (iResult == -1) return;
                 bIsAdd = (iResult == 0);
                 if(!bIsAdd) DeleteCurrentScript(iImportFileID);
-                sTempFile = Path.GetTempPath() + @"\TempScript.xml";
+                sTempFile = Path.Combine(Path.GetTempPath(), "TempScript.xml");
                 // The schema is written with the data so that ReloadScript can rebuild column
                 // types and captions.
                 oDsWrenchVsExcel.AcceptChanges(); oDsWrenchVsExcel.WriteXml(sTempFile, XmlWriteMode.WriteSchema);
@@ -930,7 +930,7 @@ namespace BOM
             {
                 // The same temp path is used by save and reload. A reload overwrites any file left
                 // by an earlier save.
-                sFilePath = Path.GetTempPath() + @"\TempScript.xml";
+                sFilePath = Path.Combine(Path.GetTempPath(), "TempScript.xml");
                 Utilities.DocumentTools oIntDocumentTools = new Utilities.DocumentTools(ref oTools);
                 iResult = oIntDocumentTools.Copy_File(viImportFileID, ref sFilePath, ref sResult);
                 if(iResult == -1)

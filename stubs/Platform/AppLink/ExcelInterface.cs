@@ -244,15 +244,24 @@ namespace AppLink
         }
 
         /// <summary>
-        /// An import template from the chosen columns (rows of table 0: FIELD_NAME / CAPTION, optional IS_SELECTED) and the chosen
-        /// custom properties (CHAR_NAME). 1 when written, 0 when cancelled.
+        /// An import template from the chosen columns (rows of table 0: FIELD_NAME / CAPTION, optional IS_SELECTED), or from the
+        /// master lists (the import columns, each list on its own sheet), and the chosen custom properties (CHAR_NAME). 1 when
+        /// written, 0 when cancelled.
         /// </summary>
         public int GenerateBOMExcelTemplate(DataSet oDsColumns, DataSet oDsCustom, bool bBasic, ref string rsErr)
         {
             try
             {
                 System.Collections.Generic.List<string> l = new System.Collections.Generic.List<string>();
-                if (oDsColumns != null && oDsColumns.Tables.Count > 0)
+                DataSet oDsMasters = null;
+                if (oDsColumns != null && oDsColumns.Tables.Count > 0 && !oDsColumns.Tables[0].Columns.Contains("CAPTION") && !oDsColumns.Tables[0].Columns.Contains("FIELD_NAME"))
+                {
+                    // the master lists (parts, usages, series ...): the template gets the import columns and one sheet per list
+                    oDsMasters = oDsColumns;
+                    l.AddRange(new[] { "Parent Part Number*", "BOM Usage*", "Qty*", "BOM Status*", "Revision Series*", "Revision Number*", "BOM Remarks",
+                                       "Child Part Number*", "Item Indicator*", "Item Number", "Sub Item Number*", "Item Category*", "Item Qty*", "Circuit Reference", "Source" });
+                }
+                else if (oDsColumns != null && oDsColumns.Tables.Count > 0)
                 {
                     DataTable dt = oDsColumns.Tables[0];
                     string sCol = dt.Columns.Contains("CAPTION") ? "CAPTION" : (dt.Columns.Contains("FIELD_NAME") ? "FIELD_NAME" : dt.Columns[0].ColumnName);
@@ -268,7 +277,7 @@ namespace AppLink
                 if (l.Count == 0) { rsErr = "No columns were chosen for the template."; return -1; }
                 string sPath = Xl.AskPath("BOM_Template.xls", "Excel files (*.xls)|*.xls|Excel 2007 files (*.xlsx)|*.xlsx");
                 if (sPath == null) { rsErr = "No file was chosen."; return 0; }
-                Xl.Template(sPath, l.ToArray(), null);
+                Xl.Template(sPath, l.ToArray(), oDsMasters);
                 return 1;
             }
             catch (Exception ex) { rsErr = ex.Message; return -1; }

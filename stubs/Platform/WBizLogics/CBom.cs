@@ -947,12 +947,18 @@ namespace WBizLogics
             catch (Exception ex) { return Failed(ex, ref rsErr, "CreateCircuitRefList"); }
         }
 
-        private const string SUB_SELECT = "SELECT PM.PART_NO AS SUB_PART_NO, PM.PART_DESC AS SUB_PART_DESC, PM.UOM_CODE AS UOM, S.SUB_PART_ID, S.ITEM_ID, S.BOM_ID, S.PRIORITY " +
+        private const string SUB_SELECT = "SELECT PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, S.SUB_PART_ID, S.ITEM_ID, S.BOM_ID, S.PRIORITY, S.REMARKS " +
                                           "FROM BOM_SUBSTITUTE_PARTS S JOIN PART_MASTER PM ON PM.PART_ID = S.SUB_PART_ID";
+
+        /// <summary>The substitutes of an item are keyed on the substitute part (the item screen finds rows by it).</summary>
+        private static void SubKey(DataSet ds)
+        {
+            try { ds.Tables[0].PrimaryKey = new DataColumn[] { ds.Tables[0].Columns["SUB_PART_ID"] }; } catch (Exception) { }
+        }
 
         public CEnum.ReturnCodes GetSubstituteParts(int iItemId, ref DataSet roDs, ref string rsErr)
         {
-            try { roDs = T.QuerySet(SUB_SELECT + " WHERE S.ITEM_ID = @p0 ORDER BY S.PRIORITY, PM.PART_NO", iItemId); return Ok; }
+            try { roDs = T.QuerySet(SUB_SELECT + " WHERE S.ITEM_ID = @p0 ORDER BY S.PRIORITY, PM.PART_NO", iItemId); SubKey(roDs); return Ok; }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetSubstituteParts"); }
         }
 
@@ -963,6 +969,7 @@ namespace WBizLogics
             try
             {
                 roDs = T.QuerySet(SUB_SELECT + " WHERE S.ITEM_ID = @p0" + (string.IsNullOrEmpty(sCriteria) ? "" : " AND " + sCriteria) + " ORDER BY S.PRIORITY, PM.PART_NO", iItemId);
+                SubKey(roDs);
                 return 1;
             }
             catch (Exception ex) { rsErr = ex.Message; PlatformSql.Log(oTools, ex, "CBom.GetExistingSubstitutePart"); return -1; }
@@ -985,7 +992,8 @@ namespace WBizLogics
                             foreach (DataRow r in oDs.Tables[0].Rows)
                             {
                                 if (r.RowState == DataRowState.Deleted || r[sCol] == DBNull.Value) continue;
-                                t.Exec("INSERT INTO BOM_SUBSTITUTE_PARTS (ITEM_ID, BOM_ID, SUB_PART_ID, PRIORITY) VALUES (@p0, @p1, @p2, @p3)", iItemId, iBOMId, PlatformSql.ToInt(r[sCol]), ++iPrio);
+                                t.Exec("INSERT INTO BOM_SUBSTITUTE_PARTS (ITEM_ID, BOM_ID, SUB_PART_ID, PRIORITY, REMARKS) VALUES (@p0, @p1, @p2, @p3, @p4)", iItemId, iBOMId, PlatformSql.ToInt(r[sCol]), ++iPrio,
+                                    r.Table.Columns.Contains("REMARKS") && r["REMARKS"] != DBNull.Value ? r["REMARKS"].ToString() : null);
                             }
                     }
                 });
