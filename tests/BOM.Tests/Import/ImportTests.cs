@@ -1,0 +1,569 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace BOM.Tests.Import
+{
+    public class ImportTests
+    {
+        /// <summary>Answers the BOM search (frmBOMDisplay): searches the part number and selects the first BOM found.</summary>
+        internal static bool PickBom(Form f, string sPartNo)
+        {
+            if (!(f is frmBOMDisplay)) return false;
+            DataSet oDsLocal = Ui.Field<DataSet>(f, "oDsLocal");
+            oDsLocal.Tables[0].Select("FIELD = 'PART_NO'")[0]["VALUE"] = sPartNo;
+            Ui.Field<ToolStripButton>(f, "tsbtnSearch").PerformClick();
+            Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gridViewSR").FocusedRowHandle = 0;
+            Ui.Field<ToolStripButton>(f, "tsbtnSelect").PerformClick();
+            if (f.Visible) f.Close();
+            return true;
+        }
+
+        /// <summary>Runs the action on the message loop once the condition holds (a dialog that opens another one first).</summary>
+        internal static void When(Func<bool> fReady, Action fDo)
+        {
+            var t = new Timer { Interval = 50 };
+            t.Tick += (s, e) => { if (!fReady()) return; t.Stop(); t.Dispose(); fDo(); };
+            t.Start();
+        }
+
+        /// <summary>Answers an open/save file dialog with the path.</summary>
+        internal static bool FileName(Form f, string sPath)
+        {
+            if (f.GetType().Name != "DialogForm") return false;
+            object oDialog = f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
+            Ui.Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
+            // pressed from the message loop, so that a prompt it raises (create or overwrite the file) is answered too
+            When(() => true, () => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty }));
+            return true;
+        }
+
+        /// <summary>A workbook (.xls or .xlsx by the extension) whose first sheet holds the rows; row 0 is the header.</summary>
+        internal static string Sheet(string sName, params string[][] sRows)
+        {
+            string sPath = Path.Combine(Path.GetTempPath(), "h11-" + Db.NextId() + "-" + sName);
+            IWorkbook wb = sPath.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
+            ISheet sh = wb.CreateSheet("BOM");
+            for (int r = 0; r < sRows.Length; r++)
+                for (int c = 0; c < sRows[r].Length; c++) sh.CreateRow(r).CreateCell(c);
+            for (int r = 0; r < sRows.Length; r++)
+            {
+                IRow row = sh.GetRow(r) ?? sh.CreateRow(r);
+                for (int c = 0; c < sRows[r].Length; c++) row.CreateCell(c).SetCellValue(sRows[r][c]);
+            }
+            using (var fs = new FileStream(sPath, FileMode.Create)) wb.Write(fs);
+            return sPath;
+        }
+
+        /// <summary>A released BOM of a new assembly open in the explorer; returns the explorer and the BOM id.</summary>
+        internal static frmBOMExplorer OpenReleased(out int iBomId, out string sParent)
+        {
+            sParent = "IMPX-" + Db.NextId();
+            int iParent = Db.Part(sParent);
+            iBomId = Db.Bom(iParent);
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 0 WHERE PART_ID = @p0", iParent);
+            Db.Exec("UPDATE BOM_HDR SET VALID_FROM = now(), BOM_STATUS = 2 WHERE BOM_ID = @p0", iBomId);
+            return Explorer.StartTests.Open(sParent);
+        }
+
+        internal static TreeListNode Node(TreeList xtl, string sPartNo)
+        {
+            Func<TreeListNodes, TreeListNode> find = null;
+            find = ns => ns.Cast<TreeListNode>().Select(n => Equals(n.GetValue("PART_NO"), sPartNo) ? n : find(n.Nodes)).FirstOrDefault(n => n != null);
+            return find(xtl.Nodes);
+        }
+
+        /// <summary>
+        /// Opens the target part's BOM in the explorer for edit, runs Import BOM on its top node, picks the source BOM in the
+        /// search and imports the items of the given parts; a screen the import leaves open is cancelled. Returns what was shown.
+        /// </summary>
+        internal static string ImportBom(string sTarget, string sSource, params string[] sItems)
+        {
+            using (var ui = new Ui())
+            {
+                frmBOMExplorer oExplorer = Explorer.StartTests.Open(sTarget);
+                Ui.Field<ToolStripButton>(oExplorer, "tsbEdit").PerformClick();
+                Ui.Pump();
+                TreeList xtlBOM = Ui.Field<TreeList>(oExplorer, "xtlBOM");
+                xtlBOM.FocusedNode = Node(xtlBOM, sTarget);
+                ui.OnDialog = f =>
+                {
+                    if (PickBom(f, sSource)) return true;
+                    if (!(f is frmImportBOM)) return false;
+                    TreeList xtl = Ui.Field<TreeList>(f, "xtlBOM");
+                    When(() => Node(xtl, sItems[0]) != null, () =>
+                    {
+                        xtl.FocusedNode = Node(xtl, sItems[0]);
+                        foreach (string sItem in sItems) xtl.Selection.Add(Node(xtl, sItem));
+                        Ui.Field<ToolStripMenuItem>(f, "mnuImportSelectedItem").PerformClick();
+                        if (!f.IsDisposed && f.Visible) Ui.Field<ToolStripButton>(f, "tsbtnCancel").PerformClick();
+                    });
+                    return true;
+                };
+                Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(oExplorer, "nbiImportBOM"));
+                Ui.Pump();
+                oExplorer.Close();
+                return string.Join(" | ", ui.Seen);
+            }
+        }
+
+        /// <summary>A target BOM (one item) and a source BOM of the given child parts, both found by the explorer and the search.</summary>
+        internal static int Boms(string sTarget, string sSource, params int[] iSourceItems)
+        {
+            int iTarget = Db.Part(sTarget), iSource = Db.Part(sSource);
+            int iTargetBom = Db.Bom(iTarget, Db.Part("IMPN-" + Db.NextId()));
+            int iSourceBom = Db.Bom(iSource, iSourceItems.Select(i => i == 0 ? iTarget : i).ToArray());
+            // the search of the import offers the category its opener fixes ("Standard BOM")
+            Db.Exec("UPDATE BOM_HDR SET BOM_CATEGORY_ID = 1 WHERE BOM_ID = @p0", iSourceBom);
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 0 WHERE PART_ID IN (@p0, @p1)", iTarget, iSource);
+            Db.Exec("UPDATE BOM_HDR SET VALID_FROM = now() WHERE PARENT_PART_ID IN (@p0, @p1)", iTarget, iSource);
+            return iTargetBom;
+        }
+
+        /// <summary>Job 1: the explorer's Import BOM searches a BOM and imports one of its items into the open BOM.</summary>
+        [Fact]
+        public void ImportBomCopiesTheSelectedItemIntoTheOpenBom()
+        {
+            string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId();
+            int iBolt = Db.Part(sBolt);
+            int iTargetBom = Boms(sTarget, sSource, iBolt);
+            string sSeen = ImportBom(sTarget, sSource, sBolt);
+            Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1", iTargetBom, iBolt)) == 1, sSeen);
+        }
+
+        /// <summary>When one item of the selection cannot be written (it would make the BOM contain itself), the items written before it are rolled back.</summary>
+        [Fact]
+        public void ImportBomRollsBackWhenAnItemFails()
+        {
+            string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId();
+            int iBolt = Db.Part(sBolt);
+            int iTargetBom = Boms(sTarget, sSource, iBolt, 0);
+            string sSeen = ImportBom(sTarget, sSource, sBolt, sTarget);
+            Assert.Contains("recursive", sSeen);
+            Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0", iTargetBom)));
+        }
+
+        /// <summary>
+        /// Runs the explorer's Import from Excel on the file: selects it, presses Import BOM and, when the validation leaves the
+        /// screen open (errors), closes it. Returns the screen's error line and the rows' errors.
+        /// </summary>
+        internal static string ExcelImport(Ui ui, string sFile, out int iBom)
+        {
+            string sErrors = null, sParent;
+            frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+            ui.OnDialog = f =>
+            {
+                if (FileName(f, sFile)) return true;
+                if (!(f is frmExcelBOMEdit)) return false;
+                var o = (frmExcelBOMEdit)f;
+                When(() => true, () =>
+                {
+                    Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
+                    o.btnImport.PerformClick();
+                    When(() => o.IsDisposed || !o.Visible || o.btnImport.Text == "Import BOM", () =>
+                    {
+                        if (o.IsDisposed || !o.Visible) return;
+                        DataSet ds = Ui.Field<DataSet>(o, "oDsWrenchVsExcel");
+                        sErrors = Ui.Field<Label>(o, "lblErrors").Text + " " + (ds == null ? "" : string.Join(" ", ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["IS_ERROR"])));
+                        o.btnClose.PerformClick();
+                    });
+                });
+                return true;
+            };
+            Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(oExplorer, "nbiImportExcel"));
+            Ui.Pump();
+            oExplorer.Close();
+            return sErrors;
+        }
+
+        /// <summary>Job 2: the explorer's Import from Excel reads a sheet, validates it in stages and writes the items.</summary>
+        [Fact]
+        public void ExcelImportWritesTheSheetItemsIntoTheBom()
+        {
+            string sBolt = "IMXB-" + Db.NextId(), sNut = "IMXN-" + Db.NextId();
+            int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut);
+            string sFile = Sheet("bom.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4" });
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                int iBom;
+                string sErrors = ExcelImport(ui, sFile, out iBom);
+                DataTable dt = Db.Table("SELECT ITEM_NO, CHILD_PART_ID, BASE_QTY FROM BOM_DTL WHERE BOM_ID = @p0 ORDER BY ITEM_NO", iBom);
+                Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iNut && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 4,
+                    sErrors + " | " + string.Join(" | ", ui.Seen));
+            }
+        }
+
+        /// <summary>
+        /// The Excel screen keeps a loaded sheet as the BOM's open import script (BOM_IMP_HDR and its stored file), offers it again
+        /// on the next opening and cancels it; Details, Clear and Write To Excel act on the list.
+        /// </summary>
+        [Fact]
+        public void ExcelImportSavesReloadsAndCancelsTheImportScript()
+        {
+            string sBolt = "IMXB-" + Db.NextId();
+            Db.Part(sBolt);
+            string sFile = Sheet("script.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" });
+            string sOut = Path.Combine(Path.GetTempPath(), "h11-out-" + Db.NextId() + ".xls");
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                int iBom; string sParent;
+                frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+                var oShown = new System.Collections.Generic.List<string>();
+                bool bSecond = false;
+                ui.OnDialog = f =>
+                {
+                    if (FileName(f, bSecond ? sOut : sFile)) return true;
+                    if (!(f is frmExcelBOMEdit)) return false;
+                    When(() => true, () =>
+                    {
+                        Func<string> rows = () => { DataSet ds = Ui.Field<DataSet>(f, "oDsWrenchVsExcel"); return ds == null ? "none" : ds.Tables[0].Rows.Count.ToString(); };
+                        if (!bSecond)
+                        {
+                            Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
+                            ((frmExcelBOMEdit)f).btnSaveScript.PerformClick();
+                        }
+                        else
+                        {
+                            oShown.Add(rows());                                           // the saved script, reloaded
+                            Ui.Field<Button>(f, "btnWriteToExcel").PerformClick();
+                            bool bData = Ui.Field<GroupBox>(f, "gpbData").Visible;
+                            Ui.Field<Button>(f, "btnDetails").PerformClick();
+                            oShown.Add(bData + "/" + Ui.Field<GroupBox>(f, "gpbData").Visible);
+                            Ui.Field<ToolStripButton>(f, "tsbClear").PerformClick();
+                            oShown.Add(rows());
+                            Ui.Field<Button>(f, "btnCancelScript").PerformClick();
+                        }
+                        ((frmExcelBOMEdit)f).btnClose.PerformClick();
+                    });
+                    return true;
+                };
+                Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(oExplorer, "nbiImportExcel"));
+                Ui.Pump();
+                DataTable dtScript = Db.Table("SELECT STATUS, FILE_ID FROM BOM_IMP_HDR WHERE BOM_ID = @p0", iBom);
+                Assert.True(dtScript.Rows.Count == 1 && Convert.ToInt32(dtScript.Rows[0]["STATUS"]) == 3 /* PENDING */, string.Join(" | ", ui.Seen));
+                bSecond = true;
+                Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(oExplorer, "nbiImportExcel"));
+                Ui.Pump();
+                oExplorer.Close();
+                Assert.True(string.Join(",", oShown) == "1,True/False,none", string.Join(",", oShown) + " | " + string.Join(" | ", ui.Seen));
+                Assert.Equal(1 /* ABORTED */, Convert.ToInt32(Db.Scalar("SELECT STATUS FROM BOM_IMP_HDR WHERE BOM_ID = @p0", iBom)));
+                Assert.True(File.Exists(sOut), string.Join(" | ", ui.Seen));   // the file is made; its rows go through OleDb (Windows only)
+            }
+        }
+
+        /// <summary>
+        /// Advanced (frmBulkImport) links the sheet's columns itself: a link set is saved under a name, loaded and deleted, and the
+        /// links taken back to the Excel screen import the sheet.
+        /// </summary>
+        [Fact]
+        public void ExcelImportAdvancedSavesLoadsDeletesLinksAndImports()
+        {
+            string sBolt = "IMXB-" + Db.NextId(), sLink = "H11 link " + Db.NextId();
+            int iBolt = Db.Part(sBolt);
+            string sFile = Sheet("links.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "5" });
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                int iBom; string sParent;
+                frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+                long lSaved = -1, lAfterDelete = -1;
+                ui.OnDialog = f =>
+                {
+                    if (FileName(f, sFile)) return true;
+                    if (f is frmBulkImport)
+                    {
+                        When(() => true, () =>
+                        {
+                            Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
+                            Ui.Field<TextBox>(f, "txtLinkName").Text = sLink;
+                            Ui.Field<Button>(f, "btnSaveLink").PerformClick();
+                            lSaved = Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_IMP_LINK_DTL D JOIN BOM_IMP_LINK_HDR H ON H.LINK_ID = D.LINK_ID WHERE H.LINK_NAME = @p0", sLink));
+                            ComboBox cbo = Ui.Field<ComboBox>(f, "cboLinksSaved");
+                            cbo.SelectedIndex = cbo.Items.Cast<DataRowView>().ToList().FindIndex(r => r["LINK_NAME"].ToString().Trim() == sLink);
+                            Ui.Field<Button>(f, "btnLinkLoad").PerformClick();
+                            Ui.Field<Button>(f, "btnLinkDelete").PerformClick();
+                            lAfterDelete = Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_IMP_LINK_HDR WHERE LINK_NAME = @p0", sLink));
+                            Ui.Field<Button>(f, "btnImportToWrench").PerformClick();
+                        });
+                        return true;
+                    }
+                    if (!(f is frmExcelBOMEdit)) return false;
+                    When(() => true, () =>
+                    {
+                        Ui.Field<ToolStripButton>(f, "tsbAdvanced").PerformClick();
+                        ((frmExcelBOMEdit)f).btnImport.PerformClick();
+                    });
+                    return true;
+                };
+                Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(oExplorer, "nbiImportExcel"));
+                Ui.Pump();
+                oExplorer.Close();
+                string sSeen = string.Join(" | ", ui.Seen);
+                Assert.True(lSaved > 0 && lAfterDelete == 0, lSaved + "/" + lAfterDelete + " " + sSeen);
+                Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1 AND BASE_QTY = 5", iBom, iBolt)) == 1, sSeen);
+            }
+        }
+
+        static readonly string[] Header = { "Level Number", "Item Number", "Sub Item Number", "Item Category", "Item Indicator", "Part Number", "Item Qty" };
+
+        /// <summary>The Excel import writes nothing when a mandatory column is missing, a part is unknown or an item number repeats.</summary>
+        [Fact]
+        public void ExcelImportRefusesMissingColumnsUnknownPartsAndDuplicateItems()
+        {
+            string sBolt = "IMXB-" + Db.NextId();
+            Db.Part(sBolt);
+            var oSheets = new[]
+            {
+                Sheet("nocat.xlsx", Header.Where(h => h != "Item Category").ToArray(), new[] { "1", "10", "A", "Standard", sBolt, "2" }),
+                Sheet("unknown.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", "NO-SUCH-" + Db.NextId(), "2" }),
+                Sheet("twice.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" }, new[] { "2", "10", "A", "Stock Item", "Standard", sBolt, "2" }),
+            };
+            var oExpected = new[] { "Item Category", "Part", "Item" };
+            for (int i = 0; i < oSheets.Length; i++)
+                using (var ui = new Ui { Answer = DialogResult.Yes })
+                {
+                    int iBom;
+                    string sErrors = ExcelImport(ui, oSheets[i], out iBom) + " | " + string.Join(" | ", ui.Seen);
+                    Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0", iBom)) == 0, sErrors);
+                    Assert.Contains(oExpected[i], sErrors);
+                }
+        }
+
+
+        /// <summary>A parent (configurable assembly, as a standard BOM needs) and two children, all in the session's plant.</summary>
+        internal static int[] WizardParts(string[] sParts)
+        {
+            int[] iIds = sParts.Select(p => Db.Part(p)).ToArray();
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 1 WHERE PART_ID = @p0", iIds[0]);
+            foreach (int iPart in iIds) Db.Exec("INSERT INTO PLANT_OBJECTS (OBJECT_TYPE, OBJECT_ID, PLANT_ID) VALUES (2, @p0, 1)", iPart);
+            return iIds;
+        }
+
+        /// <summary>A standard BOM sheet for the wizard: the parent with one item per child part (item numbers 10, 20 ...).</summary>
+        internal static string WizardSheet(string sParent, params string[] sChildren)
+        {
+            string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();   // the status name the wizard compares with
+            return Sheet("wizard.xlsx", new[] { WizardHeader }.Concat(sChildren.Select((c, i) =>
+                new[] { sParent, "PRODUCTION", "1", sWip, "NUMERIC", "0", c, "Standard", ((i + 1) * 10).ToString(), "A", "Stock Item", (i + 2).ToString() })).ToArray());
+        }
+
+        /// <summary>Builds the wizard as the larger product does and goes forward: standard BOM, the file, validation and import.</summary>
+        internal static frmImportWizard RunWizard(string sFile, out bool bNextBeforeFile)
+        {
+            Shared.Tools oTools = Db.Tools();
+            var oWizard = new frmImportWizard(ref oTools);
+            oWizard.Show();
+            Ui.Pump();
+            var wc = Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl");
+            Button oNext = Ui.Field<Button>(wc, "oNext");
+            oNext.PerformClick();                                          // welcome -> kind of BOM
+            Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
+            oNext.PerformClick();                                          // -> file
+            bNextBeforeFile = oNext.Enabled;
+            Ui.Field<Button>(oWizard, "btnBrowseFile").PerformClick();
+            Ui.Pump();
+            oNext.PerformClick();                                          // -> validation and import
+            WaitWizard(oWizard);
+            return oWizard;
+        }
+
+        internal static void ClickLink(Form f, string sLink)
+        {
+            LinkLabel lnk = Ui.Field<LinkLabel>(f, sLink);
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(lnk, new object[] { new LinkLabelLinkClickedEventArgs(lnk.Links.Count > 0 ? lnk.Links[0] : null) });
+        }
+
+        internal static string Page(frmImportWizard oWizard)
+        {
+            var p = Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl").SelectedPage;
+            return p == null ? "" : p.Name;
+        }
+
+        internal static void WaitWizard(frmImportWizard oWizard)
+        {
+            for (int i = 0; i < 150 && Page(oWizard) == "wpPage3"; i++) Ui.Pump(200);
+        }
+
+        internal static DataTable Items(int iParent)
+        {
+            return Db.Table("SELECT D.CHILD_PART_ID, D.BASE_QTY FROM BOM_HDR H JOIN BOM_DTL D ON D.BOM_ID = H.BOM_ID WHERE H.PARENT_PART_ID = @p0 ORDER BY D.ITEM_NO", iParent);
+        }
+
+        static readonly string[] WizardHeader = { "Parent Part Number*", "BOM Usage*", "Qty*", "BOM Status*", "Revision Series*", "Revision Number*",
+                                                  "Child Part Number*", "Item Indicator*", "Item Number", "Sub Item Number*", "Item Category*", "Item Qty*" };
+
+        /// <summary>Job 3: the import wizard, built as the larger product builds it, goes through its pages and creates the BOM of the sheet.</summary>
+        [Fact]
+        public void ImportWizardCreatesTheBomOfTheSheet()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId(), "IMWN-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            string sFile = WizardSheet(sParts[0], sParts[1], sParts[2]);
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                ui.OnDialog = f => FileName(f, sFile);
+                bool bNextBeforeFile;
+                frmImportWizard oWizard = RunWizard(sFile, out bNextBeforeFile);
+                Assert.False(bNextBeforeFile);
+                Assert.Equal("wpComplition", Page(oWizard));
+                DataTable dt = Items(iIds[0]);
+                Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iIds[2] && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 3, string.Join(" | ", ui.Seen));
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM PLANT_OBJECTS P JOIN BOM_HDR H ON H.BOM_ID = P.OBJECT_ID AND P.OBJECT_TYPE = 7 WHERE H.PARENT_PART_ID = @p0", iIds[0])));
+                oWizard.Close();
+            }
+        }
+
+        /// <summary>A sheet row with an unknown part stops the wizard on its error page; corrected in the error list, it is imported from there.</summary>
+        [Fact]
+        public void ImportWizardImportsRowsCorrectedInTheErrorList()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId(), "IMWN-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            string sFile = WizardSheet(sParts[0], sParts[1], "NO-SUCH-" + Db.NextId());
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                string sShown = null;
+                ui.OnDialog = f =>
+                {
+                    if (FileName(f, sFile)) return true;
+                    if (!(f is frmImportErrors)) return false;
+                    TreeList xtl = Ui.Field<TreeList>(f, "xtlBOM");
+                    TreeListNode oBad = xtl.Nodes.Cast<TreeListNode>().First(n => n.GetValue("IS_ERROR").ToString() != "");
+                    sShown = oBad.GetValue("IS_ERROR").ToString();
+                    oBad.SetValue("CHILD_PART_NO\\W", sParts[2]);
+                    Ui.Field<ToolStripButton>(f, "tsbImportToBOM").PerformClick();
+                    return true;
+                };
+                bool bNextBeforeFile;
+                frmImportWizard oWizard = RunWizard(sFile, out bNextBeforeFile);
+                Assert.Equal("wpPage4", Page(oWizard));
+                Assert.Equal(0, Items(iIds[0]).Rows.Count);
+                ClickLink(oWizard, "linkLabel2");
+                WaitWizard(oWizard);
+                Assert.Contains("Part", sShown);
+                Assert.Equal(2, Items(iIds[0]).Rows.Count);
+                oWizard.Close();
+            }
+        }
+
+        /// <summary>On the file page the wizard generates a template from the chosen columns; the choice is saved under a name and deleted again.</summary>
+        [Fact]
+        public void ImportWizardTemplateSavesAndDeletesColumnSelections()
+        {
+            string sName = "H11 columns " + Db.NextId(), sTemplate = Path.Combine(Path.GetTempPath(), "h11-template-" + Db.NextId() + ".xls");
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                bool bDelete = false;
+                ui.OnDialog = f =>
+                {
+                    if (FileName(f, sTemplate)) return true;
+                    if (f is frmSaveSelection)
+                    {
+                        When(() => true, () =>
+                        {
+                            if (!bDelete)
+                            {
+                                Ui.Field<TextBox>(f, "txtViewName").Text = sName;
+                                Ui.Field<Button>(f, "btnSave").PerformClick();
+                            }
+                            else
+                            {
+                                DataTable dt = ((DataView)Ui.Field<DevExpress.XtraGrid.GridControl>(f, "grdBulkImportViews").DataSource).Table;
+                                Ui.Field<DevExpress.XtraGrid.Views.Grid.GridView>(f, "gvBulkImportView").FocusedRowHandle = dt.Rows.IndexOf(dt.Select("SELECTION_NAME = '" + sName + "'")[0]);
+                                Ui.Field<Button>(f, "btnDelete").PerformClick();
+                            }
+                            if (!f.IsDisposed && f.Visible) Ui.Field<Button>(f, "btnClose").PerformClick();
+                        });
+                        return true;
+                    }
+                    if (!(f is frmBOMImportColumnChooser)) return false;
+                    When(() => true, () =>
+                    {
+                        Ui.Field<Button>(f, "btnSaveSelection").PerformClick();
+                        if (!bDelete) Ui.Field<Button>(f, "btnGenerateTemplate").PerformClick();
+                        if (!f.IsDisposed && f.Visible) Ui.Field<Button>(f, "btnClose").PerformClick();
+                    });
+                    return true;
+                };
+                Shared.Tools oTools = Db.Tools();
+                var oWizard = new frmImportWizard(ref oTools);
+                oWizard.Show();
+                Ui.Pump();
+                Button oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
+                oNext.PerformClick();
+                Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
+                oNext.PerformClick();
+                ClickLink(oWizard, "lblGenerateTemplate");
+                Ui.Pump();
+                object oId = Db.Scalar("SELECT SELECTION_ID FROM CHOOSE_COLUMN_HDR WHERE SELECTION_NAME = @p0", sName);
+                Assert.True(oId != null, string.Join(" | ", ui.Seen));
+                Assert.True(Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM CHOOSE_COLUMN_DTL WHERE SELECTION_ID = @p0", oId)) > 0);
+                Assert.True(File.Exists(sTemplate), string.Join(" | ", ui.Seen));
+                bDelete = true;
+                ClickLink(oWizard, "lblGenerateTemplate");
+                Ui.Pump();
+                Assert.Null(Db.Scalar("SELECT SELECTION_ID FROM CHOOSE_COLUMN_HDR WHERE SELECTION_NAME = @p0", sName));
+                // Cancel on an unfinished import asks before the wizard closes
+                Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oCancel").PerformClick();
+                Ui.Pump();
+                Assert.True(oWizard.IsDisposed && ui.Seen.Any(x => x.Contains("not complete")), string.Join(" | ", ui.Seen));
+            }
+        }
+
+        /// <summary>The wizard's advanced links (frmImportLinks) link the columns, save the links under a name, and the import goes on with them.</summary>
+        [Fact]
+        public void ImportWizardImportsWithAdvancedLinks()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            string sFile = WizardSheet(sParts[0], sParts[1]), sLink = "H11 wizard link " + Db.NextId();
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                long lSaved = -1;
+                ui.OnDialog = f =>
+                {
+                    if (FileName(f, sFile)) return true;
+                    if (!(f is frmImportLinks)) return false;
+                    When(() => true, () =>
+                    {
+                        Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
+                        // each field is linked to the sheet column of its caption, as the user picks it in the Link column
+                        DataSet ds = Ui.Field<DataSet>(f, "oDsExcelClone");
+                        foreach (DataRow r in ds.Tables["WRENCH_BOM_TABLE"].Rows)
+                            foreach (DataRow c in ds.Tables["EXCEL_BOM_COLUMNS"].Rows)
+                                if (c["EXCEL_COLUMN_CAPTION"].ToString() == r["CAPTION"].ToString()) r["LINK"] = c["SL_NO"];
+                        Ui.Field<TextBox>(f, "txtLinkName").Text = sLink;
+                        Ui.Field<Button>(f, "btnSaveLink").PerformClick();
+                        lSaved = Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_IMP_LINK_HDR WHERE LINK_NAME = @p0", sLink));
+                        Ui.Field<Button>(f, "btnOK").PerformClick();
+                        if (!f.IsDisposed && f.Visible) f.Close();
+                    });
+                    return true;
+                };
+                Shared.Tools oTools = Db.Tools();
+                var oWizard = new frmImportWizard(ref oTools);
+                oWizard.Show();
+                Ui.Pump();
+                Button oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
+                oNext.PerformClick();
+                Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
+                oNext.PerformClick();
+                ClickLink(oWizard, "lblAdvancedOption");
+                Ui.Pump();
+                oNext.PerformClick();
+                WaitWizard(oWizard);
+                Assert.True(lSaved == 1 && Page(oWizard) == "wpComplition", lSaved + " " + Page(oWizard) + " " + string.Join(" | ", ui.Seen));
+                Assert.Equal(iIds[1], Convert.ToInt32(Items(iIds[0]).Rows[0]["CHILD_PART_ID"]));
+                oWizard.Close();
+            }
+        }
+    }
+}
