@@ -71,17 +71,6 @@ namespace BOM
 
                 if (oDsLocal != null && oDsLocal.Tables.Count > 0)
                 {
-                    // A date range whose start lies after its end finds nothing: the user is told
-                    // instead of being shown an empty result.
-                    foreach (string sRange in new string[] { "CREATED", "APPROVED", "RELEASED" })
-                    {
-                        string sRangeErr = CheckDateRange(sRange);
-                        if (sRangeErr != string.Empty)
-                        {
-                            MessageBox.Show(sRangeErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            return;
-                        }
-                    }
                     foreach (DataRow oDr in oDsLocal.Tables[0].Rows)
                     {
                         AddCriterion(sbWhere, oDr["FIELD"].ToString().Trim(), oDr["VALUE"].ToString().Trim());
@@ -218,21 +207,6 @@ namespace BOM
                     if (iProjId > 0) sbWhere.Append(" AND EXISTS (SELECT 1 FROM BOM_DTL BD WHERE BD.BOM_ID = BH.BOM_ID AND BD.ORDER_ID = " + iProjId + ")");
                     break;
             }
-        }
-
-        /// <summary>
-        /// The message for a range (CREATED, APPROVED or RELEASED) whose From date is later than
-        /// its To date, else an empty text.
-        /// </summary>
-        private string CheckDateRange(string sRange)
-        {
-            DataRow[] oDrFrom = oDsLocal.Tables[0].Select("FIELD = '" + sRange + "_FROM'");
-            DataRow[] oDrTo = oDsLocal.Tables[0].Select("FIELD = '" + sRange + "_TO'");
-            DateTime dtFrom, dtTo;
-            if (oDrFrom.Length == 0 || oDrTo.Length == 0) return string.Empty;
-            if (!DateTime.TryParse(oDrFrom[0]["VALUE"].ToString(), out dtFrom) || !DateTime.TryParse(oDrTo[0]["VALUE"].ToString(), out dtTo)) return string.Empty;
-            if (dtFrom.Date <= dtTo.Date) return string.Empty;
-            return "'" + oDrFrom[0]["NAME"] + "' is later than '" + oDrTo[0]["NAME"] + "'.";
         }
 
         /// <summary>

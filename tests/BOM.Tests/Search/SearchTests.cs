@@ -1,0 +1,250 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using Xunit;
+
+namespace BOM.Tests.Search
+{
+    public class SearchTests
+    {
+        /// <summary>Writes a criterion into its row of the criteria grid, as its cell editor posts it.</summary>
+        internal static void Criterion(frmBOMDisplay f, string sField, string sValue)
+        {
+            DataView dv = (DataView)Ui.Field<GridControl>(f, "grdBOM").DataSource;
+            dv.Table.Select("FIELD = '" + sField + "'")[0]["VALUE"] = sValue;
+        }
+
+        internal static void Click(Form f, string sButton)
+        {
+            Ui.Field<ToolStripItem>(f, sButton).PerformClick();
+            Ui.Pump();
+        }
+
+        internal static DataTable Results(frmBOMDisplay f)
+        {
+            object o = Ui.Field<GridControl>(f, "grdSR").DataSource;
+            return o as DataTable ?? (o as DataView)?.Table;
+        }
+
+        /// <summary>Builds the search as the explorer's ShowSearchBOM does, shown without waiting.</summary>
+        internal static frmBOMDisplay Open()
+        {
+            Shared.Tools oTools = Db.Tools();
+            var f = new frmBOMDisplay(ref oTools, WBizLogics.CEnum.BOMCategory.BOM_LIST, false);
+            f.bEnableSelection = true;
+            f.Show();
+            Ui.Pump();
+            return f;
+        }
+
+        /// <summary>Searches one part number and focuses the first result.</summary>
+        internal static void Find(frmBOMDisplay f, string sPartNo)
+        {
+            Criterion(f, "PART_NO", sPartNo);
+            Click(f, "tsbtnSearch");
+            Ui.Field<GridView>(f, "gridViewSR").FocusedRowHandle = 0;
+        }
+
+        /// <summary>Answers a save file dialog (Mono's dialog form) with the given path.</summary>
+        internal static bool SaveAs(Form f, string sPath)
+        {
+            if (f.GetType().Name != "DialogForm") return false;
+            object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
+            Ui.Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
+            return true;
+        }
+
+        [Fact]
+        public void SearchFromTheExplorerOpensTheChosenBom()
+        {
+            string sParent = "SRCH-" + Db.NextId();
+            int iParent = Db.Part(sParent);
+            Db.Bom(iParent, Db.Part("S-BOLT-" + Db.NextId()));
+            using (var ui = new Ui())
+            {
+                int iFound = -1;
+                ui.OnDialog = f =>
+                {
+                    var d = f as frmBOMDisplay;
+                    if (d == null) return false;
+                    Criterion(d, "PART_NO", sParent);
+                    Click(d, "tsbtnSearch");
+                    iFound = Results(d).Rows.Count;
+                    Click(d, "tsbtnSelect");
+                    return true;
+                };
+                frmBOMExplorer oExplorer = Explorer.StartTests.Open(null);
+                Ui.Field<ToolStripSplitButton>(oExplorer, "tsbOpen").PerformButtonClick();
+                Ui.Pump();
+                Assert.True(1 == iFound, string.Join("|", ui.Seen));
+                Assert.Equal(sParent, Ui.Field<TextBox>(oExplorer, "txtParentPartNo").Text);
+                Assert.True(oExplorer.Enabled, "the explorer stayed disabled after the search");
+                oExplorer.Close();
+            }
+        }
+
+        [Fact]
+        public void UsagePickerSelectsByButtonAndDoubleClickAndExitKeepsTheChoice()
+        {
+            using (var ui = new Ui())
+            {
+                frmBOMExplorer oExplorer = Explorer.StartTests.Open(null);
+                TextBox txtUsage = Ui.Field<TextBox>(oExplorer, "txtBOMUSage");
+                foreach (string sWay in new[] { "button", "double-click", "exit" })
+                {
+                    ui.OnDialog = f =>
+                    {
+                        var u = f as frmBOMUsageSelection;
+                        if (u == null) return false;
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+                        if (sWay == "button") { tree.FocusedNode = tree.Nodes[1]; Ui.Field<Button>(u, "btnSelect").PerformClick(); }
+                        else if (sWay == "double-click")
+                        {
+                            tree.FocusedNode = tree.Nodes[2];
+                            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
+                        }
+                        else { tree.FocusedNode = tree.Nodes[0]; Ui.Field<Button>(u, "btnExit").PerformClick(); }
+                        return true;
+                    };
+                    Ui.Field<Button>(oExplorer, "btnBomUsage").PerformClick();
+                    Ui.Pump();
+                    Assert.True(oExplorer.Enabled, sWay + ": the explorer stayed disabled");
+                    if (sWay == "button") Assert.Equal("ENGINEERING", txtUsage.Text);
+                    else Assert.Equal("COSTING", txtUsage.Text);
+                }
+                oExplorer.Close();
+            }
+        }
+
+        [Fact]
+        public void GenerateFromTheChosenItemsMapsTheNewBomInTheExplorer()
+        {
+            // TOP holds MID, MID holds the configurable CFG whose standard BOM has two items.
+            string sTop = "GTOP-" + Db.NextId(), sNew = "GNEW-" + Db.NextId();
+            int iTop = Db.Part(sTop), iMid = Db.Part("GMID-" + Db.NextId()), iCfg = Db.Part("GCFG-" + Db.NextId()), iNew = Db.Part(sNew);
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1 WHERE PART_ID IN (@p0, @p1, @p2, @p3)", iTop, iMid, iCfg, iNew);
+            Db.Exec("UPDATE PART_MASTER SET IS_CONFIGURABLE = 1 WHERE PART_ID = @p0", iCfg);
+            int iStd = Db.Bom(iCfg, Db.Part("GX-" + Db.NextId()), Db.Part("GY-" + Db.NextId()));
+            int iMidBom = Db.Bom(iMid, iCfg);
+            int iTopBom = Db.Bom(iTop, iMid);
+            Db.Exec("UPDATE BOM_HDR SET BOM_CATEGORY_ID = 1 WHERE BOM_ID IN (@p0, @p1, @p2)", iStd, iMidBom, iTopBom);
+            Db.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = @p0 WHERE BOM_ID = @p1", iMidBom, iTopBom);
+            Db.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = @p0 WHERE BOM_ID = @p1", iStd, iMidBom);
+            using (var ui = new Ui())
+            {
+                string sError = null;
+                ui.OnDialog = f =>
+                {
+                    if (f is frmGenarateBOMSelection)
+                    {
+                        f.BeginInvoke((Action)(() =>
+                        {
+                            try { Ui.Field<Button>(f, "btnGenerateBOM").PerformClick(); }
+                            catch (Exception ex) { sError = ex.ToString(); }
+                            finally { if (f.Visible) f.Close(); }
+                        }));
+                        return true;
+                    }
+                    if (f.GetType().Name != "frmNewBOM") return false;
+                    Ui.Field<TextBox>(f, "txtPartNo").Text = sNew;
+                    Ui.Field<Button>(f, "btnBrowsePart").PerformClick();
+                    Ui.Field<Button>(f, "btnOK").PerformClick();
+                    return true;
+                };
+                frmBOMExplorer oExplorer = Explorer.StartTests.Open(sTop);
+                Ui.Field<ToolStripButton>(oExplorer, "tsbEdit").PerformClick();
+                Ui.Pump();
+                var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(oExplorer, "xtlBOM");
+                var oMid = tree.Nodes[0].Nodes[0];
+                oMid.Expanded = true;
+                Ui.Pump();
+                tree.FocusedNode = tree.Nodes[0].Nodes[0].Nodes[0];
+                Ui.Pump();
+                Ui.Field<ToolStripMenuItem>(oExplorer, "tsmMapItems").PerformClick();
+                Ui.Pump();
+                Assert.True(sError == null, sError);
+                DataTable dt = Db.Table("SELECT BH.BOM_ID, BH.BOM_CATEGORY_ID, (SELECT COUNT(*) FROM BOM_DTL D WHERE D.BOM_ID = BH.BOM_ID) N FROM BOM_HDR BH WHERE BH.PARENT_PART_ID = @p0", iNew);
+                Assert.True(dt.Rows.Count == 1 && Convert.ToInt32(dt.Rows[0]["N"]) == 2, dt.Rows.Count + " | " + string.Join("|", ui.Seen));
+                Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1 AND IS_DELETED = 0", iMidBom, iNew)));
+                oExplorer.Close();
+            }
+        }
+
+        [Fact]
+        public void SearchWithoutCriteriaListsBomsUpToTheLimitAndCancelReturnsNone()
+        {
+            Db.Bom(Db.Part("NOCRIT-" + Db.NextId()), Db.Part("NC-" + Db.NextId()));
+            Db.Bom(Db.Part("NOCRIT-" + Db.NextId()), Db.Part("NC-" + Db.NextId()));
+            using (var ui = new Ui())
+            {
+                frmBOMDisplay f = Open();
+                Criterion(f, "PART_NO", "NOCRIT-");
+                Click(f, "tsbtnClear");
+                DataView dv = (DataView)Ui.Field<GridControl>(f, "grdBOM").DataSource;
+                Assert.True(dv.Table.Rows.Cast<DataRow>().All(r => r["VALUE"].ToString() == "" || r["FIELD"].ToString() == "SHOW_ALL_PLANTS_DATA"));
+                Ui.Field<NumericUpDown>(f, "nudMaxRecords").Value = 2;
+                Click(f, "tsbtnSearch");
+                Assert.Equal(2, Results(f).Rows.Count);
+                Assert.Equal("2 Bom(s)", Ui.Field<Label>(f, "lblMessage").Text);
+                Click(f, "tsbtnCancel");
+                Assert.True(f.IsDisposed || !f.Visible);
+                Assert.Empty(f.coDs.Tables.Cast<DataTable>());
+            }
+        }
+
+        [Fact]
+        public void DateRangesBoundTheSearch()
+        {
+            string sPart = "DATE-" + Db.NextId();
+            int iBom = Db.Bom(Db.Part(sPart), Db.Part("D-" + Db.NextId()));
+            Db.Exec("UPDATE BOM_HDR SET CREATED_ON = '2001-03-15 10:30' WHERE BOM_ID = @p0", iBom);
+            using (var ui = new Ui())
+            {
+                frmBOMDisplay f = Open();
+                Criterion(f, "PART_NO", sPart);
+                Criterion(f, "CREATED_FROM", new DateTime(2001, 3, 15).ToString());
+                Criterion(f, "CREATED_TO", new DateTime(2001, 3, 15).ToString());
+                Click(f, "tsbtnSearch");
+                Assert.Equal(1, Results(f).Rows.Count);
+                Criterion(f, "CREATED_FROM", new DateTime(2001, 3, 16).ToString());
+                Criterion(f, "CREATED_TO", "");
+                Click(f, "tsbtnSearch");
+                Assert.Equal(0, Results(f).Rows.Count);
+                f.Close();
+            }
+        }
+
+        [Fact]
+        public void SavedSearchIsReopenedFromTheList()
+        {
+            string sName = "h12 search " + Db.NextId(), sPart = "SAVED-" + Db.NextId();
+            using (var ui = new Ui())
+            {
+                ui.OnDialog = d =>
+                {
+                    if (d.GetType().Name != "frmSaveSearch") return false;
+                    d.Controls.Find("txtName", true)[0].Text = sName;
+                    ((Button)d.Controls.Find("btnOK", true)[0]).PerformClick();
+                    return true;
+                };
+                frmBOMDisplay f = Open();
+                Criterion(f, "PART_NO", sPart);
+                Criterion(f, "BOM_STATUS", "WORK-IN-PROGRESS");
+                Click(f, "tsbtnSaveSearch");
+                Click(f, "tsbtnClear");
+                ToolStripComboBox cbo = Ui.Field<ToolStripComboBox>(f, "cboSearches");
+                cbo.SelectedIndex = cbo.Items.Cast<object>().ToList().FindIndex(x => x.ToString().StartsWith(sName + " "));
+                Ui.Pump();
+                DataTable dt = ((DataView)Ui.Field<GridControl>(f, "grdBOM").DataSource).Table;
+                Assert.Equal(sPart, dt.Select("FIELD = 'PART_NO'")[0]["VALUE"]);
+                Assert.Equal("WORK-IN-PROGRESS", dt.Select("FIELD = 'BOM_STATUS'")[0]["VALUE"]);
+                f.Close();
+            }
+        }
+    }
+}
