@@ -192,11 +192,11 @@ namespace DevExpress.XtraNavBar
                             l.Label.LinkClicked += (s, e) => Click(oLink);
                             Controls.Add(l.Label);
                         }
-                        l.Label.Image = l.Item.SmallImage;
-                        l.Label.Padding = new Padding(l.Item.SmallImage != null ? 20 : 4, 0, 0, 0);
+                        // Mono draws a link's text from the label's left edge over its image and padding,
+                        // so the link is indented by its bounds and shows no icon.
                         l.Label.Text = l.Item.Caption;
                         l.Label.Enabled = l.Item.Enabled;
-                        l.Label.SetBounds(8, y, w - 8, 20);
+                        l.Label.SetBounds(12, y, w - 12, 20);
                         l.Label.Visible = true;
                         y += 21;
                     }
