@@ -12,7 +12,7 @@ namespace BOM.Tests
     {
         public static readonly string Connection =
             Environment.GetEnvironmentVariable("BOM_DB") ?? "Host=127.0.0.1;Port=5433;Database=bom;Username=postgres";
-        private static int iNextId = 100000 + (Environment.TickCount & 0xFFFF) * 10;
+        private static int iNextId;
         private static Shared.Tools oTools;
 
         /// <summary>The program's session, as src/Program.cs creates it.</summary>
@@ -22,7 +22,15 @@ namespace BOM.Tests
             return oTools;
         }
 
-        public static int NextId() { return ++iNextId; }
+        /// <summary>A fresh id, above every id in the database when the tests started; ids are 100 apart, so the rows that
+        /// the program adds as "highest id + 1" after a seeded row never meet the next seeded id.</summary>
+        public static int NextId()
+        {
+            if (iNextId == 0)
+                iNextId = Convert.ToInt32(Scalar("SELECT GREATEST((SELECT MAX(PART_ID) FROM PART_MASTER), (SELECT MAX(BOM_ID) FROM BOM_HDR), " +
+                    "(SELECT MAX(ITEM_ID) FROM BOM_DTL), 100000)")) / 1000 * 1000 + 1000;
+            return iNextId += 100;
+        }
 
         public static int Exec(string sSql, params object[] args)
         {
