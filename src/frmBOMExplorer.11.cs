@@ -144,31 +144,16 @@ namespace BOM
         /// </summary>
         private int GetBOMUsage(string sCode)
         {
-            frmBOMUsageSelection oUsageSelection = null;
-            try
+            DataSet oDsUsage = new DataSet();
+            BOMUtilities oBOMUtilities = new BOMUtilities(ref oTools);
+            // Get_BOMUsage gives -1 with an empty text when the picker was closed without a choice.
+            if (oBOMUtilities.Get_BOMUsage(ref oDsUsage, ref sCode) == 1)
             {
-                oUsageSelection = new frmBOMUsageSelection(ref oTools);
-                oUsageSelection.StartPosition = FormStartPosition.CenterScreen;
-                oUsageSelection.ShowDialog();
-
-                if (oUsageSelection.oDsSelect != null && oUsageSelection.oDsSelect.Tables.Count > 0 && oUsageSelection.oDsSelect.Tables[0].Rows.Count > 0)
-                {
-                    txtBOMUSage.Tag = Convert.ToInt32(oUsageSelection.oDsSelect.Tables[0].Rows[0]["BOM_USAGE_ID"].ToString());
-                    txtBOMUSage.Text = oUsageSelection.oDsSelect.Tables[0].Rows[0]["BOM_USAGE"].ToString().Trim();
-                }
+                txtBOMUSage.Tag = Convert.ToInt32(oDsUsage.Tables[0].Rows[0]["BOM_USAGE_ID"].ToString());
+                txtBOMUSage.Text = oDsUsage.Tables[0].Rows[0]["BOM_USAGE"].ToString().Trim();
                 return 1;
             }
-            catch (Exception err)
-            {
-                sCode = err.Message;
-                try { oTools.ErrorLog(err.ToString(), err.Message, "", this.Name, "BOM"); }
-                catch { }
-                return -1;
-            }
-            finally
-            {
-                if (oUsageSelection != null) oUsageSelection.Dispose();
-            }
+            return sCode == string.Empty ? 1 : -1;
         }
         #endregion
 
