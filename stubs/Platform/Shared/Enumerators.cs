@@ -26,7 +26,7 @@ namespace Shared
             Locked = 0, RELEASED = 2, Release = 2, OBSOLETED = 3, PartObsolete = 3, CANCELLED = 5, DEPRECATED = 6, REVISED = 7
         }
 
-        public enum Objects { Part = 2, PartMaster = 2, BOM = 8, BomItems = 10, ITEM = 10, Item = 10, ItemValues = 11, Project = 12 }
+        public enum Objects { Part = 2, PartMaster = 2, BOM = 8, BomItems = 10, ITEM = 10, Item = 10, ItemValues = 10, Project = 12 }
         public enum Part_Obj_Relation { LINK = 0, REF = 1, REFER = 1, Reference = 1, Attachment = 2, OBJ_FILE_RELATION = 2 }
 
         public class Mail

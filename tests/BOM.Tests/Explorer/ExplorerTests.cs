@@ -432,7 +432,7 @@ namespace BOM.Tests.Explorer
         {
             int iBom, iSubBom;
             string sParent = Seed(out iBom, out iSubBom);
-            string sDir = Path.Combine(Path.GetTempPath(), "bomexp-" + Db.NextId());
+            string sDir = Path.Combine(Path.GetTempPath(), "bomexp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {

@@ -211,7 +211,7 @@ namespace BOM.Tests.Import
             string sBolt = "IMXB-" + Db.NextId();
             Db.Part(sBolt);
             string sFile = Sheet("script.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" });
-            string sOut = Path.Combine(Path.GetTempPath(), "h11-out-" + Db.NextId() + ".xls");
+            string sOut = Path.Combine(Path.GetTempPath(), "h11-out-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom; string sParent;
@@ -458,7 +458,7 @@ namespace BOM.Tests.Import
         [Fact]
         public void ImportWizardTemplateSavesAndDeletesColumnSelections()
         {
-            string sName = "H11 columns " + Db.NextId(), sTemplate = Path.Combine(Path.GetTempPath(), "h11-template-" + Db.NextId() + ".xls");
+            string sName = "H11 columns " + Db.NextId(), sTemplate = Path.Combine(Path.GetTempPath(), "h11-template-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 bool bDelete = false;

@@ -327,6 +327,7 @@ namespace BOM.Tests.Items
             int iParent = Db.Part(N("H8P")), iChild = Db.Part(N("H8C"));
             int iBom = Bom(iParent, iChild);
             int iItem = ItemId(iBom, iChild);
+            Documents.DocumentTests.Folder(N("H8F"));
             var oRaised = new List<string>();
             EventHandler<Shared.HostEventArgs> fOn = (o, e) => oRaised.Add(e.Name);
             Shared.Tools oTools = Db.Tools();
@@ -353,7 +354,7 @@ namespace BOM.Tests.Items
         }
 
         [Fact]
-        public void ItemCharacteristics_EnteredOnTheTab_AreSavedForTheNewItem()
+        public void ItemCharacteristics_EnteredOnTheTab_AreSavedAndShownAgain()
         {
             string sPart = N("H8C");
             int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
@@ -378,6 +379,18 @@ namespace BOM.Tests.Items
                     ex.Close();
                 }
                 Assert.Equal("Painted", Db.Scalar("SELECT V.CHAR_VALUE FROM CUSTOM_CHAR_VALUES V JOIN BOM_DTL D ON D.ITEM_ID=V.OBJECT_ID WHERE V.OBJECT_TYPE=10 AND V.CHAR_ID=@p0 AND D.BOM_ID=@p1", iChar, iBom));
+                string sShown = null;
+                using (Driver(new Dictionary<string, Action<Form>> {
+                    { "frmBOMDetails", f => {
+                        F<TabControl>(f, "tbGeneral").SelectedTab = F<TabPage>(f, "tpItemCustomProperties");
+                        sShown = F<CustomProperties.frmCUstomCharValues>(f, "oFrmItemCustom").Datasourse.Tables[0].Select("CHAR_ID=" + iChar)[0]["CHAR_VALUE"].ToString();
+                        F<Button>(f, "btnCancel").PerformClick(); } } }))
+                {
+                    frmBOMExplorer ex = Explorer(iBom, ItemId(iBom, iPart));
+                    Ui.Click(F<NavBarItem>(ex, "nbiItemDetails"));
+                    ex.Close();
+                }
+                Assert.Equal("Painted", sShown);
             }
             finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID=@p0", iLink); }
         }

@@ -208,6 +208,7 @@ namespace BOM.Tests.Lifecycle
             Db.Exec("INSERT INTO BOM_DTL_REV (INT_REV_NO, " + sCols + ") SELECT 0, " + sCols + " FROM BOM_DTL WHERE BOM_ID = @p0 AND ITEM_NO = 10", b);
             Db.Exec("UPDATE BOM_HDR SET INT_REV_NO = 1, INT_REV_NO_INDEX = 1 WHERE BOM_ID = @p0", b);
             string sFile = Path.Combine(Path.GetTempPath(), "lc-oldrev-" + b + ".xls");
+            File.Delete(sFile);
             List<int> cn = null, cr = null;
             int iRevisions = 0, iItems = 0;
             string sSeen = "";
