@@ -1215,10 +1215,10 @@ namespace BOM
                                         strSelectIndicator = _dr["CIRCUIT_REF"].ToString() + ",";
 
                                         oFind = null;
-                                        if (oDt.Rows[r]["PARENT_SL_NO"].ToString() != string.Empty)
+                                        if (oDt.Rows[r]["PARENT_PART_NO"].ToString() != string.Empty)
                                         {
-                                            oFind = oDt.Select("PART_NO <>" + oDt.Rows[r]["PART_NO"].ToString().Trim() +
-                                                                   " AND PARENT_PART_NO = " + oDt.Rows[r]["PARENT_PART_NO"].ToString().Trim() +
+                                            oFind = oDt.Select("CHILD_PART_NO <> '" + oTools.CompileSQL(oDt.Rows[r]["CHILD_PART_NO"].ToString().Trim()) +
+                                                                   "' AND PARENT_PART_NO = '" + oTools.CompileSQL(oDt.Rows[r]["PARENT_PART_NO"].ToString().Trim()) + "'" +
                                                                    " AND (CIRCUIT_REF LIKE '" + oTools.CompileSQL(strSelectIndicator) + "%'" +
                                                                    " OR CIRCUIT_REF LIKE '%," + oTools.CompileSQL(strSelectIndicator) + "%')");
                                         }

@@ -103,7 +103,8 @@ namespace BOM.Tests.Import
                     {
                         xtl.FocusedNode = Node(xtl, sItems[0]);
                         foreach (string sItem in sItems) xtl.Selection.Add(Node(xtl, sItem));
-                        Ui.Field<ToolStripMenuItem>(f, "mnuImportSelectedItem").PerformClick();
+                        ToolStripMenuItem mnu = Ui.Field<ToolStripMenuItem>(f, "mnuImportSelectedItem");
+                        (mnu.Enabled ? mnu : Ui.Field<ToolStripMenuItem>(f, "mnuImportBom")).PerformClick();
                         if (!f.IsDisposed && f.Visible) Ui.Field<ToolStripButton>(f, "tsbtnCancel").PerformClick();
                     });
                     return true;
@@ -137,6 +138,19 @@ namespace BOM.Tests.Import
             int iTargetBom = Boms(sTarget, sSource, iBolt);
             string sSeen = ImportBom(sTarget, sSource, sBolt);
             Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1", iTargetBom, iBolt)) == 1, sSeen);
+        }
+
+        /// <summary>A single item that has its own BOM goes through Import BOM (mnuImportBom) and is copied with its sub-assembly.</summary>
+        [Fact]
+        public void ImportBomCopiesASubAssemblyItem()
+        {
+            string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sSub = "IMPA-" + Db.NextId();
+            int iSub = Db.Part(sSub);
+            int iTargetBom = Boms(sTarget, sSource, iSub);
+            int iSubBom = Db.Bom(iSub, Db.Part("IMPB-" + Db.NextId()));
+            Db.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = @p0 WHERE CHILD_PART_ID = @p1", iSubBom, iSub);
+            string sSeen = ImportBom(sTarget, sSource, sSub);
+            Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1 AND CHILD_BOM_ID = @p2", iTargetBom, iSub, iSubBom)) == 1, sSeen);
         }
 
         /// <summary>When one item of the selection cannot be written (it would make the BOM contain itself), the items written before it are rolled back.</summary>
@@ -190,7 +204,8 @@ namespace BOM.Tests.Import
         {
             string sBolt = "IMXB-" + Db.NextId(), sNut = "IMXN-" + Db.NextId();
             int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut);
-            string sFile = Sheet("bom.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4" });
+            string sFile = Sheet("bom.xls", Header.Concat(new[] { "Circuit Reference" }).ToArray(),
+                new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2", "R1,R2" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4", "" });
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom;
@@ -198,6 +213,7 @@ namespace BOM.Tests.Import
                 DataTable dt = Db.Table("SELECT ITEM_NO, CHILD_PART_ID, BASE_QTY FROM BOM_DTL WHERE BOM_ID = @p0 ORDER BY ITEM_NO", iBom);
                 Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iNut && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 4,
                     sErrors + " | " + string.Join(" | ", ui.Seen));
+                Assert.Equal("R1,R2", string.Join(",", Db.Table("SELECT C.CIRCUIT_REF FROM BOM_CIRCUIT_REF C JOIN BOM_DTL D ON D.ITEM_ID = C.ITEM_ID WHERE D.BOM_ID = @p0 AND D.CHILD_PART_ID = @p1 ORDER BY 1", iBom, iBolt).Rows.Cast<DataRow>().Select(r => r[0])));
             }
         }
 
@@ -418,6 +434,25 @@ namespace BOM.Tests.Import
                 Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iIds[2] && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 3, string.Join(" | ", ui.Seen));
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM PLANT_OBJECTS P JOIN BOM_HDR H ON H.BOM_ID = P.OBJECT_ID AND P.OBJECT_TYPE = 7 WHERE H.PARENT_PART_ID = @p0", iIds[0])));
                 oWizard.Close();
+            }
+        }
+
+        /// <summary>The circuit references of a sheet row are split and written for the item they belong to.</summary>
+        [Fact]
+        public void ImportWizardWritesTheCircuitReferencesOfTheItems()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();
+            string sFile = Sheet("wizard.xlsx", WizardHeader.Concat(new[] { "Circuit Reference" }).ToArray(),
+                new[] { sParts[0], "PRODUCTION", "1", sWip, "NUMERIC", "0", sParts[1], "Standard", "10", "A", "Stock Item", "2", "R1,R2" });
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                ui.OnDialog = f => FileName(f, sFile);
+                bool bNextBeforeFile;
+                RunWizard(sFile, out bNextBeforeFile).Close();
+                DataTable dt = Db.Table("SELECT C.CIRCUIT_REF FROM BOM_CIRCUIT_REF C JOIN BOM_HDR H ON H.BOM_ID = C.BOM_ID WHERE H.PARENT_PART_ID = @p0 ORDER BY 1", iIds[0]);
+                Assert.True(dt.Rows.Count == 2 && dt.Rows[1][0].ToString() == "R2", string.Join(" | ", ui.Seen));
             }
         }
 
