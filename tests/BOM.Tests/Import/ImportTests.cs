@@ -456,6 +456,39 @@ namespace BOM.Tests.Import
             }
         }
 
+        /// <summary>The BOM's and the item's custom properties in the sheet are written to their custom property tables.</summary>
+        [Fact]
+        public void ImportWizardWritesTheCustomPropertiesOfBomAndItem()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            int iBomChar = Db.NextId(), iItemChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
+            string sBomChar = "Finish" + iBomChar, sItemChar = "Coating" + iItemChar;
+            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_FINISH varchar(100)");
+            Db.Exec("ALTER TABLE CUSTOM_BOM_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_COATING varchar(100)");
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, TABLE_ID, DATA_TYPE) VALUES (@p0, @p1, 'C_FINISH', 1, 1), (@p2, @p3, 'C_COATING', 2, 1)", iBomChar, sBomChar, iItemChar, sItemChar);
+            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1), (@p0, @p2)", iClass, iBomChar, iItemChar);
+            Db.Exec("INSERT INTO CUSTOM_OBJECT_TYPE_CHAR_LINK (CHAR_ID, OBJECT_TYPE, FIELD_NAME) VALUES (@p0, 8, 'C_FINISH'), (@p1, 7, 'C_COATING')", iBomChar, iItemChar);
+            // header properties under the BOM (8) and its usage (9), item properties under the product structure (502, 7)
+            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID, FIELD_OBJECT_TYPE) VALUES " +
+                    "(@p0, 8, 1, @p1, 8), (@p0 + 1, 9, 1, @p1, 8), (@p0 + 2, 502, 9, @p1, 7), (@p0 + 3, 7, 9, @p1, 7)", iLink, iClass);
+            string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();
+            string sFile = Sheet("wizard.xlsx", WizardHeader.Concat(new[] { sBomChar, sItemChar }).ToArray(),
+                new[] { sParts[0], "PRODUCTION", "1", sWip, "NUMERIC", "0", sParts[1], "Standard", "10", "A", "Stock Item", "2", "Painted", "Zinc" });
+            try
+            {
+                using (var ui = new Ui { Answer = DialogResult.Yes })
+                {
+                    ui.OnDialog = f => FileName(f, sFile);
+                    bool bNextBeforeFile;
+                    RunWizard(sFile, out bNextBeforeFile).Close();
+                    Assert.Equal("Painted", Db.Scalar("SELECT C.C_FINISH FROM CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS C JOIN BOM_HDR H ON H.BOM_ID = C.OBJECT_ID WHERE H.PARENT_PART_ID = @p0", iIds[0]));
+                    Assert.Equal("Zinc", Db.Scalar("SELECT C.C_COATING FROM CUSTOM_BOM_CHAR_DETAILS C JOIN BOM_DTL D ON D.ITEM_ID = C.OBJECT_ID WHERE D.CHILD_PART_ID = @p0", iIds[1]));
+                }
+            }
+            finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE CLASS_ID = @p0", iClass); }
+        }
+
         /// <summary>A sheet row with an unknown part stops the wizard on its error page; corrected in the error list, it is imported from there.</summary>
         [Fact]
         public void ImportWizardImportsRowsCorrectedInTheErrorList()

@@ -88,6 +88,49 @@ namespace BOM.Tests.Search
             }
         }
 
+        /// <summary>The usage, group and by-user buttons of the criteria grid open their lists and write the choice into their rows.</summary>
+        [Fact]
+        public void CriteriaPickersWriteTheChosenValueIntoTheirRows()
+        {
+            using (var ui = new Ui())
+            {
+                ui.OnDialog = d =>
+                {
+                    var u = d as frmBOMUsageSelection;
+                    if (u != null)
+                    {
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+                        tree.FocusedNode = tree.Nodes[1];
+                        Ui.Field<Button>(u, "btnSelect").PerformClick();
+                        return true;
+                    }
+                    ListBox lst = d.Controls.OfType<ListBox>().FirstOrDefault();
+                    if (lst == null) return false;
+                    lst.SelectedIndex = lst.Items.Count - 1;
+                    d.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                    return true;
+                };
+                frmBOMDisplay f = Open();
+                GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
+                GridView v = (GridView)grdBOM.MainView;
+                DataGridView g = grdBOM.Controls.OfType<DataGridView>().First();
+                foreach (string sField in new[] { "BOM_USAGE", "BOM_GROUP", "CREATED_BY" })
+                {
+                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == sField);
+                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new KeyEventArgs(Keys.F2) });
+                    Ui.Pump();
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v.ActiveEditor.Controls.OfType<Button>().First(), new object[] { EventArgs.Empty });
+                    Ui.Pump();
+                }
+                DataTable dt = ((DataView)grdBOM.DataSource).Table;
+                string sLastUser = Db.Scalar("SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED <> 1 ORDER BY LOGIN_NAME DESC LIMIT 1").ToString().Trim();
+                Func<string, string> value = sField => dt.Select("FIELD = '" + sField + "'")[0]["VALUE"].ToString();
+                f.Close();
+                Assert.Equal(new[] { "ENGINEERING", "SPARES", sLastUser }, new[] { value("BOM_USAGE"), value("BOM_GROUP"), value("CREATED_BY") });
+            }
+        }
+
         [Fact]
         public void UsagePickerSelectsByButtonAndDoubleClickAndExitKeepsTheChoice()
         {
