@@ -88,47 +88,84 @@ namespace BOM.Tests.Search
             }
         }
 
-        /// <summary>The usage, group and by-user buttons of the criteria grid open their lists and write the choice into their rows.</summary>
+        /// <summary>Presses the button of the in-place editor of the grid's focused cell.</summary>
+        private static void PressCellButton(GridControl grd)
+        {
+            DataGridView g = grd.Controls.OfType<DataGridView>().First();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new KeyEventArgs(Keys.F2) });
+            Ui.Pump();
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(((GridView)grd.MainView).ActiveEditor.Controls.OfType<Button>().First(), new object[] { EventArgs.Empty });
+            Ui.Pump();
+        }
+
+        /// <summary>
+        /// The usage, group and by-user buttons of the criteria grid open their lists and write the choice into their rows; the usage
+        /// brings its custom properties, whose list values are picked in frmSearchLOV.
+        /// </summary>
         [Fact]
         public void CriteriaPickersWriteTheChosenValueIntoTheirRows()
         {
-            using (var ui = new Ui())
+            int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId(), iLov = Db.NextId();
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE, LOV_TYPE) VALUES (@p0, @p1, 1, 1)", iChar, "Colour" + iChar);
+            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
+            Db.Exec("INSERT INTO CUSTOM_LOV_MSTR (LOV_ID, CHAR_ID, CLASS_ID, LOV_VALUE) VALUES (@p0, @p1, @p2, 'Red'), (@p0 + 1, @p1, @p2, 'Blue')", iLov, iChar, iClass);
+            // the custom properties of usage 2 (ENGINEERING), the usage the picker chooses below
+            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", iLink, iClass);
+            try
             {
-                ui.OnDialog = d =>
+                using (var ui = new Ui())
                 {
-                    var u = d as frmBOMUsageSelection;
-                    if (u != null)
+                    ui.OnDialog = d =>
                     {
-                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
-                        tree.FocusedNode = tree.Nodes[1];
-                        Ui.Field<Button>(u, "btnSelect").PerformClick();
+                        var u = d as frmBOMUsageSelection;
+                        if (u != null)
+                        {
+                            var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+                            tree.FocusedNode = tree.Nodes[1];
+                            Ui.Field<Button>(u, "btnSelect").PerformClick();
+                            return true;
+                        }
+                        if (d is CustomProperties.frmSearchLOV)
+                        {
+                            DataGridView grdLov = Ui.Field<DataGridView>(d, "grdLov");
+                            foreach (DataGridViewRow r in grdLov.Rows) r.Selected = true;
+                        }
+                        ListBox lst = d.Controls.OfType<ListBox>().FirstOrDefault();
+                        if (lst != null) lst.SelectedIndex = lst.Items.Count - 1;
+                        Button ok = Buttons(d).FirstOrDefault(b => b.Text == "OK");
+                        if (ok == null) return false;
+                        ok.PerformClick();
                         return true;
+                    };
+                    frmBOMDisplay f = Open();
+                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
+                    GridView v = (GridView)grdBOM.MainView;
+                    foreach (string sField in new[] { "BOM_USAGE", "BOM_GROUP", "CREATED_BY" })
+                    {
+                        v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == sField);
+                        v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
+                        PressCellButton(grdBOM);
                     }
-                    ListBox lst = d.Controls.OfType<ListBox>().FirstOrDefault();
-                    if (lst == null) return false;
-                    lst.SelectedIndex = lst.Items.Count - 1;
-                    d.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
-                    return true;
-                };
-                frmBOMDisplay f = Open();
-                GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
-                GridView v = (GridView)grdBOM.MainView;
-                DataGridView g = grdBOM.Controls.OfType<DataGridView>().First();
-                foreach (string sField in new[] { "BOM_USAGE", "BOM_GROUP", "CREATED_BY" })
-                {
-                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == sField);
-                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new KeyEventArgs(Keys.F2) });
-                    Ui.Pump();
-                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v.ActiveEditor.Controls.OfType<Button>().First(), new object[] { EventArgs.Empty });
-                    Ui.Pump();
+                    GridControl grdCP = Ui.Field<GridControl>(f, "grdCP");
+                    GridView vCP = (GridView)grdCP.MainView;
+                    vCP.FocusedRowHandle = 0;
+                    vCP.FocusedColumn = vCP.Columns["CHAR_VALUE"];
+                    PressCellButton(grdCP);
+                    DataTable dt = ((DataView)grdBOM.DataSource).Table;
+                    string sLastUser = Db.Scalar("SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED <> 1 ORDER BY LOGIN_NAME DESC LIMIT 1").ToString().Trim();
+                    Func<string, string> value = sField => dt.Select("FIELD = '" + sField + "'")[0]["VALUE"].ToString();
+                    string sLov = vCP.GetDataRow(0)["CHAR_VALUE"].ToString();
+                    f.Close();
+                    Assert.Equal(new[] { "ENGINEERING", "SPARES", sLastUser }, new[] { value("BOM_USAGE"), value("BOM_GROUP"), value("CREATED_BY") });
+                    Assert.Equal(new[] { "Blue", "Red" }, sLov.Split(new[] { "||" }, StringSplitOptions.None).OrderBy(x => x));   // "any of them" joins with ||
                 }
-                DataTable dt = ((DataView)grdBOM.DataSource).Table;
-                string sLastUser = Db.Scalar("SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED <> 1 ORDER BY LOGIN_NAME DESC LIMIT 1").ToString().Trim();
-                Func<string, string> value = sField => dt.Select("FIELD = '" + sField + "'")[0]["VALUE"].ToString();
-                f.Close();
-                Assert.Equal(new[] { "ENGINEERING", "SPARES", sLastUser }, new[] { value("BOM_USAGE"), value("BOM_GROUP"), value("CREATED_BY") });
             }
+            finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID = @p0", iLink); }
+        }
+
+        private static System.Collections.Generic.IEnumerable<Button> Buttons(Control c)
+        {
+            return c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
         }
 
         [Fact]
