@@ -215,11 +215,7 @@ namespace BOM.Tests.Documents
                 int iRow = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == "PERSONAL_FOLDERS");
                 v.FocusedRowHandle = iRow;
                 v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
-                DataGridView g = grdBOM.Controls.OfType<DataGridView>().First();
-                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new KeyEventArgs(Keys.F2) });
-                Ui.Pump();
-                typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v.ActiveEditor.Controls.OfType<Button>().First(), new object[] { EventArgs.Empty });
-                Ui.Pump();
+                Search.SearchTests.PressCellButton(grdBOM);
                 string sText = v.ActiveEditor.Text;
                 f.Close();
                 Assert.True(sText == "Smart Folders---- >" + sFolder, sText + " | " + string.Join(" | ", ui.Seen));

@@ -365,28 +365,41 @@ namespace BOM.Tests.Import
         /// <summary>A standard BOM sheet for the wizard: the parent with one item per child part (item numbers 10, 20 ...).</summary>
         internal static string WizardSheet(string sParent, params string[] sChildren)
         {
+            return WizardSheet(sParent, sChildren, new string[0], new string[0]);
+        }
+
+        /// <summary>As above, with further columns (a header and the value each item row gets).</summary>
+        internal static string WizardSheet(string sParent, string[] sChildren, string[] sColumns, string[] sValues)
+        {
             string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();   // the status name the wizard compares with
-            return Sheet("wizard.xlsx", new[] { WizardHeader }.Concat(sChildren.Select((c, i) =>
-                new[] { sParent, "PRODUCTION", "1", sWip, "NUMERIC", "0", c, "Standard", ((i + 1) * 10).ToString(), "A", "Stock Item", (i + 2).ToString() })).ToArray());
+            return Sheet("wizard.xlsx", new[] { WizardHeader.Concat(sColumns).ToArray() }.Concat(sChildren.Select((c, i) =>
+                new[] { sParent, "PRODUCTION", "1", sWip, "NUMERIC", "0", c, "Standard", ((i + 1) * 10).ToString(), "A", "Stock Item", (i + 2).ToString() }.Concat(sValues).ToArray())).ToArray());
         }
 
         /// <summary>Builds the wizard as the larger product does and goes forward: standard BOM, the file, validation and import.</summary>
         internal static frmImportWizard RunWizard(string sFile, out bool bNextBeforeFile)
         {
-            Shared.Tools oTools = Db.Tools();
-            var oWizard = new frmImportWizard(ref oTools);
-            oWizard.Show();
-            Ui.Pump();
-            var wc = Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl");
-            Button oNext = Ui.Field<Button>(wc, "oNext");
-            oNext.PerformClick();                                          // welcome -> kind of BOM
-            Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
-            oNext.PerformClick();                                          // -> file
+            Button oNext;
+            frmImportWizard oWizard = OpenOnFilePage(out oNext);
             bNextBeforeFile = oNext.Enabled;
             Ui.Field<Button>(oWizard, "btnBrowseFile").PerformClick();
             Ui.Pump();
             oNext.PerformClick();                                          // -> validation and import
             WaitWizard(oWizard);
+            return oWizard;
+        }
+
+        /// <summary>Builds the wizard as the larger product does and goes forward to its file page for a standard BOM.</summary>
+        internal static frmImportWizard OpenOnFilePage(out Button oNext)
+        {
+            Shared.Tools oTools = Db.Tools();
+            var oWizard = new frmImportWizard(ref oTools);
+            oWizard.Show();
+            Ui.Pump();
+            oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
+            oNext.PerformClick();                                          // welcome -> kind of BOM
+            Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
+            oNext.PerformClick();                                          // -> file
             return oWizard;
         }
 
@@ -443,9 +456,7 @@ namespace BOM.Tests.Import
         {
             string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
             int[] iIds = WizardParts(sParts);
-            string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();
-            string sFile = Sheet("wizard.xlsx", WizardHeader.Concat(new[] { "Circuit Reference" }).ToArray(),
-                new[] { sParts[0], "PRODUCTION", "1", sWip, "NUMERIC", "0", sParts[1], "Standard", "10", "A", "Stock Item", "2", "R1,R2" });
+            string sFile = WizardSheet(sParts[0], new[] { sParts[1] }, new[] { "Circuit Reference" }, new[] { "R1,R2" });
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 ui.OnDialog = f => FileName(f, sFile);
@@ -472,9 +483,7 @@ namespace BOM.Tests.Import
             // header properties under the BOM (8) and its usage (9), item properties under the product structure (502, 7)
             Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID, FIELD_OBJECT_TYPE) VALUES " +
                     "(@p0, 8, 1, @p1, 8), (@p0 + 1, 9, 1, @p1, 8), (@p0 + 2, 502, 9, @p1, 7), (@p0 + 3, 7, 9, @p1, 7)", iLink, iClass);
-            string sWip = Shared.Enumerators.BOM_Status.WIP.ToString();
-            string sFile = Sheet("wizard.xlsx", WizardHeader.Concat(new[] { sBomChar, sItemChar }).ToArray(),
-                new[] { sParts[0], "PRODUCTION", "1", sWip, "NUMERIC", "0", sParts[1], "Standard", "10", "A", "Stock Item", "2", "Painted", "Zinc" });
+            string sFile = WizardSheet(sParts[0], new[] { sParts[1] }, new[] { sBomChar, sItemChar }, new[] { "Painted", "Zinc" });
             try
             {
                 using (var ui = new Ui { Answer = DialogResult.Yes })
@@ -561,14 +570,8 @@ namespace BOM.Tests.Import
                     });
                     return true;
                 };
-                Shared.Tools oTools = Db.Tools();
-                var oWizard = new frmImportWizard(ref oTools);
-                oWizard.Show();
-                Ui.Pump();
-                Button oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
-                oNext.PerformClick();
-                Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
-                oNext.PerformClick();
+                Button oNext;
+                frmImportWizard oWizard = OpenOnFilePage(out oNext);
                 ClickLink(oWizard, "lblGenerateTemplate");
                 Ui.Pump();
                 object oId = Db.Scalar("SELECT SELECTION_ID FROM CHOOSE_COLUMN_HDR WHERE SELECTION_NAME = @p0", sName);
@@ -616,14 +619,8 @@ namespace BOM.Tests.Import
                     });
                     return true;
                 };
-                Shared.Tools oTools = Db.Tools();
-                var oWizard = new frmImportWizard(ref oTools);
-                oWizard.Show();
-                Ui.Pump();
-                Button oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
-                oNext.PerformClick();
-                Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
-                oNext.PerformClick();
+                Button oNext;
+                frmImportWizard oWizard = OpenOnFilePage(out oNext);
                 ClickLink(oWizard, "lblAdvancedOption");
                 Ui.Pump();
                 oNext.PerformClick();

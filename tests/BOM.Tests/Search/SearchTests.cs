@@ -89,7 +89,7 @@ namespace BOM.Tests.Search
         }
 
         /// <summary>Presses the button of the in-place editor of the grid's focused cell.</summary>
-        private static void PressCellButton(GridControl grd)
+        internal static void PressCellButton(GridControl grd)
         {
             DataGridView g = grd.Controls.OfType<DataGridView>().First();
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new KeyEventArgs(Keys.F2) });
