@@ -136,7 +136,8 @@ namespace Shared
         /// <summary>True while a DBTransaction is open.</summary>
         internal static bool InTransaction { get { return oTrans != null; } }
 
-        public static int GetData(string sConn, string[] sPayloads, ref DataSet oDs, ref string sErr)
+        /// <summary>oValues, when given, are the payloads' parameters @p0, @p1 ... (null goes as NULL, an enum as its number).</summary>
+        public static int GetData(string sConn, string[] sPayloads, ref DataSet oDs, ref string sErr, object[] oValues = null)
         {
             oDs = new DataSet();
             if (sPayloads == null) return 1;
@@ -151,7 +152,15 @@ namespace Shared
                         if (sPayloads[i] == null) continue;
                         sSql = SqlDialect.Translate(SqlDialect.StripPrefix(sPayloads[i]), true);
                         string sQuery = sSql;
-                        DataTable dt = Guarded(c, () => { using (NpgsqlCommand cmd = Command(c, sQuery)) return Read(cmd, "Table"); });
+                        DataTable dt = Guarded(c, () =>
+                        {
+                            using (NpgsqlCommand cmd = Command(c, sQuery))
+                            {
+                                for (int k = 0; oValues != null && k < oValues.Length; k++)
+                                    cmd.Parameters.AddWithValue("p" + k, oValues[k] == null ? DBNull.Value : oValues[k] is Enum ? Convert.ToInt32(oValues[k]) : oValues[k]);
+                                return Read(cmd, "Table");
+                            }
+                        });
                         dt.TableName = oDs.Tables.Count == 0 ? "Table" : "Table" + oDs.Tables.Count;
                         oDs.Tables.Add(dt);
                     }

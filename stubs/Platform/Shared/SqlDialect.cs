@@ -169,7 +169,7 @@ namespace Shared
             return true;
         }
 
-        /// <summary>Rewrites the T-SQL forms outside literals: N'..', NVARCHAR, CONVERT(type, x), TOP (n).</summary>
+        /// <summary>Rewrites the T-SQL forms outside literals: N'..', NVARCHAR, CONVERT(type, x), TOP (n) (n a number or a parameter).</summary>
         private static string Rewrite(string s)
         {
             StringBuilder sb = new StringBuilder();
@@ -210,7 +210,7 @@ namespace Shared
                 }
                 if (IsWordAt(s, i, "TOP") && sLimit == null && Regex.IsMatch(sb.ToString(), @"\bSELECT\s+(DISTINCT\s+)?$", RegexOptions.IgnoreCase))
                 {
-                    Match m = Regex.Match(s.Substring(i), @"^TOP\s*(\(\s*(\d+)\s*\)|(\d+))\s*", RegexOptions.IgnoreCase);
+                    Match m = Regex.Match(s.Substring(i), @"^TOP\s*(\(\s*(\d+|@\w+)\s*\)|(\d+))\s*", RegexOptions.IgnoreCase);
                     if (m.Success)
                     {
                         sLimit = m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value;

@@ -120,6 +120,12 @@ namespace Shared
             return DataAccess.GetData(msConnection, sPayloads, ref oDs, ref sErr);
         }
 
+        /// <summary>As GetData, with the values of the payloads' parameters @p0, @p1 ... (oValues[0], oValues[1] ...). 1 / -1.</summary>
+        public int GetData(string sNative, string[] sPayloads, object[] oValues, ref DataSet oDs, ref string sErr)
+        {
+            return DataAccess.GetData(msConnection, sPayloads, ref oDs, ref sErr, oValues);
+        }
+
         /// <summary>Runs the statements; sResults gets the rows affected of each. 1 / -1.</summary>
         public int ExecuteSQL(string sNative, string[] sStatements, ref string[] sResults, ref string sErr)
         {

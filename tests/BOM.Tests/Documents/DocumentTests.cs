@@ -199,11 +199,18 @@ namespace BOM.Tests.Documents
     /// <summary>The personal folder criterion of the BOM search (frmBOMDisplay).</summary>
     public class SearchFolderTests
     {
+        /// <summary>The picked folder limits the search to its members and the BOMs its rule selects, also with another criterion.</summary>
         [Fact]
         public void EditPersonalFolderPutsThePickedFolderInTheCriterion()
         {
-            string sFolder = "Search BOMs " + Db.NextId();
+            string sFolder = "Search BOMs " + Db.NextId(), sRemark = "folder rule " + Db.NextId();
             int iFolder = Folder(sFolder);
+            int[] iBoms = Enumerable.Range(0, 4).Select(i => Db.Bom(Db.Part("PFB" + i + "-" + Db.NextId()), Db.Part("PFC-" + Db.NextId()))).ToArray();
+            // members 0 and 1 (1 completed), 2 is selected by the folder's rule, 3 by nothing
+            Db.Exec("INSERT INTO EXPLORER_PF_SEND_TO (FOLDER_ID, FOLDER_TYPE, OBJECT_ID) VALUES (@p0, 8, @p1), (@p0, 8, @p2)", iFolder, iBoms[0], iBoms[1]);
+            Db.Exec("UPDATE BOM_HDR SET BOM_STATUS = 1 WHERE BOM_ID = @p0", iBoms[1]);
+            Db.Exec("UPDATE BOM_HDR SET REMARKS = @p1 WHERE BOM_ID = @p0", iBoms[2], sRemark);
+            Db.Exec("UPDATE PERSONAL_FOLDER SET RULE_INTERNAL = @p1 WHERE FOLDER_ID = @p0", iFolder, "REMARKS = '" + sRemark + "'");
             using (var ui = new Ui { OnDialog = PickFolder(iFolder) })
             {
                 Shared.Tools oTools = Db.Tools();
@@ -217,9 +224,18 @@ namespace BOM.Tests.Documents
                 v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
                 Search.SearchTests.PressCellButton(grdBOM);
                 string sText = v.ActiveEditor.Text;
+                Func<string> found = () =>
+                {
+                    Search.SearchTests.Click(f, "tsbtnSearch");
+                    return string.Join(",", Search.SearchTests.Results(f).Rows.Cast<DataRow>().Select(r => Array.IndexOf(iBoms, Convert.ToInt32(r["BOM_ID"]))).OrderBy(i => i));
+                };
+                string sInFolder = found();
+                Search.SearchTests.Criterion(f, "BOM_STATUS", "Completed");
+                string sCompleted = found();
                 f.Close();
                 Assert.True(sText == "Smart Folders---- >" + sFolder, sText + " | " + string.Join(" | ", ui.Seen));
                 Assert.Equal(iFolder, f.iPersonalFolderId);
+                Assert.Equal(new[] { "0,1,2", "1" }, new[] { sInFolder, sCompleted });
             }
         }
     }

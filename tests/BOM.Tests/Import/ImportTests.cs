@@ -121,9 +121,7 @@ namespace BOM.Tests.Import
         {
             int iTarget = Db.Part(sTarget), iSource = Db.Part(sSource);
             int iTargetBom = Db.Bom(iTarget, Db.Part("IMPN-" + Db.NextId()));
-            int iSourceBom = Db.Bom(iSource, iSourceItems.Select(i => i == 0 ? iTarget : i).ToArray());
-            // the search of the import offers the category its opener fixes ("Standard BOM")
-            Db.Exec("UPDATE BOM_HDR SET BOM_CATEGORY_ID = 1 WHERE BOM_ID = @p0", iSourceBom);
+            Db.Bom(iSource, iSourceItems.Select(i => i == 0 ? iTarget : i).ToArray());
             Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 0 WHERE PART_ID IN (@p0, @p1)", iTarget, iSource);
             Db.Exec("UPDATE BOM_HDR SET VALID_FROM = now() WHERE PARENT_PART_ID IN (@p0, @p1)", iTarget, iSource);
             return iTargetBom;

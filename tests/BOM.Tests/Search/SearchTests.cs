@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -158,6 +159,85 @@ namespace BOM.Tests.Search
                     f.Close();
                     Assert.Equal(new[] { "ENGINEERING", "SPARES", sLastUser }, new[] { value("BOM_USAGE"), value("BOM_GROUP"), value("CREATED_BY") });
                     Assert.Equal(new[] { "Blue", "Red" }, sLov.Split(new[] { "||" }, StringSplitOptions.None).OrderBy(x => x));   // "any of them" joins with ||
+                }
+            }
+            finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID = @p0", iLink); }
+        }
+
+        /// <summary>
+        /// Category, custom property, completed by/on: each narrows the part's BOMs to those that match, also with another criterion;
+        /// the result and its export show the completed, released, genealogy and ERP status columns.
+        /// </summary>
+        [Fact]
+        public void EachCriterionFindsExactlyTheMatchingBoms()
+        {
+            string sPrefix = "CRIT" + Db.NextId() + "-", sFile = Path.Combine(Path.GetTempPath(), "search-" + Db.NextId() + ".xls");
+            Db.Bom(Db.Part(sPrefix + "PUMP-100"), Db.Part("CR-" + Db.NextId()));
+            int iPump2 = Db.Bom(Db.Part(sPrefix + "PUMP-200"), Db.Part("CR-" + Db.NextId()));
+            int iValve = Db.Bom(Db.Part(sPrefix + "VALVE-300"), Db.Part("CR-" + Db.NextId()));
+            Db.Exec("UPDATE BOM_HDR SET BOM_USAGE_ID = 2, BOM_GROUP_ID = 2, BOM_STATUS = 1, APPROVED_BY = 'ENGUSER', APPROVED_ON = '2002-05-10 09:00' WHERE BOM_ID = @p0", iPump2);
+            Db.Exec("UPDATE BOM_HDR SET BOM_USAGE_ID = 3, BOM_CATEGORY_ID = 1, BOM_STATUS = 2, APPROVED_BY = 'ADMIN', APPROVED_ON = '2003-01-10', RELEASED_BY = 'ADMIN', RELEASED_ON = '2003-02-10' WHERE BOM_ID = @p0", iValve);
+            Db.Exec("INSERT INTO BOM_HDR_REV (BOM_ID, PARENT_PART_ID, INT_REV_NO, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON) SELECT BOM_ID, PARENT_PART_ID, INT_REV_NO, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON FROM BOM_HDR WHERE BOM_ID = @p0", iValve);
+            // a list property of usage 2 (ENGINEERING); PUMP-200 is Blue, as the import writes a BOM's values
+            int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
+            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_COLOUR varchar(100)");
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE, LOV_TYPE) VALUES (@p0, @p1, 'C_COLOUR', 1, 1)", iChar, "Colour" + iChar);
+            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
+            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", iLink, iClass);
+            Db.Exec("INSERT INTO CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS (OBJECT_TYPE, OBJECT_ID, OBJECT_REV_NO, C_COLOUR) VALUES (7, @p0, 0, 'Blue')", iPump2);
+            try
+            {
+                using (var ui = new Ui())
+                {
+                    ui.OnDialog = d =>
+                    {
+                        var u = d as frmBOMUsageSelection;
+                        if (u == null) return SaveAs(d, sFile);
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+                        tree.FocusedNode = tree.Nodes[1];
+                        Ui.Field<Button>(u, "btnSelect").PerformClick();
+                        return true;
+                    };
+                    frmBOMDisplay f = Open();
+                    Func<string, string, string> found = (sField, sValue) =>
+                    {
+                        if (sField != null) Criterion(f, sField, sValue);
+                        Click(f, "tsbtnSearch");
+                        return string.Join(",", Results(f).Rows.Cast<DataRow>().Select(r => r["PART_NO"].ToString().Substring(sPrefix.Length)));
+                    };
+                    Criterion(f, "PART_NO", sPrefix);
+                    Assert.Equal("VALVE-300", found("BOM_CATEGORY", "Material BOM"));
+                    Assert.Equal("PUMP-100,PUMP-200", found("BOM_CATEGORY", "Standard BOM"));
+                    Assert.Equal("PUMP-200", found("APPROVED_BY", "ENGUSER"));
+                    Assert.Equal("", found("BOM_CATEGORY", "Material BOM"));
+                    Criterion(f, "BOM_CATEGORY", "");
+                    Criterion(f, "APPROVED_BY", "");
+                    Criterion(f, "APPROVED_FROM", new DateTime(2002, 5, 10).ToString());
+                    Assert.Equal("PUMP-200,VALVE-300", found("APPROVED_TO", new DateTime(2003, 1, 10).ToString()));
+                    Assert.Equal("VALVE-300", found("BOM_STATUS", "Released"));
+                    Assert.Equal(new object[] { "ADMIN", new DateTime(2003, 2, 10) }, new[] { Results(f).Rows[0]["RELEASED_BY"], Results(f).Rows[0]["RELEASED_ON"] });
+                    Criterion(f, "BOM_STATUS", "");
+                    Criterion(f, "APPROVED_FROM", "");
+                    Criterion(f, "APPROVED_TO", "");
+                    // the usage picker brings the usage's properties into grdCP; "||" between list values is any of them
+                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
+                    GridView v = (GridView)grdBOM.MainView;
+                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == "BOM_USAGE");
+                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
+                    PressCellButton(grdBOM);
+                    DataRow oColour = ((DataView)Ui.Field<GridControl>(f, "grdCP").DataSource).Table.Select("CHAR_ID = " + iChar)[0];
+                    oColour["CHAR_VALUE"] = "Red";
+                    Assert.Equal("", found(null, null));
+                    oColour["CHAR_VALUE"] = "Red||Blue";
+                    Assert.Equal("PUMP-200", found(null, null));
+                    DataRow oRow = Results(f).Rows[0];
+                    Assert.Equal(new object[] { "ENGUSER", new DateTime(2002, 5, 10, 9, 0, 0), @"PARTS\GENERAL", "Not Transferred" },
+                                 new[] { oRow["APPROVED_BY"], oRow["APPROVED_ON"], oRow["GENEALOGY_STRING"], oRow["BOM_ERP_STATUS_DESCRIPTION"] });
+                    Ui.Field<ToolStripMenuItem>(f, "cmnsexportToExce").PerformClick();
+                    Ui.Pump();
+                    f.Close();
+                    string sExport = File.ReadAllText(sFile);
+                    Assert.True(sExport.Contains(">ENGUSER<") && sExport.Contains(@">PARTS\GENERAL<") && sExport.Contains(">Not Transferred<"), sExport);
                 }
             }
             finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID = @p0", iLink); }
