@@ -316,9 +316,17 @@ namespace Shared
         #endregion
 
         #region Host callbacks
+        /// <summary>Raises a host event; a request that no subscriber takes is recorded in APP_REQUESTS (kind and ids), as the outside applications' requests are.</summary>
+        private void Raise(EventHandler<HostEventArgs> oHandler, HostEventArgs e)
+        {
+            if (oHandler != null) { oHandler(this, e); return; }
+            try { Document.Vault.Request(this, e.Name, 0, 0, 0, "", "ids=" + string.Join(",", e.Values) + (e.Text == null ? "" : ";text=" + e.Text)); }
+            catch (Exception ex) { PlatformSql.Log(this, ex, "Tools." + e.Name); }
+        }
+
         public void ShowBOMDetails(int iCategoryId, int iGenoKey, int iBomId, int iTab)
         {
-            BOMDetailsRequested?.Invoke(this, new HostEventArgs("ShowBOMDetails", null, iCategoryId, iGenoKey, iBomId, iTab));
+            Raise(BOMDetailsRequested, new HostEventArgs("ShowBOMDetails", null, iCategoryId, iGenoKey, iBomId, iTab));
         }
 
         /// <summary>The host shows the document's details: a handler when one is joined, else the document module's details dialog.</summary>
@@ -331,47 +339,47 @@ namespace Shared
 
         public void ShowCN(int iObjectId, int iRevNo, int iType)
         {
-            CNRequested?.Invoke(this, new HostEventArgs("ShowCN", null, iObjectId, iRevNo, iType));
+            Raise(CNRequested, new HostEventArgs("ShowCN", null, iObjectId, iRevNo, iType));
         }
 
         public void Show_Cn(int iObjectId, int iCnId)
         {
-            CNRequested?.Invoke(this, new HostEventArgs("Show_Cn", null, iObjectId, iCnId));
+            Raise(CNRequested, new HostEventArgs("Show_Cn", null, iObjectId, iCnId));
         }
 
         public void Show_Cr(int iObjectId, int iRevNo, int iType)
         {
-            CRRequested?.Invoke(this, new HostEventArgs("Show_Cr", null, iObjectId, iRevNo, iType));
+            Raise(CRRequested, new HostEventArgs("Show_Cr", null, iObjectId, iRevNo, iType));
         }
 
         public void ShowHelp_Event()
         {
-            HelpRequested?.Invoke(this, new HostEventArgs("ShowHelp", null));
+            Raise(HelpRequested, new HostEventArgs("ShowHelp", null));
         }
 
         public void ShowUser_Event(string sUser)
         {
-            UserRequested?.Invoke(this, new HostEventArgs("ShowUser", sUser));
+            Raise(UserRequested, new HostEventArgs("ShowUser", sUser));
         }
 
         public void RaiseBOMCR_Event(int iBomId, int iType)
         {
-            BOMCRRaised?.Invoke(this, new HostEventArgs("RaiseBOMCR", null, iBomId, iType));
+            Raise(BOMCRRaised, new HostEventArgs("RaiseBOMCR", null, iBomId, iType));
         }
 
         public void RaiseDocumentCR_Event(int iDocId, int iType)
         {
-            DocumentCRRaised?.Invoke(this, new HostEventArgs("RaiseDocumentCR", null, iDocId, iType));
+            Raise(DocumentCRRaised, new HostEventArgs("RaiseDocumentCR", null, iDocId, iType));
         }
 
         public void FastTrakBOMCR_Event(int iBomId, int iType)
         {
-            FastTrakBOMCRRaised?.Invoke(this, new HostEventArgs("FastTrakBOMCR", null, iBomId, iType));
+            Raise(FastTrakBOMCRRaised, new HostEventArgs("FastTrakBOMCR", null, iBomId, iType));
         }
 
         public void FastTrakDocumentCR_Event(int iDocId, int iType)
         {
-            FastTrakDocumentCRRaised?.Invoke(this, new HostEventArgs("FastTrakDocumentCR", null, iDocId, iType));
+            Raise(FastTrakDocumentCRRaised, new HostEventArgs("FastTrakDocumentCR", null, iDocId, iType));
         }
         #endregion
     }

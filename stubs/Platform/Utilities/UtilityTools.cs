@@ -162,14 +162,14 @@ namespace Utilities
 
         public WBSPublicTools(ref Tools roTools) { oTools = roTools; }
 
-        /// <summary>Task linked to the object (riTaskId, 0 when none); returns FolderType.Resource (1) when linked, 0 when not, -1 on error.</summary>
+        /// <summary>Task linked to the object (riTaskId, 0 when none); returns FolderType.Resource (1) when the lookup ran, linked or not, -1 on error.</summary>
         public int Get_Task_ID_LinkItem(int iObjectId, ref int riTaskId, string sType, ref string rsErr)
         {
             try
             {
                 object o = PlatformSql.Default(oTools).Scalar("SELECT TASK_ID FROM WBS_TASK_LINK WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 LIMIT 1", (sType ?? "").Trim().ToUpperInvariant(), iObjectId);
                 riTaskId = o == null ? 0 : Convert.ToInt32(o);
-                return o == null ? 0 : (int)Enumerators.FolderType.Resource;
+                return (int)Enumerators.FolderType.Resource;
             }
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }

@@ -348,12 +348,15 @@ namespace WBizLogics
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetSelectedBOMDetails"); }
         }
 
-        /// <summary>Items of an earlier revision, from the snapshot taken when that revision was left (BOM_DTL_REV).</summary>
+        /// <summary>
+        /// A released revision as a flat tree: row 1 is the BOM itself, as GetBOMDetails gives it (LEVEL 0, BOM_ID null,
+        /// CHILD_BOM_ID = the BOM), then the items kept in BOM_DTL_REV when that revision was released (LEVEL 1).
+        /// </summary>
         public CEnum.ReturnCodes GetOldBOM(int iBOMId, int iRevNo, ref DataSet roDs, ref string rsErr)
         {
             try
             {
-                roDs = T.QuerySet("SELECT BD.*, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, " +
+                roDs = T.QuerySet("SELECT BD.*, (SELECT H.PARENT_PART_ID FROM BOM_HDR H WHERE H.BOM_ID = BD.BOM_ID) AS PARENT_PART_ID, 1 AS LEVEL, 0 AS SUB, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, " +
                     "(SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BD.CHILD_PART_ID) AS HAS_DOC, " +
                     "CAST(BD.ITEM_NO AS VARCHAR) AS ITEM_NO_DESC, BD.BASE_QTY AS DISPLAY_QTY, PM.MANUFACTURER_PART_NO, PM.INT_REV_NO AS PART_REV_NO, " +
                     "CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
@@ -364,6 +367,22 @@ namespace WBizLogics
                 foreach (string c in new string[] { "BOM_ALT", "BOM_CATEGORY_DESC", "BOM_STATUS_DESC", "BOM_USAGE", "CONFIGURABLE_STATUS", "EXTERNAL_REV_NO", "FORMULA",
                     "ITEM_CATEGORY_DESC", "REV_SERIES_DESCR", "SHAPE_CODE", "SOURCE_NAME", "WEIGHT_UOM" })
                     if (!roDs.Tables[0].Columns.Contains(c)) roDs.Tables[0].Columns.Add(c);
+                DataTable dt = roDs.Tables[0];
+                DataTable dtHdr = T.Query("SELECT BH.BOM_ID AS CHILD_BOM_ID, BH.PARENT_PART_ID AS CHILD_PART_ID, 0 AS LEVEL, 0 AS SUB, 1 AS DISPLAY_QTY, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, " +
+                    "COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, (SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BH.PARENT_PART_ID) AS HAS_DOC, " +
+                    "PM.MANUFACTURER_PART_NO, PM.INT_REV_NO AS PART_REV_NO, G.GENEALOGY_STRING, G.LEVEL_CODE, PT.PART_TYPE_CODE, " +
+                    "CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
+                    "COALESCE((SELECT RD.EXTERNAL_REV_NO FROM REV_SERIES_DTL_MSTR RD WHERE RD.REV_SERIES_ID = BH.REV_SERIES_ID AND RD.INTERNAL_REV_NO = COALESCE(BH.INT_REV_NO_INDEX, BH.INT_REV_NO + 1) LIMIT 1), CAST(BH.INT_REV_NO AS VARCHAR)) AS EXTERNAL_REV_NO " +
+                    "FROM BOM_HDR_REV BH LEFT JOIN PART_MASTER PM ON PM.PART_ID = BH.PARENT_PART_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY " +
+                    "LEFT JOIN PART_TYPE_MASTER PT ON PT.PART_TYPE_ID = PM.PART_TYPE_ID WHERE BH.BOM_ID = @p0 AND BH.INT_REV_NO = @p1 LIMIT 1", iBOMId, iRevNo);
+                if (dtHdr.Rows.Count > 0)
+                {
+                    // The BOM's own first row (BOM_ID empty): the revision's items hang under it, and the tree's menu offers its jobs on it.
+                    DataRow r = dt.NewRow();
+                    foreach (DataColumn c in dtHdr.Columns) if (dt.Columns.Contains(c.ColumnName)) r[c.ColumnName] = dtHdr.Rows[0][c];
+                    dt.Rows.InsertAt(r, 0);
+                    dt.AcceptChanges();
+                }
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetOldBOM"); }
@@ -516,6 +535,9 @@ namespace WBizLogics
                             t.Exec("DELETE FROM BOM_HDR_REV WHERE BOM_ID = @p0 AND INT_REV_NO = (SELECT INT_REV_NO FROM BOM_HDR WHERE BOM_ID = @p0)", b);
                             t.Exec("INSERT INTO BOM_HDR_REV (BOM_ID, PARENT_PART_ID, INT_REV_NO, INT_REV_NO_INDEX, REV_SERIES_ID, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON) " +
                                    "SELECT BOM_ID, PARENT_PART_ID, INT_REV_NO, INT_REV_NO_INDEX, REV_SERIES_ID, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON FROM BOM_HDR WHERE BOM_ID = @p0", b);
+                            // The released items are kept with the header, as the revision's own copy (old revisions read it).
+                            t.Exec("DELETE FROM BOM_DTL_REV WHERE BOM_ID = @p0 AND INT_REV_NO = (SELECT COALESCE(INT_REV_NO,0) FROM BOM_HDR WHERE BOM_ID = @p0)", b);
+                            SnapshotItems(t, b);
                         }
                         else if (sAction == "REVOKE")
                         {

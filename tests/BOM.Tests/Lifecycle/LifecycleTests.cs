@@ -198,19 +198,29 @@ namespace BOM.Tests.Lifecycle
         }
 
         [Fact]
-        public void OldRevisions_ListTheRevisionItemsExportThemAndShowChangeNotice()
+        public void OldRevisions_ShowTheReleasedItemsUnderTheBOMExportThemAndRequestCRAndCN()
         {
             int b = NewBom();
-            DataRow h = Hdr(b);
-            Db.Exec("INSERT INTO BOM_HDR_REV (BOM_ID, PARENT_PART_ID, REV_SERIES_ID, INT_REV_NO, INT_REV_NO_INDEX, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON) " +
-                    "VALUES (@p0, @p1, 1, 0, 0, 'ADMIN', now(), 'ADMIN', now())", b, h["PARENT_PART_ID"]);
-            const string sCols = "ITEM_ID, BOM_ID, ITEM_NO, CHILD_PART_ID, BASE_QTY, BASE_UOM_CODE, PLANT_ID, QTY_AS_REQD, ITEM_INDICATOR, ITEM_CAT_ID, IS_DELETED, IS_NON_MOUNTED";
-            Db.Exec("INSERT INTO BOM_DTL_REV (INT_REV_NO, " + sCols + ") SELECT 0, " + sCols + " FROM BOM_DTL WHERE BOM_ID = @p0 AND ITEM_NO = 10", b);
-            Db.Exec("UPDATE BOM_HDR SET INT_REV_NO = 1, INT_REV_NO_INDEX = 1 WHERE BOM_ID = @p0", b);
+            Func<string, string> partNo = w => Db.Scalar("SELECT P.PART_NO FROM PART_MASTER P " + w, b).ToString();
+            string[] expected = { partNo("JOIN BOM_HDR H ON H.PARENT_PART_ID = P.PART_ID WHERE H.BOM_ID = @p0"),
+                                  partNo("JOIN BOM_DTL D ON D.CHILD_PART_ID = P.PART_ID WHERE D.BOM_ID = @p0 AND D.ITEM_NO = 10"),
+                                  partNo("JOIN BOM_DTL D ON D.CHILD_PART_ID = P.PART_ID WHERE D.BOM_ID = @p0 AND D.ITEM_NO = 20") };
+            // Revision 0 is completed and released through the program, which keeps its items with the revision.
+            using (new Ui { Answer = DialogResult.Yes, OnDialog = Answer })
+            {
+                frmBOMPropertyValues p = Properties(b);
+                Click(p, "nbiCompletion");
+                Click(p, "nbiRelease");
+                p.Close();
+            }
+            // The host's change process (nothing in this program revises) moves the BOM to revision 1 and drops item 20.
+            Db.Exec("UPDATE BOM_HDR SET INT_REV_NO = 1, INT_REV_NO_INDEX = 1, BOM_STATUS = 0, IS_UNDER_REV = 1 WHERE BOM_ID = @p0", b);
+            Db.Exec("UPDATE BOM_DTL SET IS_DELETED = 1 WHERE BOM_ID = @p0 AND ITEM_NO = 20", b);
             string sFile = Path.Combine(Path.GetTempPath(), "lc-oldrev-" + b + ".xls");
             File.Delete(sFile);
-            List<int> cn = null, cr = null;
-            int iRevisions = 0, iItems = 0;
+            int iRevisions = 0, iRoots = 0;
+            var shown = new List<string>();
+            var offered = new List<bool>();
             string sSeen = "";
             using (var ui = new Ui())
             {
@@ -221,11 +231,19 @@ namespace BOM.Tests.Lifecycle
                     {
                         iRevisions = Ui.Field<ComboBox>(r, "cboRevision").Items.Count;
                         TreeList tl = Ui.Field<TreeList>(r, "xtlBOM");
-                        iItems = tl.Nodes.Count;
+                        iRoots = tl.Nodes.Count;
+                        shown.Add(tl.Nodes[0]["PART_NO"].ToString());
+                        foreach (DevExpress.XtraTreeList.Nodes.TreeListNode n in tl.Nodes[0].Nodes) shown.Add(n["PART_NO"].ToString());
                         Select(tl, 0);
-                        cn = Raised(x => Tools().CNRequested += x, x => Tools().CNRequested -= x, () => Ui.Field<ToolStripMenuItem>(r, "tsmShowCN").PerformClick());
-                        cr = Raised(x => Tools().CRRequested += x, x => Tools().CRRequested -= x, () => Ui.Field<ToolStripMenuItem>(r, "tsmShowCR").PerformClick());
-                        Ui.Field<ToolStripMenuItem>(r, "tsmExportToExcel").PerformClick();
+                        ContextMenuStrip m = Ui.Field<ContextMenuStrip>(r, "cmnuDocument");
+                        typeof(ToolStripDropDown).GetMethod("OnOpening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(m, new object[] { new System.ComponentModel.CancelEventArgs() });
+                        foreach (string s in new[] { "tsmShowCN", "tsmShowCR", "tsmExportToExcel" })
+                        {
+                            ToolStripMenuItem i = Ui.Field<ToolStripMenuItem>(r, s);
+                            offered.Add(i.Enabled);
+                            i.PerformClick();
+                        }
                     });
                     sSeen += f.GetType().FullName + ": " + Ui.Text(f) + ";";
                     if (f.GetType().Name == "DialogForm") return SaveAs(f, sFile);
@@ -236,10 +254,21 @@ namespace BOM.Tests.Lifecycle
                 ex.Close();
             }
             Assert.Equal(1, iRevisions);
-            Assert.Equal(1, iItems);
-            Assert.Equal(new[] { b }, cn);
-            Assert.Equal(new[] { b }, cr);
+            Assert.Equal(1, iRoots);
+            Assert.Equal(expected, shown.ToArray());
+            Assert.Equal(new[] { true, true, true }, offered.ToArray());
+            // Nothing of the host takes Show CN / Show CR here: they are recorded as requests for revision 0 of the BOM.
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM APP_REQUESTS WHERE REQUEST_TYPE = 'ShowCN' AND PARAMS = @p0", "ids=" + b + ",0,8"));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM APP_REQUESTS WHERE REQUEST_TYPE = 'Show_Cr' AND PARAMS = @p0", "ids=" + b + ",0,8"));
             Assert.True(File.Exists(sFile), sSeen);
+            var written = new List<string>();
+            using (FileStream fs = File.OpenRead(sFile))
+            {
+                NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                int c = sh.GetRow(0).Cells.First(x => x.StringCellValue == "PART_NO").ColumnIndex;
+                for (int i = 1; i <= sh.LastRowNum; i++) written.Add(sh.GetRow(i).GetCell(c).StringCellValue);
+            }
+            Assert.Equal(expected, written.ToArray());
         }
 
         /// <summary>Types the file name into Mono's file dialog and presses its Save button.</summary>
@@ -415,32 +444,27 @@ namespace BOM.Tests.Lifecycle
         }
 
         [Fact]
-        public void ReviseAndFastTrack_OfAReleasedBOM_RaiseTheHostsChangeRequests()
+        public void ReviseAndFastTrack_OfAReleasedBOM_RecordTheHostsChangeRequests()
         {
             int b = NewBom();
             Db.Exec("UPDATE BOM_HDR SET BOM_STATUS = 2 WHERE BOM_ID = @p0", b);
-            Shared.Tools t = Tools();
             using (new Ui())
             {
                 frmBOMExplorer ex = Explorer(b);
                 frmBOMPropertyValues p = Properties(b);
-                List<int> revise = Raised(h => t.BOMCRRaised += h, h => t.BOMCRRaised -= h, () =>
-                {
-                    Click(ex, "nbiRevise");
-                    Select(Ui.Field<TreeList>(ex, "xtlBOM"), 0);
-                    Menu(ex, "tsmReviseBOM");
-                    Click(p, "nbiRevise");
-                });
-                List<int> fast = Raised(h => t.FastTrakBOMCRRaised += h, h => t.FastTrakBOMCRRaised -= h, () =>
-                {
-                    Click(ex, "nbiFastTrackRevision");
-                    Click(p, "nbiFastTrakCR");
-                });
+                Click(ex, "nbiRevise");
+                Select(Ui.Field<TreeList>(ex, "xtlBOM"), 0);
+                Menu(ex, "tsmReviseBOM");
+                Click(p, "nbiRevise");
+                Click(ex, "nbiFastTrackRevision");
+                Click(p, "nbiFastTrakCR");
                 p.Close();
                 ex.Close();
-                Assert.Equal(new[] { b, b, b }, revise);
-                Assert.Equal(new[] { b, b }, fast);
             }
+            // Nothing of the host takes the change requests here: each is recorded for the host (kind and ids).
+            Func<string, long> requests = k => (long)Db.Scalar("SELECT COUNT(*) FROM APP_REQUESTS WHERE REQUEST_TYPE = @p0 AND PARAMS LIKE @p1", k, "ids=" + b + ",%");
+            Assert.Equal(3L, requests("RaiseBOMCR"));
+            Assert.Equal(2L, requests("FastTrakBOMCR"));
         }
 
         [Fact]
@@ -525,7 +549,7 @@ namespace BOM.Tests.Lifecycle
         }
 
         [Fact]
-        public void TaskWorkflow_OfABOMLinkedToATaskIsShown()
+        public void TaskWorkflow_OfALinkedBOMIsShown_OfAnUnlinkedOneIsRefusedWithTheProgramsMessage()
         {
             int b = NewBom();
             int iTask = Db.NextId(), iRun = Db.NextId();
@@ -536,8 +560,20 @@ namespace BOM.Tests.Lifecycle
                 frmBOMPropertyValues p = Properties(b);
                 Assert.False(Nbi(p, "nbiShow").Visible);
                 Click(p, "navBarItemTaskWorkflow");
-                p.Close();
                 Assert.Contains(ui.Seen, x => x.StartsWith("Workflow - ProcessPlan: Workflow") && x.Contains("on 20 " + iTask));
+                // Once the task module unlinks the BOM, the same item tells that no task is linked.
+                Db.Exec("DELETE FROM WBS_TASK_LINK WHERE TASK_ID = @p0", iTask);
+                Click(p, "navBarItemTaskWorkflow");
+                p.Close();
+                Assert.Contains(ui.Seen, x => x.Contains("This BOM is not linked to any tasks"));
+            }
+            // Reopened, the unlinked BOM offers its own workflow instead of the task's.
+            using (new Ui())
+            {
+                frmBOMPropertyValues p = Properties(b);
+                Assert.True(Nbi(p, "nbiShow").Visible);
+                Assert.False(Nbi(p, "navBarItemTaskWorkflow").Visible);
+                p.Close();
             }
         }
 
