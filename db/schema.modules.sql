@@ -99,7 +99,7 @@ ALTER TABLE USER_MSTR ADD COLUMN IF NOT EXISTS IS_ADMIN integer NOT NULL DEFAULT
 UPDATE USER_MSTR SET IS_ADMIN = 1 WHERE LOGIN_NAME = 'ADMIN';
 
 -- ---------------------------------------------------------------------------------------------
--- Workflow: runs, their stages and users (OBJECT_TYPE codes: 0 document, 2 part, 8 BOM, 20 task)
+-- Workflow: runs, their stages and users (OBJECT_TYPE as the callers name it: 'DOC', 'PART', 'BOM', 'TSK')
 -- ---------------------------------------------------------------------------------------------
 ALTER TABLE WF_TEAM_STAGE_DET ADD COLUMN IF NOT EXISTS STAGE_SEQ integer;
 CREATE TABLE WF_TEAM_STAGE_USERS (

@@ -569,14 +569,14 @@ CREATE TABLE WF_RUN (
     RUN_ID      integer PRIMARY KEY,
     WF_TEAM_ID  integer,
     OBJECT_ID   integer,
-    OBJECT_TYPE integer
+    OBJECT_TYPE varchar(20)
 );
 
 -- resources of the active stage of running workflows
 CREATE TABLE WF_RUN_STAGE_RES_LIST_PRES (
     RUN_ID      integer,
     OBJECT_ID   integer NOT NULL,
-    OBJECT_TYPE integer NOT NULL,
+    OBJECT_TYPE varchar(20) NOT NULL,
     LOGIN_NAME  varchar(100)
 );
 
@@ -745,10 +745,19 @@ $$;
 CREATE FUNCTION BOM_WF(p_part_id integer, p_plant_id integer)
 RETURNS TABLE (PART_ID integer, TASK_HAS_WF integer) LANGUAGE sql STABLE AS $$
     SELECT p_part_id,
-           CASE WHEN EXISTS (SELECT 1 FROM WF_RUN_STAGE_RES_LIST_PRES R WHERE R.OBJECT_ID = p_part_id AND R.OBJECT_TYPE = 2)
-                  OR EXISTS (SELECT 1 FROM WF_RUN R WHERE R.OBJECT_ID = p_part_id AND R.OBJECT_TYPE = 2)
+           CASE WHEN EXISTS (SELECT 1 FROM WF_RUN_STAGE_RES_LIST_PRES R WHERE R.OBJECT_ID = p_part_id AND R.OBJECT_TYPE = 'PART')
+                  OR EXISTS (SELECT 1 FROM WF_RUN R WHERE R.OBJECT_ID = p_part_id AND R.OBJECT_TYPE = 'PART')
                 THEN 1 ELSE 0 END
 $$;
+
+-- BOM_HDR.STATUS holds a BOM's state as text (read as STATUS IN('RELEASED','SHIPPING PENDING','SHIPPED','WIP')): a BOM
+-- inserted without it (the imports) takes it from BOM_STATUS.
+CREATE FUNCTION BOM_HDR_STATUS() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    NEW.STATUS := COALESCE(NEW.STATUS, CASE NEW.BOM_STATUS WHEN 2 THEN 'RELEASED' WHEN 3 THEN 'ARCHIVED' ELSE 'WIP' END);
+    RETURN NEW;
+END $$;
+CREATE TRIGGER BOM_HDR_STATUS BEFORE INSERT ON BOM_HDR FOR EACH ROW EXECUTE FUNCTION BOM_HDR_STATUS();
 
 -- GET_PARENT_BOMS_ROOT PART_ID: the top BOMs (used in no other BOM) whose trees contain the part.
 CREATE FUNCTION GET_PARENT_BOMS_ROOT(p_part_id integer)

@@ -552,7 +552,7 @@ namespace BOM
             MoveVenodorUpDown("Down");
         }
         /// <summary>
-        /// Removes the selected vendor, then renumbers the remaining priorities as 1..n in row
+        /// Removes the selected vendor, then renumbers the remaining priorities as 1..n in priority
         /// order. For example, priorities 1, 2, 3 with vendor 2 removed become 1, 2.
         /// </summary>
         private void btnRemoveVendor_Click(object sender, EventArgs e)
@@ -574,7 +574,7 @@ namespace BOM
                     // renumbering loop never reads a deleted row. Reading a deleted row would
                     // throw.
                     oDsVendors.AcceptChanges();
-                    foreach (DataRow dr in oDsVendors.Tables[0].Rows)
+                    foreach (DataRow dr in oDsVendors.Tables[0].Select("", "PRIORITY"))
                     {
                         dr["PRIORITY"] = iPriority;
                         iPriority += 1;

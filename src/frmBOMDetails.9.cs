@@ -639,6 +639,8 @@ namespace BOM
                                 MessageBox.Show(sErr, this.oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 return;
                             }
+                            // The vendor list shows the new table, as FillVendors shows the one it loads.
+                            xtlVendors.DataSource = oDsVendors.Tables[0].DefaultView;
                         }
                         if (oDsVendors != null && oDsVendors.Tables.Count > 0)
                         {

@@ -578,7 +578,7 @@ namespace BOM
             if (iGroupId > 0) SetValue(oDrHdr, "BOM_GROUP_ID", iGroupId);
             SetValue(oDrHdr, "BOM_CATEGORY_ID", (int)eBOMCategory);
             SetValue(oDrHdr, "BOM_STATUS", 0);
-            SetValue(oDrHdr, "STATUS", 0);
+            SetValue(oDrHdr, "STATUS", "WIP");
             if (iRevSeriesId > 0) SetValue(oDrHdr, "REV_SERIES_ID", iRevSeriesId);
             SetValue(oDrHdr, "INT_REV_NO", iIntRevNo);
             SetValue(oDrHdr, "INT_REV_NO_INDEX", iIntRevNo);

@@ -49,7 +49,9 @@ namespace Shared
                     oAd.Fill(dt);
                 foreach (DataColumn c in dt.Columns) c.ColumnName = c.ColumnName.ToUpperInvariant();
                 foreach (DataColumn c in dt.Columns) c.ReadOnly = false;
-                return dt;
+                // Mono does not find a column renamed only in case by its new name, so DataSet.Merge (as the vendors' Up and
+                // Down do) would add it again; the copy holds the columns under their new names.
+                return dt.Copy();
             });
         }
 

@@ -27,7 +27,9 @@ namespace Shared
         }
 
         public enum Objects { Part = 2, PartMaster = 2, BOM = 8, BomItems = 10, ITEM = 10, Item = 10, ItemValues = 10, Project = 12 }
-        public enum Part_Obj_Relation { LINK = 0, REF = 1, REFER = 1, Reference = 1, Attachment = 2, OBJ_FILE_RELATION = 2 }
+        /// <summary>PART_DOCUMENTS.LINK_TYPE: 0 linked (LINK, and Reference that the nav bar's "Add Linked Document" passes), 1 referred
+        /// (REF, REFER, and Attachment of "Add Referred Document"). LINK is named first: a caller reads the name of 0 back (ToString).</summary>
+        public enum Part_Obj_Relation { LINK = 0, Reference = 0, REF = 1, REFER = 1, Attachment = 1, OBJ_FILE_RELATION = 2 }
 
         public class Mail
         {

@@ -251,7 +251,7 @@ namespace WBizLogics
             try
             {
                 int n = T.ScalarInt("SELECT COUNT(*) FROM WBS_TASK_LINK L JOIN BOM_HDR BH ON BH.BOM_ID = L.OBJECT_ID AND L.OBJECT_TYPE = 'BOM' " +
-                    "JOIN WF_RUN W ON W.OBJECT_TYPE = 20 AND W.OBJECT_ID = L.TASK_ID AND COALESCE(W.STATUS,0) = 0 WHERE BH.PARENT_PART_ID = @p0", iParentPartId);
+                    "JOIN WF_RUN W ON W.OBJECT_TYPE = 'TSK' AND W.OBJECT_ID = L.TASK_ID AND COALESCE(W.STATUS,0) = 0 WHERE BH.PARENT_PART_ID = @p0", iParentPartId);
                 if (n > 0) { rsErr = "Parent BOM is linked to a task having workflow."; return Fail; }
                 return Ok;
             }
@@ -530,6 +530,8 @@ namespace WBizLogics
                                    "APPROVED_BY = NULL, APPROVED_ON = NULL, RELEASED_BY = NULL, RELEASED_ON = NULL, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_WIP, sLogin);
                         }
                         else throw new Exception("The action " + eAction + " cannot change a BOM's status.");
+                        // STATUS holds the state as text, as the comparison reads it: released or work in progress.
+                        t.Exec("UPDATE BOM_HDR SET STATUS = CASE BOM_STATUS WHEN @p1 THEN 'RELEASED' ELSE 'WIP' END WHERE BOM_ID = @p0", b, STATUS_RELEASED);
                         t.Exec("INSERT INTO BOM_STATUS_HISTORY (BOM_ID, ACTION, OLD_STATUS, NEW_STATUS, COMMENTS, CHANGED_BY, CHANGED_ON) SELECT @p0, @p1, @p2, BOM_STATUS, @p3, @p4, now() FROM BOM_HDR WHERE BOM_ID = @p0",
                                b, eAction.ToString(), iCur, sComments ?? "", sLogin);
                     }
@@ -559,7 +561,7 @@ namespace WBizLogics
             DataTable dt = t.Query("SELECT DISTINCT U.LOGIN_NAME, U.USER_NAME, U.MAIL_ID FROM USER_MSTR U WHERE COALESCE(U.USERDISABLED,0) = 0 AND UPPER(U.LOGIN_NAME) IN (" +
                 "SELECT UPPER(CREATED_BY) FROM BOM_HDR WHERE BOM_ID = @p0 UNION SELECT UPPER(LAST_EDITED_BY) FROM BOM_HDR WHERE BOM_ID = @p0 " +
                 "UNION SELECT UPPER(LOGIN_NAME) FROM OBJECT_INFORMED_USERLIST WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8 " +
-                "UNION SELECT UPPER(LOGIN_NAME) FROM WF_RUN_STAGE_RES_LIST_PRES WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8) ORDER BY U.LOGIN_NAME", iBOMId);
+                "UNION SELECT UPPER(LOGIN_NAME) FROM WF_RUN_STAGE_RES_LIST_PRES WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 'BOM') ORDER BY U.LOGIN_NAME", iBOMId);
             dt.Columns.Add("_W_SEARCH_RESULT_ID", typeof(string));
             dt.Columns.Add("_W_SEARCH_RESULT_SEL", typeof(int));
             int i = 1;

@@ -14,12 +14,14 @@ namespace WMstLogics
 
         private static Tools T { get { return PlatformSql.Default(null); } }
 
-        /// <summary>Vendors approved for the item (BOM_ITEM_VENDORS): SOURCE_ID, VENDOR_CODE, VENDOR_NAME, VENDOR_REMARKS, PRIORITY.</summary>
+        /// <summary>Vendors approved for the item (BOM_ITEM_VENDORS): SOURCE_ID, VENDOR_CODE, VENDOR_NAME, VENDOR_REMARKS, PRIORITY;
+        /// VENDOR_CODE is the table's key, as the callers find vendors by it.</summary>
         public CEnum.ReturnCodes GetApprovedVendors(int iItemId, ref DataSet roDs, ref string rsErr)
         {
             try
             {
                 roDs = T.QuerySet("SELECT " + VENDOR_COLUMNS + " FROM BOM_ITEM_VENDORS V JOIN SOURCE_MASTER SM ON SM.SOURCE_ID = V.SOURCE_ID WHERE V.ITEM_ID = @p0 ORDER BY V.PRIORITY, SM.SOURCE_CODE", iItemId);
+                roDs.Tables[0].PrimaryKey = new DataColumn[] { roDs.Tables[0].Columns["VENDOR_CODE"] };
                 return CEnum.ReturnCodes.SUCCESS;
             }
             catch (Exception ex) { rsErr = ex.Message; return CEnum.ReturnCodes.FAILURE; }

@@ -26,20 +26,10 @@ namespace Workflow
 
         private Tools T { get { return PlatformSql.Default(oTools); } }
 
-        /// <summary>OBJECT_TYPE code of the WF tables for the type names the callers pass ("BOM", "DOC", "TSK" ...).</summary>
-        internal static int TypeCode(string sType)
+        /// <summary>OBJECT_TYPE of the WF tables: the type name as the callers pass it ("BOM", "DOC", "TSK" ...), as given SQL reads it (OBJECT_TYPE='DOC').</summary>
+        internal static string TypeCode(string sType)
         {
-            string s = (sType ?? "").Trim().ToUpperInvariant();
-            int i;
-            if (int.TryParse(s, out i)) return i;
-            switch (s)
-            {
-                case "DOC": case "DOCUMENT": return 0;
-                case "PART": case "PRT": case "PARTS": return 2;
-                case "BOM": return 8;
-                case "TSK": case "TASK": return 20;
-                default: return 99;
-            }
+            return (sType ?? "").Trim().ToUpperInvariant();
         }
 
         private DataRow ActiveRun(int iObjectId, string sType)
@@ -158,7 +148,7 @@ namespace Workflow
             try
             {
                 Tools t = T;
-                int s = TypeCode(sType);
+                string s = TypeCode(sType);
                 t.InTransaction(delegate
                 {
                     t.Exec("DELETE FROM WF_RUN_STAGE_RES_LIST_PRES WHERE RUN_ID IN (SELECT RUN_ID FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = @p1)", iObjectId, s);
@@ -179,7 +169,7 @@ namespace Workflow
             {
                 Tools t = T;
                 int iRun = 0;
-                int s = TypeCode(sType);
+                string s = TypeCode(sType);
                 t.InTransaction(delegate
                 {
                     if (t.ScalarInt("SELECT COUNT(*) FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = @p1 AND COALESCE(STATUS,0) = 0", iObjectId, s) > 0)
@@ -251,7 +241,7 @@ namespace Workflow
                         t.Exec("DELETE FROM WF_RUN_STAGE_RES_LIST_PRES WHERE RUN_ID = @p0 AND STAGE_ID = @p1", r["RUN_ID"], r["CURRENT_STAGE_ID"]);
                         foreach (string u in f.SelectedLogins)
                             t.Exec("INSERT INTO WF_RUN_STAGE_RES_LIST_PRES (RUN_ID, STAGE_ID, STAGE_SEQ, OBJECT_ID, OBJECT_TYPE, LOGIN_NAME, STATUS) VALUES (@p0, @p1, @p2, @p3, @p4, @p5, 0)",
-                                   r["RUN_ID"], r["CURRENT_STAGE_ID"], iSeq, iObjectId, 8, u);
+                                   r["RUN_ID"], r["CURRENT_STAGE_ID"], iSeq, iObjectId, "BOM", u);
                     });
                 }
                 return 1;

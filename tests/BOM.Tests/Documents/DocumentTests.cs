@@ -167,10 +167,10 @@ namespace BOM.Tests.Documents
         }
 
         [Fact]
-        public void ExplorerLinksOneDocumentToSeveralPartsButNotToAnObsoleteOne()
+        public void ExplorerNavBarLinksOneDocumentToSeveralPartsButNotToAnObsoleteOneAndRefersAnother()
         {
             int iParent, iChild; string sParent;
-            string sDocNo = "DMULTI-" + Db.NextId();
+            string sLinked = "DMULTI-" + Db.NextId(), sReferred = "DREFER-" + Db.NextId(), sDocNo = sLinked;
             bool bWarned = false;
             using (var ui = new Ui())
             {
@@ -189,9 +189,15 @@ namespace BOM.Tests.Documents
                 };
                 Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(f, "nabLink"));
                 Ui.Pump();
+                sDocNo = sReferred;
+                xtlBOM.Selection.Clear();
+                xtlBOM.Selection.Add(ns.First(n => n["CHILD_PART_ID"].ToString() == iChild.ToString()));
+                Ui.Click(Ui.Field<DevExpress.XtraNavBar.NavBarItem>(f, "nabAddrefer"));
+                Ui.Pump();
                 f.Close();
                 Assert.True(bWarned, string.Join(" | ", ui.Seen));
-                Assert.Equal(iChild.ToString(), string.Join(",", Db.Table("SELECT PD.PART_ID FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID WHERE DI.DOC_NO = @p0", sDocNo).Rows.Cast<DataRow>().Select(r => r[0].ToString())));
+                Assert.Equal(iChild + ":0", string.Join(",", Db.Table("SELECT PD.PART_ID, PD.LINK_TYPE FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID WHERE DI.DOC_NO = @p0", sLinked).Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
+                Assert.Equal(iChild + ":1", string.Join(",", Db.Table("SELECT PD.PART_ID, PD.LINK_TYPE FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID WHERE DI.DOC_NO = @p0", sReferred).Rows.Cast<DataRow>().Select(r => r[0] + ":" + r[1])));
             }
         }
     }

@@ -237,6 +237,33 @@ namespace BOM.Tests.Documents
         }
 
         [Fact]
+        public void AssignsAndFlushesTheWorkflowOfADocument()
+        {
+            int iChild = Db.Part("DITEM-" + Db.NextId(), 0);
+            int iDoc = Doc(iChild, "DWF-" + Db.NextId());
+            string sLog = Path.Combine(Db.Tools().LocalUserAppDataPath, "ErrorLog.txt");
+            int iLogged = File.Exists(sLog) ? File.ReadAllText(sLog).Length : 0;
+            Func<long> fResources = () => Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM WF_RUN_STAGE_RES_LIST_PRES WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 'DOC'", iDoc));
+            long lAssigned;
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                ui.OnDialog = d => { if (!(d is Workflow.frmAssignWF)) return false; ((Button)d.AcceptButton).PerformClick(); return true; };
+                frmBOMDetails f = Details(iChild);
+                Select(f, iDoc);
+                Menu(f, "cmnuiassignWorkflow");
+                lAssigned = fResources();
+                Select(f, iDoc);
+                Menu(f, "cmnuiflushWorkflow");
+                f.Close();
+                Assert.True(lAssigned > 0, string.Join(" | ", ui.Seen));
+            }
+            Assert.Equal(0L, fResources());
+            Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 'DOC'", iDoc)));
+            string sLogged = File.Exists(sLog) ? File.ReadAllText(sLog).Substring(iLogged) : "";
+            Assert.DoesNotContain("(DocumentView)", sLogged);
+        }
+
+        [Fact]
         public void SendsTheBomToAPersonalFolder()
         {
             int iChild = Db.Part("DITEM-" + Db.NextId(), 0);

@@ -426,36 +426,53 @@ namespace BOM.Tests.Items
         }
 
         [Fact]
-        public void Vendors_SourceBrowseOrderAndRemove_AreSavedWithTheItem()
+        public void Vendors_SourceBrowseAssignOrderAndRemove_AreSavedWithTheItem()
         {
             string sPart = N("H8V");
             int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            int iSource = Db.NextId();
+            string sVendor = "H8VEN" + iSource;
+            Db.Exec("INSERT INTO SOURCE_MASTER (SOURCE_ID, SOURCE_CODE, SOURCE_NAME) VALUES (@p0, @p1, 'Subcontracted')", iSource, sVendor);
             Db.Exec("INSERT INTO PART_VENDORS (PART_ID, SOURCE_ID, PRIORITY) VALUES (@p0, 1, 1), (@p0, 2, 2)", iPart);
             int iBom = Bom(iParent);
+            int[] iPick = { 2 };
+            string sFirst = null;
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
                 { "frmBOMDetails", f => {
                     EnterPart(f, sPart, "1");
                     F<TabControl>(f, "tbGeneral").SelectedTab = F<TabPage>(f, "tbSource");
-                    F<Button>(f, "btnBrowseSourse").PerformClick();
                     TreeList tl = F<TreeList>(f, "xtlVendors");
-                    tl.Selection.Clear(); tl.FindNodeByFieldValue("VENDOR_CODE", "BUY").Selected = true;
-                    F<Button>(f, "btnUp").PerformClick();                    // BUY before MAKE
+                    F<Button>(f, "btnAssign").PerformClick();                // before a source: BUY alone
+                    sFirst = string.Join(",", tl.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>().Select(x => x["VENDOR_CODE"] + "=" + x["PRIORITY"]));
+                    F<Button>(f, "btnBrowseSourse").PerformClick();         // the part's vendors: MAKE, BUY
+                    iPick = new[] { 2, iSource };
+                    F<Button>(f, "btnAssign").PerformClick();                // BUY is listed already, the new vendor comes last
+                    tl.Selection.Clear(); tl.FindNodeByFieldValue("VENDOR_CODE", sVendor).Selected = true;
+                    F<Button>(f, "btnUp").PerformClick();                    // MAKE, the new vendor, BUY
                     tl.Selection.Clear(); tl.FindNodeByFieldValue("VENDOR_CODE", "MAKE").Selected = true;
+                    F<Button>(f, "btnDown").PerformClick();                  // the new vendor, MAKE, BUY
                     F<Button>(f, "btnRemoveVendor").PerformClick();
                     F<Button>(f, "btnOk").PerformClick(); } },
                 { "frmSerach", f => {
                     DataGridView g = (DataGridView)f.Controls.Find("grdResult", true)[0];
                     g.ClearSelection();
-                    g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["SOURCE_ID"]) == 2).Selected = true;
+                    g.Rows.Cast<DataGridViewRow>().First(r => Convert.ToInt32(((DataRowView)r.DataBoundItem)["SOURCE_ID"]) == iSource).Selected = true;
+                    ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); } },
+                { "frmPick", f => {
+                    DataGridView g = (DataGridView)f.Controls.Find("grdPick", true)[0];
+                    g.ClearSelection();
+                    foreach (DataGridViewRow r in g.Rows) r.Selected = iPick.Contains(Convert.ToInt32(((DataRowView)r.DataBoundItem)["SOURCE_ID"]));
                     ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); } } }, DialogResult.Yes))
             {
                 frmBOMExplorer ex = Explorer(iBom);
                 Ui.Click(F<NavBarItem>(ex, "nbiAddItem"));
                 ex.Close();
+                Assert.False(ui.Seen.Any(x => x.Contains("primary key") || x.StartsWith("step failed")), string.Join(" | ", ui.Seen));
             }
-            DataTable dt = Db.Table("SELECT V.SOURCE_ID, V.PRIORITY FROM BOM_ITEM_VENDORS V JOIN BOM_DTL D ON D.ITEM_ID=V.ITEM_ID WHERE D.BOM_ID=@p0", iBom);
-            Assert.Equal(new[] { 2 }, dt.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["SOURCE_ID"])).ToArray());
-            Assert.Equal("Purchased", Db.Scalar("SELECT SM.SOURCE_NAME FROM BOM_DTL D JOIN SOURCE_MASTER SM ON SM.SOURCE_ID=D.SOURCE_ID WHERE D.BOM_ID=@p0", iBom) ?? "none");
+            Assert.Equal("BUY=1", sFirst);
+            DataTable dt = Db.Table("SELECT V.SOURCE_ID, V.PRIORITY FROM BOM_ITEM_VENDORS V JOIN BOM_DTL D ON D.ITEM_ID=V.ITEM_ID WHERE D.BOM_ID=@p0 ORDER BY V.PRIORITY", iBom);
+            Assert.Equal(new[] { iSource + ":1", "2:2" }, dt.Rows.Cast<DataRow>().Select(r => r["SOURCE_ID"] + ":" + r["PRIORITY"]).ToArray());
+            Assert.Equal("Subcontracted", Db.Scalar("SELECT SM.SOURCE_NAME FROM BOM_DTL D JOIN SOURCE_MASTER SM ON SM.SOURCE_ID=D.SOURCE_ID WHERE D.BOM_ID=@p0", iBom) ?? "none");
         }
 
         [Fact]

@@ -371,6 +371,7 @@ namespace BOM.Tests.Lifecycle
             }
             DataRow h = Hdr(b);
             Assert.Equal(2, Convert.ToInt32(h["BOM_STATUS"]));
+            Assert.Equal("RELEASED", h["STATUS"]);
             Assert.Equal(Comment, h["COMMENT_ON_COMPLETE"]);
             Assert.Equal(Comment, h["COMMENT_ON_RELEASE"]);
             Assert.Equal("ADMIN", h["RELEASED_BY"].ToString().Trim());
@@ -484,7 +485,7 @@ namespace BOM.Tests.Lifecycle
         public void Workflow_AssignReassignShowRouteAndFlushFromProperties()
         {
             int b = NewBom();
-            Func<DataTable> run = () => Db.Table("SELECT CURRENT_STAGE_ID, STATUS FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8", b);
+            Func<DataTable> run = () => Db.Table("SELECT CURRENT_STAGE_ID, STATUS FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 'BOM'", b);
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 ui.OnDialog = f =>
@@ -504,10 +505,10 @@ namespace BOM.Tests.Lifecycle
                 frmBOMPropertyValues p = Properties(b);
                 Click(p, "nbiAssignWFx");
                 Assert.Equal(1, run().Rows.Count);
-                Db.Exec("UPDATE WF_RUN_STAGE_RES_LIST_PRES SET LOGIN_NAME = 'NOBODY' WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 8", b);
+                Db.Exec("UPDATE WF_RUN_STAGE_RES_LIST_PRES SET LOGIN_NAME = 'NOBODY' WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = 'BOM'", b);
                 Click(p, "navBarItemReassignResource");
                 Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM WF_RUN_STAGE_RES_LIST_PRES S JOIN WF_RUN R ON R.RUN_ID = S.RUN_ID AND R.CURRENT_STAGE_ID = S.STAGE_ID " +
-                                            "WHERE R.OBJECT_ID = @p0 AND R.OBJECT_TYPE = 8 AND S.LOGIN_NAME = 'ADMIN'", b));
+                                            "WHERE R.OBJECT_ID = @p0 AND R.OBJECT_TYPE = 'BOM' AND S.LOGIN_NAME = 'ADMIN'", b));
                 p.Close();
 
                 // Reopened, the properties offer the running workflow: show, flush and (stage user) route.
@@ -530,14 +531,14 @@ namespace BOM.Tests.Lifecycle
             int b = NewBom();
             int iTask = Db.NextId(), iRun = Db.NextId();
             Db.Exec("INSERT INTO WBS_TASK_LINK (TASK_ID, OBJECT_TYPE, OBJECT_ID) VALUES (@p0, 'BOM', @p1)", iTask, b);
-            Db.Exec("INSERT INTO WF_RUN (RUN_ID, WF_TEAM_ID, OBJECT_ID, OBJECT_TYPE, CURRENT_STAGE_ID, STATUS, PURPOSE, IS_GUIDED) VALUES (@p0, 1, @p1, 20, 1, 0, 0, 1)", iRun, iTask);
+            Db.Exec("INSERT INTO WF_RUN (RUN_ID, WF_TEAM_ID, OBJECT_ID, OBJECT_TYPE, CURRENT_STAGE_ID, STATUS, PURPOSE, IS_GUIDED) VALUES (@p0, 1, @p1, 'TSK', 1, 0, 0, 1)", iRun, iTask);
             using (var ui = new Ui())
             {
                 frmBOMPropertyValues p = Properties(b);
                 Assert.False(Nbi(p, "nbiShow").Visible);
                 Click(p, "navBarItemTaskWorkflow");
                 p.Close();
-                Assert.Contains(ui.Seen, x => x.StartsWith("Workflow - ProcessPlan: Workflow") && x.Contains("on 20 " + iTask));
+                Assert.Contains(ui.Seen, x => x.StartsWith("Workflow - ProcessPlan: Workflow") && x.Contains("on TSK " + iTask));
             }
         }
 

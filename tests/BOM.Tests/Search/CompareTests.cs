@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using Xunit;
 
 namespace BOM.Tests.Search
@@ -146,6 +147,46 @@ namespace BOM.Tests.Search
                 InComparison(ui, sA, c => Ui.Field<CheckBox>(c, "checkBoxAvailiability").Checked = true);
                 Assert.Contains(ui.Seen, x => x.Contains("Select a BOM to compare first"));
             }
+        }
+
+        [Fact]
+        public void AddToComparisonTakesTheNewBomOfAnItem()
+        {
+            string sA = "CMPW-" + Db.NextId(), sSub = "CMPWS-" + Db.NextId();
+            int iSub = Db.Part(sSub);
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1 WHERE PART_ID = @p0", iSub);
+            Db.Bom(Db.Part(sA), iSub, Db.Part("W-" + Db.NextId()));
+            string[] sListed = null;
+            using (var ui = new Ui())
+            {
+                // The item's BOM is made on the New BOM screen of the explorer.
+                frmBOMExplorer ex = Explorer.StartTests.Open(null);
+                ui.OnDialog = d =>
+                {
+                    if (!(d is frmNewBOM)) return false;
+                    Ui.Field<TextBox>(d, "txtPartNo").Text = sSub;
+                    Ui.Field<Button>(d, "btnBrowsePart").PerformClick();
+                    d.BeginInvoke((Action)(() => Ui.Field<Button>(d, "btnOK").PerformClick()));
+                    return true;
+                };
+                Ui.Field<ToolStripButton>(ex, "tsbNew").PerformClick();
+                Ui.Pump();
+                ex.Close();
+                InComparison(ui, sA, c =>
+                {
+                    Tick(c, 0);
+                    BandedGridView v = Ui.Field<BandedGridView>(c, "bandedGridView1");
+                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["PART_NO"].ToString() == sSub);
+                    Ui.Field<ToolStripMenuItem>(c, "tsmAddToComparison").PerformClick();
+                    Ui.Pump();
+                    sListed = ((DataView)Ui.Field<GridControl>(c, "gcBOMInfo").DataSource).Cast<DataRowView>().Select(r => r["BOM_ID"].ToString()).ToArray();
+                });
+                Assert.DoesNotContain(ui.Seen, x => x.Contains("No BOM was found"));
+            }
+            object oNew = Db.Scalar("SELECT BOM_ID FROM BOM_HDR WHERE PARENT_PART_ID = @p0 AND STATUS = 'WIP'", iSub);
+            Assert.True(oNew != null, "no new BOM in work");
+            Assert.Equal(2, sListed.Length);
+            Assert.Contains(oNew.ToString(), sListed);
         }
 
         [Fact]
