@@ -742,6 +742,7 @@ namespace BOM
                 if (xtlBOM.Selection.Count == 0) return;
 
                 if (xtlBOM.Selection[0] != null) xtlBOM.MakeNodeVisible(xtlBOM.Selection[0]);
+                if (xtlBOM.Selection[0]["CHILD_BOM_ID"].ToString() == "") return;
                 iChildId = Convert.ToInt32(xtlBOM.Selection[0]["CHILD_BOM_ID"].ToString());
 
                 if (iChildId > 0)

@@ -332,8 +332,8 @@ namespace BOM
 
         /// <summary>
         /// Builds the table of BOM item fields an Excel sheet is linked to (WRENCH_BOM_TABLE:
-        /// CAPTION, FIELD_NAME with the "\W" suffix, TYPE, LINK, SL_NO; key FIELD_NAME). A set that
-        /// already holds the table is kept, so its links survive.
+        /// CAPTION, FIELD_NAME with the "\W" suffix, TYPE, LINK, SL_NO; key FIELD_NAME). A table left
+        /// from an earlier sheet is replaced, so a newly chosen sheet is linked afresh.
         /// </summary>
         public bool LoadWrenchTable(ref DataSet oDsExcelClone, int iBOMId, ref string sErr)
         {
@@ -365,7 +365,7 @@ namespace BOM
                     sErr = "No BOM is selected for the import.";
                     return false;
                 }
-                if (oDsExcelClone != null && oDsExcelClone.Tables.Contains(sWrenchTable)) return true;
+                if (oDsExcelClone != null && oDsExcelClone.Tables.Contains(sWrenchTable)) oDsExcelClone.Tables.Remove(sWrenchTable);
 
                 oDtWrench = new DataTable(sWrenchTable);
                 oDtWrench.Columns.Add("CAPTION", typeof(string));

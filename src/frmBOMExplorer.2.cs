@@ -691,7 +691,7 @@ namespace BOM
         {
             // Pastes into the selected row's child BOM. It checks BOM edit rights, then edit
             // rights on the part, then the workflow stage, and finally requires the BOM to be
-            // under construction before reloading the tree.
+            // under construction before it adds the copied items and reloads the tree.
             int iBomId = 0;
             int iParentPartID = 0;
             int iUnderRev = 0;
@@ -841,6 +841,10 @@ namespace BOM
 
                     // An empty clipboard file ends the paste without refreshing the tree.
                     if (!(oDsTemp != null && oDsTemp.Tables.Count > 0 && oDsTemp.Tables[0].Rows.Count > 0)) return;
+
+                    // The copied rows become items of the target BOM, numbered on after its last
+                    // item; a row that fails validation is reported there and stops the rest.
+                    oBomUtilities.MapItemForBOM(oDsTemp, oDsTemp, iUnderRev, CEnum.BOM_Status.BOM_UNDER_EDIT, eBomCategory, iBomId, iParentPartID, iBomCategoryGenoKey);
 
                     // The detail set is refetched from the top-level BOM, and the finally block
                     // reapplies the saved expansion.

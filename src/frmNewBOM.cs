@@ -165,6 +165,7 @@ namespace BOM
             PlaceLabel(lblPartNo, "lblPartNo", "Part Number", iLeft, iRow);
             this.txtPartNo.Name = "txtPartNo";
             this.txtPartNo.SetBounds(iField, iRow, 230, 22);
+            this.txtPartNo.PreviewKeyDown += new PreviewKeyDownEventHandler(this.txtPartNo_PreviewKeyDown);
             this.txtPartNo.KeyDown += new KeyEventHandler(this.txtPartNo_KeyDown);
             this.btnBrowsePart.Name = "btnBrowsePart";
             this.btnBrowsePart.Text = "...";
@@ -405,6 +406,15 @@ namespace BOM
         #endregion
 
         #region Part
+        /// <summary>
+        /// Return in an editable part number is the field's own key (the lookup below), not the
+        /// form's OK button.
+        /// </summary>
+        private void txtPartNo_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (e.KeyCode == Keys.Return && !txtPartNo.ReadOnly) e.IsInputKey = true;
+        }
+
         private void txtPartNo_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return && !txtPartNo.ReadOnly)

@@ -21,13 +21,18 @@ namespace WBizLogics
             PROPERTIES = 4, Assign = 5
         }
 
-        /// <summary>BOM_HDR.BOM_CATEGORY_ID: 0 the general/engineering (process) kind, 1 the manufacturing (material) kind.</summary>
+        /// <summary>
+        /// BOM_HDR.BOM_CATEGORY_ID: 0 the general/engineering (process) kind, the product structure that may hold
+        /// configurable parts; 1 the manufacturing (material) kind, the bill of material of non-configurable parts with its
+        /// alternates and variants. Names the code chooses between by the stored category (EBOM or else BASE, Finished or
+        /// else Designer, PRODUCT_STRUCTURE or BILL_OF_MATERIAL) take the two values.
+        /// </summary>
         public enum BOMCategory
         {
             GeneralBOM = 0, EBOM = 0, Engineering = 0, BOMENGG = 0, Buy = 0, CATEGORY_PROCESS = 0, FINISHED_GOODS = 0, Finished = 0, FG = 0,
-            Designer = 0, BASE = 0, STANDARD = 0, STANDARDBOM = 0, SingleLevel = 0, BILL_OF_MATERIAL = 0, PBOM = 0, ProductBOM = 0, PRODUCT_STRUCTURE = 0,
+            STANDARD = 0, STANDARDBOM = 0, SingleLevel = 0, PBOM = 0, ProductBOM = 0, PRODUCT_STRUCTURE = 0,
             Make = 1, Manufacturing = 1, MBOM = 1, BOMMFG = 1, MF = 1, CATEGORY_MATERIAL = 1, MATERIAL_BOM = 1, MaterialBOM = 1,
-            RAW_MATERIAL = 1, Raw = 1, RM = 1, ALTERNATE = 1, Alternative = 1,
+            RAW_MATERIAL = 1, Raw = 1, RM = 1, ALTERNATE = 1, Alternative = 1, BILL_OF_MATERIAL = 1, BASE = 1, Designer = 1,
             MODEL_BOM = 2, COSTING_BOM = 3, CONFIGBOM = 4, ConfigBOM = 4, Config = 4, CONFIGURABLE = 4,
             PROJECT_SPECIFIC_TEMPLATE = 5, BOOK = 6, MASK = 7, WIP = 8, Archieve = 9, BOM_LIST = 10,
             ALL = 99, NONE = -1
@@ -57,7 +62,9 @@ namespace WBizLogics
         public enum CAPAActionType { AddItem = 1, Modify = 2 }
         public enum Messages { MESSAGES_IN_DB = 1, W_MESSAGES = 2 }
         public enum BOMStatusCodes { RELEASED = 2 }
-        public enum BOMStatus { RELEASED = 2 }
+        /// <summary>BOM_HDR.BOM_STATUS as the Excel import tests it: RELEASED is the status a BOM is open for edit in (0,
+        /// work in progress); any other status is refused with M_437.</summary>
+        public enum BOMStatus { RELEASED = 0 }
         public enum BOM_CONFIGURE_TYPE { NORMAL = 0 }
         public enum BOM_VARIANT_TYPE { CHILD = 1 }
         public enum BomFields { ITEM_ID }

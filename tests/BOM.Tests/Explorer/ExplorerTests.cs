@@ -135,6 +135,17 @@ namespace BOM.Tests.Explorer
                 Assert.StartsWith("EXNUT-", Ui.Field<TreeList>(f, "xtlBOM").Selection[0].GetValue("PART_NO").ToString());
                 Click(f, "tsmFindClear");
                 Assert.Equal("", Ui.Field<ToolStripComboBox>(f, "tsmFindText").Text);
+
+                // the header's BOM type and alternate choose among the part's BOMs: alternate 5 opens its own BOM
+                int iAlt5 = Db.Bom(Convert.ToInt32(Db.Scalar("SELECT PARENT_PART_ID FROM BOM_HDR WHERE BOM_ID = @p0", iBom)), Db.Part("EXALT-" + Db.NextId()));
+                Db.Exec("UPDATE BOM_HDR SET BOM_ALT = 5 WHERE BOM_ID = @p0", iAlt5);
+                Assert.Equal("Alternate", Ui.Field<ComboBox>(f, "cboBomType").Text);
+                TextBox txtAlternate = Ui.Field<TextBox>(f, "txtAlternate");
+                txtAlternate.Text = "5";
+                typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(txtAlternate, new object[] { new KeyEventArgs(Keys.Return) });
+                Ui.Pump();
+                Assert.Equal(iAlt5, f.iParentBOMId);
+                Assert.Contains("EXALT-", Shown(f));
                 Assert.Empty(ui.Seen.Where(s => !s.StartsWith("Part Search") && !s.StartsWith("Select BOM Usage")));
                 f.Close();
             }
@@ -193,19 +204,30 @@ namespace BOM.Tests.Explorer
         {
             string sPart = "EXNEW-" + Db.NextId();
             Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1 WHERE PART_ID = @p0", Db.Part(sPart));
+            string sDesc = null;
             using (var ui = new Ui())
             {
                 frmBOMExplorer f = StartTests.Open(null);
                 ui.OnDialog = d =>
                 {
                     if (!(d is frmNewBOM)) return false;
-                    TextBox txt = Ui.Field<TextBox>(d, "txtPartNo");
-                    txt.Text = sPart;
-                    Ui.Field<Button>(d, "btnBrowsePart").PerformClick();
-                    return Press(d, "btnOK");
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        TextBox txt = Ui.Field<TextBox>(d, "txtPartNo");
+                        txt.Text = sPart;
+                        // Return in the part number, as the message loop hands it on: it looks the part up
+                        Message m = Message.Create(txt.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Return, IntPtr.Zero);
+                        if (txt.PreProcessControlMessage(ref m) != PreProcessControlState.MessageProcessed)
+                            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(txt, new object[] { m });
+                        sDesc = Ui.Field<TextBox>(d, "txtPartDesc").Text;
+                        Ui.Field<Button>(d, "btnOK").PerformClick();
+                        if (!d.IsDisposed && d.Visible) d.Close();
+                    }));
+                    return true;
                 };
                 Click(f, "tsbNew");
                 int iNew = Convert.ToInt32(Db.Scalar("SELECT BOM_ID FROM BOM_HDR H JOIN PART_MASTER P ON P.PART_ID = H.PARENT_PART_ID WHERE P.PART_NO = @p0", sPart));
+                Assert.Equal(sPart + " description", sDesc);
                 Assert.Equal(iNew, f.iParentBOMId);
                 Assert.Equal(sPart, Shown(f));
                 Assert.Equal("WORK-IN-PROGRESS", Ui.Field<TextBox>(f, "txtStatus").Text);
@@ -260,6 +282,8 @@ namespace BOM.Tests.Explorer
                 Ui.Pump();
                 Assert.Equal(new[] { "BOM: " + WMsg.MsgManager.GetMessage("M_437") }, ui.Seen.ToArray());
                 Assert.False(Ui.Field<NavBarItem>(f, "nbiAddItem").Enabled);
+                Click(f, "nbiImportExcel");
+                Assert.Equal(new[] { "BOM: " + WMsg.MsgManager.GetMessage("M_437") }, ui.Seen.Skip(1).ToArray());
                 f.Close();
             }
         }
@@ -297,9 +321,11 @@ namespace BOM.Tests.Explorer
 
                 Select(f, "EXBOLT-");
                 Click(f, "tsmCopy");
-                Select(f, sParent);
+                Select(f, "EXSUB-");
                 Click(f, "nbiPaste");
-                Assert.Contains("EXBOLT-", Shown(f));
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL D JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE D.BOM_ID = @p0 AND P.PART_NO LIKE 'EXBOLT-%' AND D.IS_DELETED = 0", iSubBom)));
+                TreeListNode oSub = Nodes(f).First(n => n.GetValue("PART_NO").ToString().StartsWith("EXSUB-"));
+                Assert.True(oSub.Expanded && oSub.Nodes.Cast<TreeListNode>().Any(n => n.GetValue("PART_NO").ToString().StartsWith("EXBOLT-")), Shown(f) + " | " + string.Join("|", ui.Seen));
 
                 var seenForms = new List<string>();
                 ui.OnDialog = d => { seenForms.Add(d.GetType().Name + ":" + d.Text); return false; };

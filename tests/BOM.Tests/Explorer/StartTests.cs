@@ -13,6 +13,7 @@ namespace BOM.Tests.Explorer
         {
             Shared.Tools oTools = Db.Tools();
             var oForm = new frmBOMExplorer(ref oTools, frmBOMExplorer.CalledFrom.Explorer);
+            oForm.eBOMCategory = WBizLogics.CEnum.BOMCategory.BILL_OF_MATERIAL;
             oForm.Show();
             Ui.Pump();
             if (sPartNo != null)

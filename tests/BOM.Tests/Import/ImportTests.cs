@@ -63,14 +63,14 @@ namespace BOM.Tests.Import
             return sPath;
         }
 
-        /// <summary>A released BOM of a new assembly open in the explorer; returns the explorer and the BOM id.</summary>
-        internal static frmBOMExplorer OpenReleased(out int iBomId, out string sParent)
+        /// <summary>A work-in-progress BOM of a new assembly open in the explorer; returns the explorer and the BOM id.</summary>
+        internal static frmBOMExplorer OpenInWork(out int iBomId, out string sParent)
         {
             sParent = "IMPX-" + Db.NextId();
             int iParent = Db.Part(sParent);
             iBomId = Db.Bom(iParent);
             Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 0 WHERE PART_ID = @p0", iParent);
-            Db.Exec("UPDATE BOM_HDR SET VALID_FROM = now(), BOM_STATUS = 2 WHERE BOM_ID = @p0", iBomId);
+            Db.Exec("UPDATE BOM_HDR SET VALID_FROM = now(), BOM_STATUS = 0 WHERE BOM_ID = @p0", iBomId);
             return Explorer.StartTests.Open(sParent);
         }
 
@@ -166,21 +166,22 @@ namespace BOM.Tests.Import
         }
 
         /// <summary>
-        /// Runs the explorer's Import from Excel on the file: selects it, presses Import BOM and, when the validation leaves the
-        /// screen open (errors), closes it. Returns the screen's error line and the rows' errors.
+        /// Runs the explorer's Import from Excel on the files: selects them one after the other, presses Import BOM and, when the
+        /// validation leaves the screen open (errors), closes it. Returns the screen's error line and the rows' errors.
         /// </summary>
-        internal static string ExcelImport(Ui ui, string sFile, out int iBom)
+        internal static string ExcelImport(Ui ui, out int iBom, params string[] sFiles)
         {
             string sErrors = null, sParent;
-            frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+            int iFile = 0;
+            frmBOMExplorer oExplorer = OpenInWork(out iBom, out sParent);
             ui.OnDialog = f =>
             {
-                if (FileName(f, sFile)) return true;
+                if (f.GetType().Name == "DialogForm") return FileName(f, sFiles[iFile++]);
                 if (!(f is frmExcelBOMEdit)) return false;
                 var o = (frmExcelBOMEdit)f;
                 When(() => true, () =>
                 {
-                    Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
+                    foreach (string sFile in sFiles) Ui.Field<Button>(f, "btnSelectXLSfile").PerformClick();
                     o.btnImport.PerformClick();
                     When(() => o.IsDisposed || !o.Visible || o.btnImport.Text == "Import BOM", () =>
                     {
@@ -198,18 +199,22 @@ namespace BOM.Tests.Import
             return sErrors;
         }
 
-        /// <summary>Job 2: the explorer's Import from Excel reads a sheet, validates it in stages and writes the items.</summary>
+        /// <summary>
+        /// Job 2: the explorer's Import from Excel reads a sheet into the work-in-progress BOM, validates it in stages and writes
+        /// the items; a sheet chosen after another one (its columns in another order) is linked by its own captions.
+        /// </summary>
         [Fact]
         public void ExcelImportWritesTheSheetItemsIntoTheBom()
         {
             string sBolt = "IMXB-" + Db.NextId(), sNut = "IMXN-" + Db.NextId();
             int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut);
+            string sFirst = Sheet("first.xls", Enumerable.Reverse(Header).ToArray(), new[] { "2", sBolt, "Standard", "Stock Item", "A", "10", "1" });
             string sFile = Sheet("bom.xls", Header.Concat(new[] { "Circuit Reference" }).ToArray(),
                 new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2", "R1,R2" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4", "" });
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom;
-                string sErrors = ExcelImport(ui, sFile, out iBom);
+                string sErrors = ExcelImport(ui, out iBom, sFirst, sFile);
                 DataTable dt = Db.Table("SELECT ITEM_NO, CHILD_PART_ID, BASE_QTY FROM BOM_DTL WHERE BOM_ID = @p0 ORDER BY ITEM_NO", iBom);
                 Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iNut && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 4,
                     sErrors + " | " + string.Join(" | ", ui.Seen));
@@ -231,7 +236,7 @@ namespace BOM.Tests.Import
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom; string sParent;
-                frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+                frmBOMExplorer oExplorer = OpenInWork(out iBom, out sParent);
                 var oShown = new System.Collections.Generic.List<string>();
                 bool bSecond = false;
                 ui.OnDialog = f =>
@@ -288,7 +293,7 @@ namespace BOM.Tests.Import
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom; string sParent;
-                frmBOMExplorer oExplorer = OpenReleased(out iBom, out sParent);
+                frmBOMExplorer oExplorer = OpenInWork(out iBom, out sParent);
                 long lSaved = -1, lAfterDelete = -1;
                 ui.OnDialog = f =>
                 {
@@ -346,7 +351,7 @@ namespace BOM.Tests.Import
                 using (var ui = new Ui { Answer = DialogResult.Yes })
                 {
                     int iBom;
-                    string sErrors = ExcelImport(ui, oSheets[i], out iBom) + " | " + string.Join(" | ", ui.Seen);
+                    string sErrors = ExcelImport(ui, out iBom, oSheets[i]) + " | " + string.Join(" | ", ui.Seen);
                     Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0", iBom)) == 0, sErrors);
                     Assert.Contains(oExpected[i], sErrors);
                 }

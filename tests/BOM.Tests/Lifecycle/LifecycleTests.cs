@@ -352,6 +352,10 @@ namespace BOM.Tests.Lifecycle
             {
                 frmBOMExplorer ex = Explorer(b);
                 TreeList tl = Ui.Field<TreeList>(ex, "xtlBOM");
+                Select(tl, 1);
+                Click(ex, "nbiValidate");                   // a plain item row has no BOM of its own to validate
+                Assert.Empty(ui.Seen);
+                Select(tl, 0);
                 Click(ex, "nbiValidate");
                 Assert.Equal(0, Status(b));
                 Menu(ex, "tsmCompleteBOM");
