@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 using WBizLogics;
 using Shared;
@@ -54,8 +53,8 @@ namespace BOM
 
         /// <summary>
         /// Lets the user pick a BOM group from BOM_GROUP_MASTER; iSelectedGroupID, when positive,
-        /// is offered first. oDsSearch gets the chosen row (BOM_GROUP_ID, BOM_GROUP). Returns 1 with
-        /// a choice, -1 when cancelled (sErr empty) or on failure.
+        /// is the picker's default. oDsSearch gets the chosen row (BOM_GROUP_ID, BOM_GROUP). Returns 1
+        /// with a choice, -1 when cancelled (sErr empty) or on failure.
         /// </summary>
         public int Get_BOMGroup(int iSelectedGroupID, ref DataSet oDsSearch, ref string sErr)
         {
@@ -69,12 +68,16 @@ namespace BOM
                     throw new Exception(sErr);
                 if (oDsGroups == null || oDsGroups.Tables.Count == 0 || oDsGroups.Tables[0].Rows.Count == 0)
                 {
-                    sErr = "No BOM groups are defined.";
+                    sErr = MsgManager.GetMessage("M_16007");
                     MessageBox.Show(sErr, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return -1;
                 }
 
-                oDrChosen = ShowPickList("BOM Group", oDsGroups.Tables[0], "BOM_GROUP", "BOM_GROUP_ID", iSelectedGroupID);
+                using (Utilities.frmHelpGridPick oPick = new Utilities.frmHelpGridPick("BOM Group", oDsGroups.Tables[0], "BOM_GROUP_ID", iSelectedGroupID > 0 ? (object)iSelectedGroupID : null))
+                {
+                    DataRow[] oDrFound = oPick.ShowDialog() == DialogResult.OK && oPick.oSelected != null ? oDsGroups.Tables[0].Select("BOM_GROUP_ID = " + oPick.oSelected) : new DataRow[0];
+                    if (oDrFound.Length > 0) oDrChosen = oDrFound[0];
+                }
                 if (oDrChosen == null)
                 {
                     sErr = string.Empty;
@@ -158,40 +161,50 @@ namespace BOM
         }
 
         /// <summary>
+        /// Reads the structure of the BOM through the BOMTree procedure (every level; the root row
+        /// is the BOM itself) for the BOM's plant (-1 when it cannot be read) and the user.
+        /// Returns 1, or -1 with sErr.
+        /// </summary>
+        public int GetBOMTree(int iBOMId, ref DataSet oDsTree, ref string sErr)
+        {
+            DataSet oDsPlant = new DataSet();
+            int iPlantID = -1;
+            if (oTools.GetData(oTools.Native, new string[] { "*,SELECT PLANT_ID FROM BOM_HDR WHERE BOM_ID = @p0" }, new object[] { iBOMId }, ref oDsPlant, ref sErr) == 1
+                && oDsPlant.Tables[0].Rows.Count > 0 && oDsPlant.Tables[0].Rows[0]["PLANT_ID"].ToString().Length > 0)
+                int.TryParse(oDsPlant.Tables[0].Rows[0]["PLANT_ID"].ToString(), out iPlantID);
+            sErr = string.Empty;
+            // Procedure arguments: BOM id, plant id, login name, path and file name (empty).
+            return oTools.GetData(oTools.Native, new string[] { "*, BOMTree @p0, @p1, @p2, N'', N''" }, new object[] { iBOMId, iPlantID, oTools.LoginName }, ref oDsTree, ref sErr);
+        }
+
+        /// <summary>
         /// The master lists a BOM Excel template offers (parts, users, workflow teams, usages,
         /// groups, revision series, sources, sub item series), one named table each.
         /// </summary>
         public int GetMasterDetails(ref DataSet oDsMasters, ref string rsErr)
         {
-            string[] sSQL = new string[9];
+            // One query per master table, in the order of sTables (the names the template reads).
+            string[] sTables = new string[] { "PART_MASTER", "USER_MSTR", "WF_TEAM_MST", "BOM_USAGE_MASTER", "BOM_GROUP_MASTER", "REV_SERIES_HDR_MST",
+                                              "REV_SERIES_DTL_MSTR", "SOURCE_MASTER", "SUB_ITEM_SERIES_MASTER" };
+            string[] sSQL = new string[] {
+                "*, SELECT DISTINCT PART_ID,PART_NO,IS_ASSEMBLY,IS_CONFIGURABLE,IS_CIR_REF_REQD,UOM_CODE FROM PART_MASTER WHERE PART_ID >1",
+                "*, SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED<>1 ORDER BY LOGIN_NAME DESC",
+                "*, SELECT WF_TEAM_ID,WF_TEAM_NAME FROM WF_TEAM_MST WHERE STATUS=1 ORDER BY WF_TEAM_NAME DESC",
+                "*, SELECT BOM_USAGE_ID,BOM_USAGE FROM BOM_USAGE_MASTER ",
+                "*, SELECT BOM_GROUP_ID,BOM_GROUP FROM BOM_GROUP_MASTER ",
+                "*, SELECT REV_SERIES_ID,DESCR FROM REV_SERIES_HDR_MST WHERE IS_BOM_SERIES =1",
+                "*, SELECT INTERNAL_REV_NO,REV_SERIES_DTL_MSTR.EXTERNAL_REV_NO,REV_SERIES_DTL_MSTR.REV_SERIES_ID,REV_SERIES_HDR_MST.DESCR FROM REV_SERIES_DTL_MSTR " +
+                    " INNER JOIN REV_SERIES_HDR_MST ON REV_SERIES_DTL_MSTR.REV_SERIES_ID = REV_SERIES_HDR_MST.REV_SERIES_ID WHERE IS_BOM_SERIES =1",
+                "*, SELECT SOURCE_ID,SOURCE_CODE FROM SOURCE_MASTER ",
+                "*, SELECT DISTINCT EXTERNAL_SERIES_ID,SUB_ITEM_VAL FROM SUB_ITEM_SERIES_MASTER ORDER BY SUB_ITEM_VAL" };
             try
             {
                 oDsMasters = new DataSet();
-                sSQL[0] = "*, SELECT DISTINCT PART_ID,PART_NO,IS_ASSEMBLY,IS_CONFIGURABLE,IS_CIR_REF_REQD,UOM_CODE FROM PART_MASTER WHERE PART_ID >1";
-                sSQL[1] = "*, SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED<>1 ORDER BY LOGIN_NAME DESC";
-                sSQL[2] = "*, SELECT WF_TEAM_ID,WF_TEAM_NAME FROM WF_TEAM_MST WHERE STATUS=1 ORDER BY WF_TEAM_NAME DESC";
-                sSQL[3] = "*, SELECT BOM_USAGE_ID,BOM_USAGE FROM BOM_USAGE_MASTER ";
-                sSQL[4] = "*, SELECT BOM_GROUP_ID,BOM_GROUP FROM BOM_GROUP_MASTER ";
-                sSQL[5] = "*, SELECT REV_SERIES_ID,DESCR FROM REV_SERIES_HDR_MST WHERE IS_BOM_SERIES =1";
-                sSQL[6] = "*, SELECT INTERNAL_REV_NO,REV_SERIES_DTL_MSTR.EXTERNAL_REV_NO,REV_SERIES_DTL_MSTR.REV_SERIES_ID,REV_SERIES_HDR_MST.DESCR FROM " +
-                          " REV_SERIES_DTL_MSTR " +
-                          " INNER JOIN REV_SERIES_HDR_MST ON REV_SERIES_DTL_MSTR.REV_SERIES_ID = REV_SERIES_HDR_MST.REV_SERIES_ID " +
-                          " WHERE IS_BOM_SERIES =1";
-                sSQL[7] = "*, SELECT SOURCE_ID,SOURCE_CODE FROM SOURCE_MASTER ";
-                sSQL[8] = "*, SELECT DISTINCT EXTERNAL_SERIES_ID,SUB_ITEM_VAL FROM SUB_ITEM_SERIES_MASTER ORDER BY SUB_ITEM_VAL";
-
                 if (oTools.GetData(oTools.Native, sSQL, ref oDsMasters, ref rsErr) != 1)
                     throw new Exception(rsErr);
 
-                oDsMasters.Tables[0].TableName = "PART_MASTER";
-                oDsMasters.Tables[1].TableName = "USER_MSTR";
-                oDsMasters.Tables[2].TableName = "WF_TEAM_MST";
-                oDsMasters.Tables[3].TableName = "BOM_USAGE_MASTER";
-                oDsMasters.Tables[4].TableName = "BOM_GROUP_MASTER";
-                oDsMasters.Tables[5].TableName = "REV_SERIES_HDR_MST";
-                oDsMasters.Tables[6].TableName = "REV_SERIES_DTL_MSTR";
-                oDsMasters.Tables[7].TableName = "SOURCE_MASTER";
-                oDsMasters.Tables[8].TableName = "SUB_ITEM_SERIES_MASTER";
+                for (int iTable = 0; iTable < sTables.Length; iTable++)
+                    oDsMasters.Tables[iTable].TableName = sTables[iTable];
                 return 1;
             }
             catch (Exception err)
@@ -226,9 +239,8 @@ namespace BOM
                 sSql[0] = "*, SELECT DO.DCN_ID, BH.INT_REV_NO FROM DCN_OBJECTS DO " +
                           " INNER JOIN DCN_MST DM ON DM.DCN_ID = DO.DCN_ID " +
                           " INNER JOIN BOM_HDR BH ON BH.BOM_ID = DO.OBJECT_ID AND BH.INT_REV_NO = DO.REVISION_NO " +
-                          " WHERE DO.OBJECT_TYPE = " + (int)Shared.NucleusEnumerators.Nucleus_Objects.BOM +
-                          " AND DO.OBJECT_ID = " + iBomID + " AND DM.STATUS <= 1";
-                if (oTools.GetData(oTools.Native, sSql, ref oDsDcn, ref sErr) != 1)
+                          " WHERE DO.OBJECT_TYPE = @p0 AND DO.OBJECT_ID = @p1 AND DM.STATUS <= 1";
+                if (oTools.GetData(oTools.Native, sSql, new object[] { Shared.NucleusEnumerators.Nucleus_Objects.BOM, iBomID }, ref oDsDcn, ref sErr) != 1)
                     throw new Exception(sErr);
 
                 if (oDsDcn == null || oDsDcn.Tables.Count == 0 || oDsDcn.Tables[0].Rows.Count == 0) return 1;
@@ -237,10 +249,9 @@ namespace BOM
                 int.TryParse(oDsDcn.Tables[0].Rows[0]["INT_REV_NO"].ToString(), out iRevNo);
                 if (iDcnId <= 0) return 1;
 
-                // Every value is a number, so the statement carries no text from the user.
-                sSql[0] = "INSERT INTO DCN_OBJECTS (DCN_ID, OBJECT_ID, OBJECT_TYPE, REVISION_NO) SELECT " + iDcnId + ", " + iItemID + ", " + iItemObjectType + ", " + iRevNo +
-                          " WHERE NOT EXISTS (SELECT 1 FROM DCN_OBJECTS WHERE DCN_ID = " + iDcnId + " AND OBJECT_ID = " + iItemID + " AND OBJECT_TYPE = " + iItemObjectType + ")";
-                if (oTools.ExecuteSQL(oTools.Native, sSql, ref sResult, ref sErr) == -1)
+                sSql[0] = "INSERT INTO DCN_OBJECTS (DCN_ID, OBJECT_ID, OBJECT_TYPE, REVISION_NO) SELECT @p0, @p1, @p2, @p3" +
+                          " WHERE NOT EXISTS (SELECT 1 FROM DCN_OBJECTS WHERE DCN_ID = @p0 AND OBJECT_ID = @p1 AND OBJECT_TYPE = @p2)";
+                if (oTools.ExecuteSQL(oTools.Native, sSql, new object[] { iDcnId, iItemID, iItemObjectType, iRevNo }, ref sResult, ref sErr) == -1)
                     throw new Exception(sErr);
                 return 1;
             }
@@ -278,9 +289,8 @@ namespace BOM
             {
                 iImportID = 0;
                 iImportFileID = 0;
-                sSql[0] = "*,SELECT IMPORT_ID, FILE_ID FROM BOM_IMP_HDR WHERE BOM_ID = " + iBOMId +
-                          " AND STATUS IN (" + (int)EBOM_IMPORT_STATUS.OPEN + "," + (int)EBOM_IMPORT_STATUS.PENDING + ") ORDER BY IMPORT_ID DESC";
-                if (oTools.GetData(oTools.Native, sSql, ref oDsScript, ref sErr) != 1)
+                sSql[0] = "*,SELECT IMPORT_ID, FILE_ID FROM BOM_IMP_HDR WHERE BOM_ID = @p0 AND STATUS IN (@p1, @p2) ORDER BY IMPORT_ID DESC";
+                if (oTools.GetData(oTools.Native, sSql, new object[] { iBOMId, EBOM_IMPORT_STATUS.OPEN, EBOM_IMPORT_STATUS.PENDING }, ref oDsScript, ref sErr) != 1)
                     throw new Exception(sErr);
 
                 if (oDsScript == null || oDsScript.Tables.Count == 0 || oDsScript.Tables[0].Rows.Count == 0) return 0;
@@ -332,57 +342,43 @@ namespace BOM
 
         /// <summary>
         /// Builds the table of BOM item fields an Excel sheet is linked to (WRENCH_BOM_TABLE:
-        /// CAPTION, FIELD_NAME with the "\W" suffix, TYPE, LINK, SL_NO; key FIELD_NAME). A set that
-        /// already holds the table is kept, so its links survive.
+        /// CAPTION, FIELD_NAME with the "\W" suffix, TYPE, LINK, SL_NO; key FIELD_NAME): the fields
+        /// of frmBulkImport.LoadWrenchFields with the sub item number, item category and item
+        /// indicator after the item number. A set that already holds the table is kept, so its
+        /// links survive.
         /// </summary>
         public bool LoadWrenchTable(ref DataSet oDsExcelClone, int iBOMId, ref string sErr)
         {
-            string[,] sFieldDetails = new string[,] { {"Level Number:*","LEVEL_NO"},
-                                                      {"Item Number:*","ITEM_NO"},
-                                                      {"Sub Item Number:*","SUB_ITEM_NO"},
-                                                      {"Item Category:*","ITEM_CAT_ID"},
-                                                      {"Item Indicator:*","ITEM_INDICATOR"},
-                                                      {"Part Number:*","CHILD_PART_ID"},
-                                                      {"Item Qty","BASE_QTY"},
-                                                      {"Assign BOM","ASSIGN_BOM"},
-                                                      {"Revision Series:","REV_SERIES_ID"},
-                                                      {"BOM Revision Number","INT_REV_NO"},
-                                                      {"Qty","QTY"},
-                                                      {"Effective Date","VALID_FROM"},
-                                                      {"BOM Status","BOM_STATUS"},
-                                                      {"BOM Routing Required","ROUTING_REQD"},
-                                                      {"Workflow Team","WORK_FLOW_TEAM_ID"},
-                                                      {"Circuit Reference","CIRCUIT_REF"},
-                                                      {"Source","SOURCE_ID"},
-                                                      {"Remarks","REMARKS"},
-                                                      {"Is Latest","IS_LATEST"}};
+            string[] sItemFields = new string[] { "Sub Item Number:*", "SUB_ITEM_NO", "Item Category:*", "ITEM_CAT_ID", "Item Indicator:*", "ITEM_INDICATOR" };
+            DataSet oDsFields = null;
             DataTable oDtWrench = null;
             DataRow oDrField = null;
             try
             {
                 if (iBOMId <= 0)
                 {
-                    sErr = "No BOM is selected for the import.";
+                    sErr = MsgManager.GetMessage("M_16008");
                     return false;
                 }
                 if (oDsExcelClone != null && oDsExcelClone.Tables.Contains(sWrenchTable)) return true;
 
-                oDtWrench = new DataTable(sWrenchTable);
-                oDtWrench.Columns.Add("CAPTION", typeof(string));
-                oDtWrench.Columns.Add("FIELD_NAME", typeof(string));
-                oDtWrench.Columns.Add("TYPE", typeof(string));
+                frmBulkImport.LoadWrenchFields(ref oDsFields);
+                oDtWrench = oDsFields.Tables[0];
+                oDsFields.Tables.Remove(oDtWrench);
+                oDtWrench.TableName = sWrenchTable;
                 oDtWrench.Columns.Add("LINK", typeof(int));
                 oDtWrench.Columns.Add("SL_NO", typeof(int));
-                oDtWrench.Columns["TYPE"].DefaultValue = "W";
-
-                for (int iField = 0; iField < sFieldDetails.GetLength(0); iField++)
+                for (int iField = 0; iField < sItemFields.Length / 2; iField++)
                 {
                     oDrField = oDtWrench.NewRow();
-                    oDrField["CAPTION"] = sFieldDetails[iField, 0];
-                    oDrField["FIELD_NAME"] = sFieldDetails[iField, 1] + "\\W";
-                    oDrField["SL_NO"] = iField + 1;
-                    oDrField["LINK"] = DBNull.Value;
-                    oDtWrench.Rows.Add(oDrField);
+                    oDrField["CAPTION"] = sItemFields[2 * iField];
+                    oDrField["FIELD_NAME"] = sItemFields[2 * iField + 1];
+                    oDtWrench.Rows.InsertAt(oDrField, 2 + iField);
+                }
+                foreach (DataRow oDrRow in oDtWrench.Rows)
+                {
+                    oDrRow["FIELD_NAME"] = oDrRow["FIELD_NAME"] + "\\W";
+                    oDrRow["SL_NO"] = oDtWrench.Rows.IndexOf(oDrRow) + 1;
                 }
                 oDtWrench.PrimaryKey = new DataColumn[] { oDtWrench.Columns["FIELD_NAME"] };
 
@@ -503,7 +499,7 @@ namespace BOM
                 }
                 if (sMissing.Length > 0)
                 {
-                    sErr = MsgManager.GetMessage("M_5418") + "Some mandatory BOM properties are not linked.\nProperty : " + sMissing;
+                    sErr = MsgManager.GetMessage("M_5418") + MsgManager.GetMessage("M_16009") + sMissing;
                     return false;
                 }
                 return true;
@@ -574,69 +570,6 @@ namespace BOM
                 try { oTools.ErrorLog(err.ToString(), err.Message, "FillBOMDtlValues_MapItems", "BOM Utilities", "BOM"); }
                 catch { }
                 return -1;
-            }
-        }
-        #endregion
-
-        #region Pick list
-        /// <summary>
-        /// A small modal list to choose one row of oDtRows (shown by sDisplayColumn). The row whose
-        /// sKeyColumn equals iSelectedKey is chosen first. Returns the row, or null when cancelled.
-        /// </summary>
-        internal static DataRow ShowPickList(string sCaption, DataTable oDtRows, string sDisplayColumn, string sKeyColumn, int iSelectedKey)
-        {
-            using (Form oForm = new Form())
-            {
-                ListBox lstRows = new ListBox();
-                Button btnOK = new Button();
-                Button btnCancel = new Button();
-
-                oForm.Text = sCaption;
-                oForm.FormBorderStyle = FormBorderStyle.FixedDialog;
-                oForm.StartPosition = FormStartPosition.CenterScreen;
-                oForm.MinimizeBox = false;
-                oForm.MaximizeBox = false;
-                oForm.ShowInTaskbar = false;
-                oForm.ClientSize = new Size(320, 300);
-
-                lstRows.SetBounds(10, 10, 300, 240);
-                foreach (DataRow oDr in oDtRows.Rows) lstRows.Items.Add(new PickItem(oDr, sDisplayColumn));
-                for (int iRow = 0; iRow < oDtRows.Rows.Count; iRow++)
-                {
-                    if (sKeyColumn != null && oDtRows.Rows[iRow][sKeyColumn].ToString() == iSelectedKey.ToString())
-                        lstRows.SelectedIndex = iRow;
-                }
-                if (lstRows.SelectedIndex < 0 && lstRows.Items.Count > 0) lstRows.SelectedIndex = 0;
-                lstRows.DoubleClick += delegate { if (lstRows.SelectedIndex >= 0) oForm.DialogResult = DialogResult.OK; };
-
-                btnOK.Text = "OK";
-                btnOK.SetBounds(150, 262, 75, 26);
-                btnOK.DialogResult = DialogResult.OK;
-                btnCancel.Text = "Cancel";
-                btnCancel.SetBounds(235, 262, 75, 26);
-                btnCancel.DialogResult = DialogResult.Cancel;
-
-                oForm.Controls.AddRange(new Control[] { lstRows, btnOK, btnCancel });
-                oForm.AcceptButton = btnOK;
-                oForm.CancelButton = btnCancel;
-
-                if (oForm.ShowDialog() != DialogResult.OK || lstRows.SelectedIndex < 0) return null;
-                return ((PickItem)lstRows.SelectedItem).Row;
-            }
-        }
-
-        private class PickItem
-        {
-            public DataRow Row;
-            private string sText;
-            public PickItem(DataRow oDr, string sDisplayColumn)
-            {
-                Row = oDr;
-                sText = oDr[sDisplayColumn].ToString();
-            }
-            public override string ToString()
-            {
-                return sText;
             }
         }
         #endregion

@@ -400,12 +400,14 @@ namespace BOM
                     throw new Exception(sErrMsg);
                 if (oDsUsers == null || oDsUsers.Tables.Count == 0 || oDsUsers.Tables[0].Rows.Count == 0) return;
 
-                DataRow oDrUser = BOMUtilities.ShowPickList("Select User", oDsUsers.Tables[0], "LOGIN_NAME", null, 0);
-                if (oDrUser == null) return;
+                string sLogin = null;
+                using (Utilities.frmHelpGridPick oPick = new Utilities.frmHelpGridPick("Select User", oDsUsers.Tables[0], "LOGIN_NAME", null))
+                    if (oPick.ShowDialog() == DialogResult.OK && oPick.oSelected != null) sLogin = oPick.oSelected.ToString().Trim();
+                if (sLogin == null) return;
 
-                oDr["VALUE"] = oDrUser["LOGIN_NAME"].ToString().Trim();
+                oDr["VALUE"] = sLogin;
                 if (grdBOM.MainView.ActiveEditor != null)
-                    grdBOM.MainView.ActiveEditor.Text = oDrUser["LOGIN_NAME"].ToString().Trim();
+                    grdBOM.MainView.ActiveEditor.Text = sLogin;
                 grdBOM.MainView.RefreshData();
             }
             catch (Exception ex)

@@ -103,7 +103,7 @@ namespace BOM
                 // A BOM under edit is not left silently: the user confirms first.
                 if (eOperationMode == OperationMode.Edit && iSelectedBOMId != iParentBOMId)
                 {
-                    if (MessageBox.Show("The current BOM is open for edit. Open the selected BOM instead?", oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                    if (MessageBox.Show(WMsg.MsgManager.GetMessage("M_16006"), oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                         return;
                     eOperationMode = OperationMode.None;
                     EnableSearchControls();
@@ -322,10 +322,7 @@ namespace BOM
         /// </summary>
         private void FillBOMDetails(int iBOMId, bool bFullStructure)
         {
-            string[] sSql = new string[1];
-            string sPlantID = string.Empty;
             string sErrMsg = string.Empty;
-            int iPlantID = -1;
             DataSet oDsTree = new DataSet();
             DataTable oDtTree = null;
             try
@@ -335,16 +332,7 @@ namespace BOM
                 Cursor.Current = Cursors.WaitCursor;
                 oTools.Msg("Loading BOM structure, please wait...");
 
-                // The plant of the BOM is passed to the procedure; -1 when it cannot be read.
-                if (CAccessGateway.GetFieldValue("PLANT_ID", "BOM_HDR", " BOM_ID =" + iBOMId, ref sPlantID, ref sErrMsg) == CEnum.ReturnCodes.SUCCESS)
-                {
-                    if (sPlantID.Length > 0) int.TryParse(sPlantID, out iPlantID);
-                }
-
-                // Procedure arguments: BOM id, plant id, login name, path and file name (empty).
-                sSql[0] = "*, BOMTree " + iBOMId + ", " + iPlantID + ", N'" + oTools.CompileSQL(oTools.LoginName) + "', N'', N''";
-                sErrMsg = string.Empty;
-                if (oTools.GetData(oTools.Native, sSql, ref oDsTree, ref sErrMsg) != 1)
+                if (new BOMUtilities(ref oTools).GetBOMTree(iBOMId, ref oDsTree, ref sErrMsg) != 1)
                     throw new Exception(sErrMsg);
 
                 if (oDsTree == null || oDsTree.Tables.Count == 0) return;
@@ -433,48 +421,15 @@ namespace BOM
             {
                 BOM.frmBOMImages ofrmBOMImages = new BOM.frmBOMImages();
 
-                // BOM Status: 0 work in progress, 1 completed, 2 released.
-                riibomStatus.SmallImages = ofrmBOMImages.imlBOM;
-                riibomStatus.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 0)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 1)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, 2)});
-                xtlBOM.RepositoryItems.Add(riibomStatus);
-
-                // BOM Category
-                riibomCategory.SmallImages = ofrmBOMImages.imlBOM;
-                riibomCategory.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 9)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 10)});
-                xtlBOM.RepositoryItems.Add(riibomCategory);
-
-                // Item Indicator
-                riicitemIndicator.SmallImages = ofrmBOMImages.imlBOM;
-                riicitemIndicator.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 6)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 7)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, 8)});
-                xtlBOM.RepositoryItems.Add(riicitemIndicator);
-
-                // Has Docs (DOC_PIN)
-                riicHasDoc.SmallImages = ofrmBOMImages.imlBOM;
-                riicHasDoc.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 4)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 3)
-                            , new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, 5)});
-                xtlBOM.RepositoryItems.Add(riicHasDoc);
-
-                // Can View: only "no right to view" has an icon.
-                riiCanView.SmallImages = ofrmBOMImages.imlBOM;
-                riiCanView.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 11)});
-                xtlBOM.RepositoryItems.Add(riiCanView);
-
-                // Has substitute parts: only items that have them show an icon.
-                riiHasSubstituePart.SmallImages = ofrmBOMImages.imlBOM;
-                riiHasSubstituePart.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
-                            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 12)});
-                xtlBOM.RepositoryItems.Add(riiHasSubstituePart);
+                // Each editor's cell values with their images in imlBOM. BOM status: 0 work in
+                // progress, 1 completed, 2 released; can view: only "no right to view" has an
+                // icon; substitute parts: only items that have them show an icon.
+                FillImageEditor(riibomStatus, ofrmBOMImages, 0, 0, 1, 1, 2, 2);
+                FillImageEditor(riibomCategory, ofrmBOMImages, 0, 9, 1, 10);
+                FillImageEditor(riicitemIndicator, ofrmBOMImages, 0, 6, 1, 7, 2, 8);
+                FillImageEditor(riicHasDoc, ofrmBOMImages, 0, 4, 1, 3, 2, 5);
+                FillImageEditor(riiCanView, ofrmBOMImages, 0, 11);
+                FillImageEditor(riiHasSubstituePart, ofrmBOMImages, 1, 12);
             }
             catch (Exception err)
             {
@@ -487,6 +442,18 @@ namespace BOM
                 // The editors are bound to their columns even if filling them failed.
                 SetCurrentViewLayout();
             }
+        }
+
+        /// <summary>
+        /// Gives the editor the images of imlBOM for its values (pairs of value and image index)
+        /// and adds it to the tree's editors.
+        /// </summary>
+        private void FillImageEditor(DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox riiEditor, BOM.frmBOMImages ofrmBOMImages, params int[] iValueImages)
+        {
+            riiEditor.SmallImages = ofrmBOMImages.imlBOM;
+            for (int iPair = 0; iPair < iValueImages.Length; iPair += 2)
+                riiEditor.Items.Add(new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", iValueImages[iPair], iValueImages[iPair + 1]));
+            xtlBOM.RepositoryItems.Add(riiEditor);
         }
         #endregion
 

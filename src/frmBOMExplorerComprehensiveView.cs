@@ -159,23 +159,14 @@ namespace BOM
         /// </summary>
         private void FillStructure()
         {
-            string[] sSql = new string[1];
             string sErr = string.Empty;
-            string sPlantID = string.Empty;
-            int iPlantID = -1;
             DataSet oDsTree = new DataSet();
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
                 if (oTools == null || iParentBOMId <= 0) return;
 
-                if (CAccessGateway.GetFieldValue("PLANT_ID", "BOM_HDR", " BOM_ID =" + iParentBOMId, ref sPlantID, ref sErr) == CEnum.ReturnCodes.SUCCESS)
-                {
-                    if (sPlantID.Length > 0) int.TryParse(sPlantID, out iPlantID);
-                }
-                sSql[0] = "*, BOMTree " + iParentBOMId + ", " + iPlantID + ", N'" + oTools.CompileSQL(oTools.LoginName) + "', N'', N''";
-                sErr = string.Empty;
-                if (oTools.GetData(oTools.Native, sSql, ref oDsTree, ref sErr) != 1)
+                if (new BOMUtilities(ref oTools).GetBOMTree(iParentBOMId, ref oDsTree, ref sErr) != 1)
                     throw new Exception(sErr);
                 if (oDsTree == null || oDsTree.Tables.Count == 0) return;
 

@@ -1344,7 +1344,7 @@ namespace BOM
             return lbRetVal;
         }
 
-        private int LoadWrenchFields(ref DataSet roDs)
+        internal static int LoadWrenchFields(ref DataSet roDs)
         {
             int i;
             int liCnt = 1;

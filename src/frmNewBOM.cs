@@ -434,14 +434,13 @@ namespace BOM
                 int iObsoleted = Convert.ToInt32(Shared.Enumerators.Part_Status.OBSOLETED);
                 sSql[0] = "*,SELECT PM.PART_ID, PM.PART_NO, PM.PART_DESC, PM.GENO_KEY, PM.UOM_CODE, UM.UOM FROM PART_MASTER PM " +
                           " LEFT OUTER JOIN UOM_MSTR UM ON UM.UOM_CODE = PM.UOM_CODE " +
-                          " WHERE PM.PART_NO LIKE N'" + oTools.CompileSQL(txtPartNo.Text.Trim()) + "%' AND PM.IS_ASSEMBLY = 1 AND PM.PART_STATUS <> " + iObsoleted +
-                          " ORDER BY PM.PART_NO";
-                if (oTools.GetData(oTools.Native, sSql, ref oDsParts, ref sErr) != 1)
+                          " WHERE PM.PART_NO LIKE @p0 AND PM.IS_ASSEMBLY = 1 AND PM.PART_STATUS <> @p1 ORDER BY PM.PART_NO";
+                if (oTools.GetData(oTools.Native, sSql, new object[] { txtPartNo.Text.Trim() + "%", iObsoleted }, ref oDsParts, ref sErr) != 1)
                     throw new Exception(sErr);
 
                 if (oDsParts == null || oDsParts.Tables.Count == 0 || oDsParts.Tables[0].Rows.Count == 0)
                 {
-                    MessageBox.Show("No assembly part matches '" + txtPartNo.Text.Trim() + "'.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(WMsg.MsgManager.GetMessage("M_16001") + txtPartNo.Text.Trim() + "'.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -451,7 +450,10 @@ namespace BOM
                 else if (oDsParts.Tables[0].Rows.Count == 1)
                     oDrPart = oDsParts.Tables[0].Rows[0];
                 else
-                    oDrPart = BOMUtilities.ShowPickList("Select Part", oDsParts.Tables[0], "PART_NO", null, 0);
+                {
+                    using (Utilities.frmHelpGridPick oPick = new Utilities.frmHelpGridPick("Select Part", oDsParts.Tables[0], "PART_ID", null))
+                        if (oPick.ShowDialog() == DialogResult.OK && oPick.oSelected != null) oDrPart = oDsParts.Tables[0].Select("PART_ID = " + oPick.oSelected)[0];
+                }
                 if (oDrPart == null) return;
 
                 iPartID = Convert.ToInt32(oDrPart["PART_ID"].ToString());
@@ -524,7 +526,7 @@ namespace BOM
 
             if (iPartID <= 0)
             {
-                MessageBox.Show("Select the part of the BOM.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2404"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 txtPartNo.Focus();
                 return 0;
             }
@@ -535,15 +537,13 @@ namespace BOM
                 return 0;
             }
 
-            // Only numbers go into this look-up.
             sSql = new string[1];
-            sSql[0] = "*,SELECT BOM_ID FROM BOM_HDR WHERE PARENT_PART_ID = " + iPartID + " AND BOM_USAGE_ID = " + iUsageId +
-                      " AND BOM_ALT = " + iTypeNo + " AND IS_VARIANT = " + iVariant;
-            if (oTools.GetData(oTools.Native, sSql, ref oDsExisting, ref sErr) != 1)
+            sSql[0] = "*,SELECT BOM_ID FROM BOM_HDR WHERE PARENT_PART_ID = @p0 AND BOM_USAGE_ID = @p1 AND BOM_ALT = @p2 AND IS_VARIANT = @p3";
+            if (oTools.GetData(oTools.Native, sSql, new object[] { iPartID, iUsageId, iTypeNo, iVariant }, ref oDsExisting, ref sErr) != 1)
                 throw new Exception(sErr);
             if (oDsExisting.Tables.Count > 0 && oDsExisting.Tables[0].Rows.Count > 0)
             {
-                if (MessageBox.Show("A BOM of this part with the same usage and type exists. Use the existing BOM?", oTools.ApplicationName,
+                if (MessageBox.Show(WMsg.MsgManager.GetMessage("M_16002"), oTools.ApplicationName,
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                     return 0;
                 iBOM_iD = Convert.ToInt32(oDsExisting.Tables[0].Rows[0]["BOM_ID"].ToString());
@@ -552,7 +552,7 @@ namespace BOM
             }
 
             if (oTools.GetDate(ref sServerDate, ref sDateFormat) == -1)
-                throw new Exception("Failed to get server date.");
+                throw new Exception(WMsg.MsgManager.GetMessage("M_1793"));
             DateTime dtNow = DateTime.Now;
             DateTime.TryParse(sServerDate, out dtNow);
 
@@ -565,7 +565,7 @@ namespace BOM
                 throw new Exception(sErr);
 
             if (CAccessGateway.GetNextID("NEXT_BOM_ID", "SYS_COUNTERS", ref iNewBOMId, ref sErr) == CEnum.ReturnCodes.FAILURE || iNewBOMId <= 0)
-                throw new Exception("Failed to generate the BOM id. " + sErr);
+                throw new Exception(WMsg.MsgManager.GetMessage("M_16003") + sErr);
 
             int iIntRevNo = FirstRevision(iRevSeriesId);
 
@@ -624,11 +624,11 @@ namespace BOM
                 throw;
             }
 
-            // Items of this part in other BOMs now point to the new BOM (numbers only).
-            string[] sLink = new string[] { "UPDATE_CHILD_BOMID " + iVariant + "," + iTypeNo + "," + iUsageId + "," + (iGroupId > 0 ? iGroupId.ToString() : "null") + "," + iNewBOMId + "," + oTools.miPlantID + "," + iPartID };
+            // Items of this part in other BOMs now point to the new BOM.
+            string[] sLink = new string[] { "UPDATE_CHILD_BOMID @p0, @p1, @p2, @p3, @p4, @p5, @p6" };
             string[] sLinkErr = new string[1];
             sErr = string.Empty;
-            CAccessGateway.ExecuteSQL(sLink, ref sLinkErr, ref sErr);
+            oTools.ExecuteSQL(oTools.Native, sLink, new object[] { iVariant, iTypeNo, iUsageId, iGroupId > 0 ? (object)iGroupId : null, iNewBOMId, oTools.miPlantID, iPartID }, ref sLinkErr, ref sErr);
 
             iBOM_iD = iNewBOMId;
             bAddExistingBOM = false;
@@ -656,19 +656,15 @@ namespace BOM
                 return 0;
             }
             if (oTools.GetDate(ref sServerDate, ref sDateFormat) == -1)
-                throw new Exception("Failed to get server date.");
+                throw new Exception(WMsg.MsgManager.GetMessage("M_1793"));
             DateTime dtNow = DateTime.Now;
             DateTime.TryParse(sServerDate, out dtNow);
 
-            // Numbers are written as numbers; the two texts are escaped with CompileSQL.
-            sSql[0] = "UPDATE BOM_HDR SET BOM_USAGE_ID = " + iUsageId +
-                      ", BOM_GROUP_ID = " + (iGroupId > 0 ? iGroupId.ToString() : "NULL") +
-                      ", QTY = " + Convert.ToInt32(nudBaseQty.Value) +
-                      ", REMARKS = N'" + oTools.CompileSQL(txtRemarks.Text.Trim()) + "'" +
-                      ", LAST_EDITED_BY = N'" + oTools.CompileSQL(oTools.LoginName) + "'" +
-                      ", LAST_EDITED_ON = N'" + dtNow.ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.InvariantCulture) + "'" +
-                      " WHERE BOM_ID = " + iCurrentBOMID;
-            if (oTools.ExecuteSQL(oTools.Native, sSql, ref sResult, ref sErr) == -1)
+            // The edit time is kept to the minute.
+            sSql[0] = "UPDATE BOM_HDR SET BOM_USAGE_ID = @p0, BOM_GROUP_ID = @p1, QTY = @p2, REMARKS = @p3, LAST_EDITED_BY = @p4, LAST_EDITED_ON = @p5 WHERE BOM_ID = @p6";
+            object[] oValues = { iUsageId, iGroupId > 0 ? (object)iGroupId : null, Convert.ToInt32(nudBaseQty.Value), txtRemarks.Text.Trim(), oTools.LoginName,
+                                 dtNow.AddTicks(-(dtNow.Ticks % TimeSpan.TicksPerMinute)), iCurrentBOMID };
+            if (oTools.ExecuteSQL(oTools.Native, sSql, oValues, ref sResult, ref sErr) == -1)
                 throw new Exception(sErr);
 
             iBOM_iD = iCurrentBOMID;
@@ -685,8 +681,8 @@ namespace BOM
             DataSet oDsRev = new DataSet();
             int iRev = 0;
             if (iRevSeriesId <= 0) return 0;
-            sSql[0] = "*,SELECT MIN(INTERNAL_REV_NO) AS FIRST_REV FROM REV_SERIES_DTL_MSTR WHERE REV_SERIES_ID = " + iRevSeriesId;
-            if (oTools.GetData(oTools.Native, sSql, ref oDsRev, ref sErr) == 1 && oDsRev.Tables.Count > 0 && oDsRev.Tables[0].Rows.Count > 0)
+            sSql[0] = "*,SELECT MIN(INTERNAL_REV_NO) AS FIRST_REV FROM REV_SERIES_DTL_MSTR WHERE REV_SERIES_ID = @p0";
+            if (oTools.GetData(oTools.Native, sSql, new object[] { iRevSeriesId }, ref oDsRev, ref sErr) == 1 && oDsRev.Tables.Count > 0 && oDsRev.Tables[0].Rows.Count > 0)
                 int.TryParse(oDsRev.Tables[0].Rows[0][0].ToString(), out iRev);
             return iRev;
         }
@@ -701,9 +697,8 @@ namespace BOM
             DataSet oDsMax = new DataSet();
             int iMax = 0;
             if (iPartID <= 0) return 1;
-            sSql[0] = "*,SELECT MAX(BOM_ALT) AS MAX_ALT FROM BOM_HDR WHERE PARENT_PART_ID = " + iPartID +
-                      " AND IS_VARIANT = " + (bVariant ? 1 : 0) + (iBomUsageID > 0 ? " AND BOM_USAGE_ID = " + iBomUsageID : "");
-            if (oTools.GetData(oTools.Native, sSql, ref oDsMax, ref sErr) == 1 && oDsMax.Tables.Count > 0 && oDsMax.Tables[0].Rows.Count > 0)
+            sSql[0] = "*,SELECT MAX(BOM_ALT) AS MAX_ALT FROM BOM_HDR WHERE PARENT_PART_ID = @p0 AND IS_VARIANT = @p1" + (iBomUsageID > 0 ? " AND BOM_USAGE_ID = @p2" : "");
+            if (oTools.GetData(oTools.Native, sSql, new object[] { iPartID, bVariant ? 1 : 0, iBomUsageID }, ref oDsMax, ref sErr) == 1 && oDsMax.Tables.Count > 0 && oDsMax.Tables[0].Rows.Count > 0)
                 int.TryParse(oDsMax.Tables[0].Rows[0][0].ToString(), out iMax);
             return iMax + 1;
         }

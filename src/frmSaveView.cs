@@ -94,8 +94,8 @@ namespace BOM
             DataSet oDsViews = new DataSet();
             try
             {
-                sSql[0] = "*,SELECT VIEW_NAME FROM BOM_VIEWS WHERE LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "' ORDER BY VIEW_NAME";
-                if (oTools.GetData(oTools.Native, sSql, ref oDsViews, ref sErr) != 1)
+                sSql[0] = "*,SELECT VIEW_NAME FROM BOM_VIEWS WHERE LOGIN_NAME = @p0 ORDER BY VIEW_NAME";
+                if (oTools.GetData(oTools.Native, sSql, new object[] { oTools.LoginName }, ref oDsViews, ref sErr) != 1)
                     throw new Exception(sErr);
                 if (oDsViews != null && oDsViews.Tables.Count > 0)
                 {
@@ -150,13 +150,13 @@ namespace BOM
 
             if (sViewName == string.Empty)
             {
-                MessageBox.Show("Enter a name for the view.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_2534"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 cboViewName.Focus();
                 return 0;
             }
             if (sLayoutFile == null || sLayoutFile == string.Empty || !File.Exists(sLayoutFile))
             {
-                MessageBox.Show("There is no layout to save.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(WMsg.MsgManager.GetMessage("M_16004"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return 0;
             }
 
@@ -164,17 +164,16 @@ namespace BOM
             if (oDocTools.Add_File(ref iFileId, sLayoutFile, ref sResult, Shared.NucleusEnumerators.Document.DocumentType.OTHER) == -1)
                 throw new Exception(sResult);
 
-            sSql[0] = "*,SELECT * FROM BOM_VIEWS WHERE VIEW_NAME = N'" + oTools.CompileSQL(sViewName) + "' AND LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "'";
-            if (oTools.GetData(oTools.Native, sSql, ref oDsView, ref sErr) != 1)
+            sSql[0] = "*,SELECT * FROM BOM_VIEWS WHERE VIEW_NAME = @p0 AND LOGIN_NAME = @p1";
+            if (oTools.GetData(oTools.Native, sSql, new object[] { sViewName, oTools.LoginName }, ref oDsView, ref sErr) != 1)
                 throw new Exception(sErr);
 
             if (oDsView.Tables[0].Rows.Count > 0)
             {
-                if (MessageBox.Show("A view named '" + sViewName + "' exists. Replace it?", oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (MessageBox.Show(string.Format(WMsg.MsgManager.GetMessage("M_16005"), sViewName), oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                     return 0;
-                sSql[0] = "UPDATE BOM_VIEWS SET FILE_ID = " + iFileId + ", VIEW_TYPE = " + iActiveView + ", IS_PUBLIC = " + iPublic +
-                          " WHERE VIEW_NAME = N'" + oTools.CompileSQL(sViewName) + "' AND LOGIN_NAME = N'" + oTools.CompileSQL(oTools.LoginName) + "'";
-                if (oTools.ExecuteSQL(oTools.Native, sSql, ref sResults, ref sErr) == -1)
+                sSql[0] = "UPDATE BOM_VIEWS SET FILE_ID = @p0, VIEW_TYPE = @p1, IS_PUBLIC = @p2 WHERE VIEW_NAME = @p3 AND LOGIN_NAME = @p4";
+                if (oTools.ExecuteSQL(oTools.Native, sSql, new object[] { iFileId, iActiveView, iPublic, sViewName, oTools.LoginName }, ref sResults, ref sErr) == -1)
                     throw new Exception(sErr);
             }
             else
@@ -190,7 +189,7 @@ namespace BOM
                 if (oTools.BulkCopy(oDsView, new string[1], new string[1], "BOM_VIEWS", ref sErr) == -1)
                     throw new Exception(sErr);
             }
-            MessageBox.Show("The view '" + sViewName + "' is saved.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(WMsg.MsgManager.GetMessage("M_3483"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
             return 1;
         }
     }

@@ -58,6 +58,23 @@ namespace AppLink
             using (FileStream fs = new FileStream(sPath, FileMode.Create, FileAccess.Write)) wb.Write(fs);
         }
 
+        /// <summary>Writes the table as sheet sSheet to an Excel file the user chooses (sName.xls suggested; without a name
+        /// both are the table's name). 1 when written, 0 when cancelled, -1 on error.</summary>
+        internal static int WriteSheet(DataTable dt, string sName, string sSheet, ref string rsErr)
+        {
+            try
+            {
+                if (sName == null) sName = sSheet = SheetName(dt.TableName);
+                string sPath = AskPath(sName + ".xls", "Excel files (*.xls)|*.xls|Excel 2007 files (*.xlsx)|*.xlsx");
+                if (sPath == null) return 0;
+                IWorkbook wb = NewBook(sPath);
+                AddSheet(wb, dt, sSheet);
+                Save(wb, sPath);
+                return 1;
+            }
+            catch (Exception ex) { rsErr = ex.Message; return -1; }
+        }
+
         /// <summary>Asks where to save; null when cancelled.</summary>
         internal static string AskPath(string sDefaultName, string sFilter)
         {
@@ -108,16 +125,7 @@ namespace AppLink
         /// <summary>Writes the BOM table (sorted as its DefaultView) to an Excel file the user chooses. 1 when written or cancelled, -1 on error.</summary>
         public int WriteToExcelBOM(DataTable dt, string sParentPartNo, ref string rsErr)
         {
-            try
-            {
-                string sPath = Xl.AskPath((sParentPartNo ?? "BOM") + ".xls", "Excel files (*.xls)|*.xls|Excel 2007 files (*.xlsx)|*.xlsx");
-                if (sPath == null) return 1;
-                IWorkbook wb = Xl.NewBook(sPath);
-                Xl.AddSheet(wb, dt, sParentPartNo);
-                Xl.Save(wb, sPath);
-                return 1;
-            }
-            catch (Exception ex) { rsErr = ex.Message; return -1; }
+            return Xl.WriteSheet(dt, sParentPartNo ?? "BOM", sParentPartNo, ref rsErr) == -1 ? -1 : 1;
         }
 
         /// <summary>Writes the table as tab-delimited text (named after the table) to a file the user chooses. 1 when written or cancelled.</summary>
@@ -217,17 +225,7 @@ namespace AppLink
         /// <summary>Writes the table to an Excel file the user chooses (the table name is the suggested file and sheet name). 1 when written, 0 when cancelled.</summary>
         public int WriteToExcel(DataTable dt, ref string rsErr)
         {
-            try
-            {
-                string sName = Xl.SheetName(dt.TableName);
-                string sPath = Xl.AskPath(sName + ".xls", "Excel files (*.xls)|*.xls|Excel 2007 files (*.xlsx)|*.xlsx");
-                if (sPath == null) return 0;
-                IWorkbook wb = Xl.NewBook(sPath);
-                Xl.AddSheet(wb, dt, sName);
-                Xl.Save(wb, sPath);
-                return 1;
-            }
-            catch (Exception ex) { rsErr = ex.Message; return -1; }
+            return Xl.WriteSheet(dt, null, null, ref rsErr);
         }
 
         /// <summary>Creates an empty workbook (one sheet "Sheet1") at the path. 1 when created.</summary>

@@ -33,12 +33,20 @@ namespace Document
             return dt.Rows.Count > 0 ? dt.Rows[0] : null;
         }
 
+        /// <summary>The document's row; null, with rsErr saying so, when the document does not exist.</summary>
+        private DataRow DocRow(int iDocId, ref string rsErr)
+        {
+            DataRow r = DocRow(iDocId);
+            if (r == null) rsErr = "The document does not exist.";
+            return r;
+        }
+
         /// <summary>Opens the document's details (iTab: 2 attachments, 3 related, 4 history; others general). 1 when shown.</summary>
         public int Show(int iDocId, int iTab, ref string rsErr)
         {
             try
             {
-                if (DocRow(iDocId) == null) { rsErr = "The document does not exist."; return -1; }
+                if (DocRow(iDocId, ref rsErr) == null) return -1;
                 using (frmDocumentDetails f = new frmDocumentDetails(T, iDocId, iTab)) f.ShowDialog();
                 return 1;
             }
@@ -50,7 +58,7 @@ namespace Document
         {
             try
             {
-                if (DocRow(iDocId) == null) { rsErr = "The document does not exist."; return -1; }
+                if (DocRow(iDocId, ref rsErr) == null) return -1;
                 using (frmDocumentDetails f = new frmDocumentDetails(T, iDocId, 0))
                 {
                     f.ShowDialog();
@@ -156,74 +164,76 @@ namespace Document
             catch (Exception ex) { return Fail(ex, ref rsErr, "CheckDocumetInTransmittal"); }
         }
 
-        /// <summary>Checks the document out to the user: marks it and copies its file to the user's check-out folder.</summary>
-        public int Checkout(int iDocId, ref DataSet roDs, ref string rsErr)
+        private delegate int DocStep(DataRow r, ref string rsErr);
+
+        /// <summary>Runs fStep on the document's row; when it gives 1, roDs gets the document's details. -1 when the document
+        /// does not exist; fStep's other results are returned as they are.</summary>
+        private int DocAction(int iDocId, ref DataSet roDs, ref string rsErr, string sWhere, DocStep fStep)
         {
             try
             {
-                DataRow r = DocRow(iDocId);
-                if (r == null) { rsErr = "The document does not exist."; return -1; }
-                if (r["CHECKED_OUT_BY"].ToString().Length > 0) { rsErr = "The document is already checked out by " + r["CHECKED_OUT_BY"] + "."; return -1; }
+                DataRow r = DocRow(iDocId, ref rsErr);
+                if (r == null) return -1;
+                int iResult = fStep(r, ref rsErr);
+                return iResult == 1 ? Get_DocumentDetails(iDocId, ref roDs, ref rsErr) : iResult;
+            }
+            catch (Exception ex) { return Fail(ex, ref rsErr, sWhere); }
+        }
+
+        /// <summary>Checks the document out to the user: marks it and copies its file to the user's check-out folder.</summary>
+        public int Checkout(int iDocId, ref DataSet roDs, ref string rsErr)
+        {
+            return DocAction(iDocId, ref roDs, ref rsErr, "Checkout", delegate (DataRow r, ref string sErr)
+            {
+                if (r["CHECKED_OUT_BY"].ToString().Length > 0) { sErr = "The document is already checked out by " + r["CHECKED_OUT_BY"] + "."; return -1; }
                 string sPath = string.Empty;
                 if (r["FILE_ID"] != DBNull.Value)
                 {
                     sPath = Path.Combine(T.LocalUserAppDataPath, "CheckOut", r["DOC_NO"].ToString(), r["ORIGINAL_F_NAME"].ToString());
-                    if (!Vault.Fetch(T, PlatformSql.ToInt(r["FILE_ID"]), sPath, ref rsErr)) return -1;
+                    if (!Vault.Fetch(T, PlatformSql.ToInt(r["FILE_ID"]), sPath, ref sErr)) return -1;
                 }
                 T.Exec("UPDATE DOC_INFO SET CHECKED_OUT_BY = @p1, CHECKED_OUT_ON = now(), CHECKOUT_PATH = @p2 WHERE IDOC_ID = @p0", iDocId, PlatformSql.Login(T), sPath);
                 T.Exec("UPDATE FILE_INDEX SET COUT_BY = @p1 WHERE FILE_ID = @p0", r["FILE_ID"], PlatformSql.Login(T));
-                roDs = new DataSet();
-                roDs.Tables.Add(Vault.Doc(T, "DI.IDOC_ID = @p0", iDocId));
                 return 1;
-            }
-            catch (Exception ex) { return Fail(ex, ref rsErr, "Checkout"); }
+            });
         }
 
         /// <summary>Checks the document in: the checked-out file goes back to the vault and the mark is removed.</summary>
         public int Checkin(int iDocId, ref DataSet roDs, ref string rsErr)
         {
-            try
+            return DocAction(iDocId, ref roDs, ref rsErr, "Checkin", delegate (DataRow r, ref string sErr)
             {
-                DataRow r = DocRow(iDocId);
-                if (r == null) { rsErr = "The document does not exist."; return -1; }
                 if (!string.Equals(r["CHECKED_OUT_BY"].ToString(), PlatformSql.Login(T), StringComparison.OrdinalIgnoreCase))
-                { rsErr = "The document is not checked out by you."; return -1; }
+                { sErr = "The document is not checked out by you."; return -1; }
                 string sPath = r["CHECKOUT_PATH"].ToString();
                 Tools t = T;
                 t.InTransaction(delegate
                 {
-                    if (sPath.Length > 0 && File.Exists(sPath))
-                    {
-                        if (r["FILE_ID"] == DBNull.Value) t.Exec("UPDATE DOC_INFO SET FILE_ID = @p1 WHERE IDOC_ID = @p0", iDocId, Vault.Store(t, sPath));
-                        else Vault.Replace(t, PlatformSql.ToInt(r["FILE_ID"]), sPath);
-                    }
+                    if (sPath.Length > 0 && File.Exists(sPath)) PutFile(t, iDocId, r, sPath);
                     t.Exec("UPDATE DOC_INFO SET CHECKED_OUT_BY = NULL, CHECKED_OUT_ON = NULL, CHECKOUT_PATH = NULL, LAST_EDITED_BY = @p1, LAST_EDITED_ON = now() WHERE IDOC_ID = @p0", iDocId, PlatformSql.Login(t));
                     t.Exec("UPDATE FILE_INDEX SET COUT_BY = NULL WHERE FILE_ID = (SELECT FILE_ID FROM DOC_INFO WHERE IDOC_ID = @p0)", iDocId);
                 });
-                roDs = new DataSet();
-                roDs.Tables.Add(Vault.Doc(T, "DI.IDOC_ID = @p0", iDocId));
                 return 1;
-            }
-            catch (Exception ex) { return Fail(ex, ref rsErr, "Checkin"); }
+            });
         }
 
         /// <summary>Replaces the document's file with one the user picks. 1 when replaced, 0 when cancelled.</summary>
         public int Replace_Doc(int iDocId, ref DataSet roDs, ref string rsErr)
         {
-            try
+            return DocAction(iDocId, ref roDs, ref rsErr, "Replace_Doc", delegate (DataRow r, ref string sErr)
             {
-                DataRow r = DocRow(iDocId);
-                if (r == null) { rsErr = "The document does not exist."; return -1; }
                 string sFile = Utilities.frmPickFile.Ask("Replace the file of " + r["DOC_NO"]);
                 if (sFile == null) return 0;
-                Tools t = T;
-                if (r["FILE_ID"] == DBNull.Value) t.Exec("UPDATE DOC_INFO SET FILE_ID = @p1 WHERE IDOC_ID = @p0", iDocId, Vault.Store(t, sFile));
-                else Vault.Replace(t, PlatformSql.ToInt(r["FILE_ID"]), sFile);
-                roDs = new DataSet();
-                roDs.Tables.Add(Vault.Doc(T, "DI.IDOC_ID = @p0", iDocId));
+                PutFile(T, iDocId, r, sFile);
                 return 1;
-            }
-            catch (Exception ex) { return Fail(ex, ref rsErr, "Replace_Doc"); }
+            });
+        }
+
+        /// <summary>The file becomes the document's vault file: stored anew when the document has none, else replacing it.</summary>
+        private static void PutFile(Tools t, int iDocId, DataRow r, string sFile)
+        {
+            if (r["FILE_ID"] == DBNull.Value) t.Exec("UPDATE DOC_INFO SET FILE_ID = @p1 WHERE IDOC_ID = @p0", iDocId, Vault.Store(t, sFile));
+            else Vault.Replace(t, PlatformSql.ToInt(r["FILE_ID"]), sFile);
         }
 
         /// <summary>Copies the document's vault file out to the user's copy-out folder (CopyOut\DOC_NO\file); returns the path, empty when not copied.</summary>
@@ -240,8 +250,8 @@ namespace Document
         {
             try
             {
-                DataRow r = DocRow(iDocId);
-                if (r == null) { rsErr = "The document does not exist."; return -1; }
+                DataRow r = DocRow(iDocId, ref rsErr);
+                if (r == null) return -1;
                 return CopyOne(T, r, ref rsErr).Length > 0 ? 1 : -1;
             }
             catch (Exception ex) { return Fail(ex, ref rsErr, "Copy"); }
@@ -314,8 +324,8 @@ namespace Document
         {
             try
             {
-                DataRow r = DocRow(iDocId);
-                if (r == null) { rsErr = "The document does not exist."; return -1; }
+                DataRow r = DocRow(iDocId, ref rsErr);
+                if (r == null) return -1;
                 if (r["CHECKED_OUT_BY"].ToString().Length > 0) { rsErr = "The document is checked out by " + r["CHECKED_OUT_BY"] + " and cannot be removed."; return -1; }
                 if (bAsk && MessageBox.Show("Remove document " + r["DOC_NO"] + "?", T.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                     return 0;

@@ -41,10 +41,13 @@ namespace Shared
             return oConn;
         }
 
-        private static NpgsqlCommand Command(NpgsqlConnection c, string sSql)
+        /// <summary>oValues, when given, are the parameters @p0, @p1 ... (null goes as NULL, an enum as its number).</summary>
+        private static NpgsqlCommand Command(NpgsqlConnection c, string sSql, object[] oValues = null)
         {
             NpgsqlCommand cmd = new NpgsqlCommand(sSql, c, oTrans);
             cmd.CommandTimeout = 300;
+            for (int k = 0; oValues != null && k < oValues.Length; k++)
+                cmd.Parameters.AddWithValue("p" + k, oValues[k] == null ? DBNull.Value : oValues[k] is Enum ? Convert.ToInt32(oValues[k]) : oValues[k]);
             return cmd;
         }
 
@@ -136,7 +139,7 @@ namespace Shared
         /// <summary>True while a DBTransaction is open.</summary>
         internal static bool InTransaction { get { return oTrans != null; } }
 
-        /// <summary>oValues, when given, are the payloads' parameters @p0, @p1 ... (null goes as NULL, an enum as its number).</summary>
+        /// <summary>oValues, when given, are the payloads' parameters @p0, @p1 ... (see Command).</summary>
         public static int GetData(string sConn, string[] sPayloads, ref DataSet oDs, ref string sErr, object[] oValues = null)
         {
             oDs = new DataSet();
@@ -154,12 +157,8 @@ namespace Shared
                         string sQuery = sSql;
                         DataTable dt = Guarded(c, () =>
                         {
-                            using (NpgsqlCommand cmd = Command(c, sQuery))
-                            {
-                                for (int k = 0; oValues != null && k < oValues.Length; k++)
-                                    cmd.Parameters.AddWithValue("p" + k, oValues[k] == null ? DBNull.Value : oValues[k] is Enum ? Convert.ToInt32(oValues[k]) : oValues[k]);
+                            using (NpgsqlCommand cmd = Command(c, sQuery, oValues))
                                 return Read(cmd, "Table");
-                            }
                         });
                         dt.TableName = oDs.Tables.Count == 0 ? "Table" : "Table" + oDs.Tables.Count;
                         oDs.Tables.Add(dt);
@@ -174,30 +173,31 @@ namespace Shared
             }
         }
 
-        private static int Execute(NpgsqlConnection c, string sStatement)
+        private static int Execute(NpgsqlConnection c, string sStatement, object[] oValues)
         {
             string sCond, sThen, sElse;
             bool bNot;
             if (SqlDialect.SplitIfExists(sStatement, out sCond, out bNot, out sThen, out sElse))
             {
                 bool bExists;
-                using (NpgsqlCommand cmd = Command(c, "SELECT EXISTS(" + SqlDialect.Translate(sCond, true) + ")"))
+                using (NpgsqlCommand cmd = Command(c, "SELECT EXISTS(" + SqlDialect.Translate(sCond, true) + ")", oValues))
                     bExists = (bool)cmd.ExecuteScalar();
                 string sBranch = bExists != bNot ? sThen : sElse;
-                return sBranch.Trim().Length == 0 ? 0 : ExecuteBatch(c, sBranch);
+                return sBranch.Trim().Length == 0 ? 0 : ExecuteBatch(c, sBranch, oValues);
             }
-            using (NpgsqlCommand cmd = Command(c, SqlDialect.Translate(sStatement, false)))
+            using (NpgsqlCommand cmd = Command(c, SqlDialect.Translate(sStatement, false), oValues))
                 return Math.Max(cmd.ExecuteNonQuery(), 0);
         }
 
-        private static int ExecuteBatch(NpgsqlConnection c, string sText)
+        private static int ExecuteBatch(NpgsqlConnection c, string sText, object[] oValues)
         {
             int iRows = 0;
-            foreach (string s in SqlDialect.SplitStatements(sText)) iRows += Execute(c, s);
+            foreach (string s in SqlDialect.SplitStatements(sText)) iRows += Execute(c, s, oValues);
             return iRows;
         }
 
-        public static int ExecuteSQL(string sConn, string[] sStatements, ref string[] sResults, ref string sErr)
+        /// <summary>oValues, when given, are the statements' parameters @p0, @p1 ... (as for GetData).</summary>
+        public static int ExecuteSQL(string sConn, string[] sStatements, ref string[] sResults, ref string sErr, object[] oValues = null)
         {
             if (sStatements == null) return 1;
             if (sResults == null || sResults.Length < sStatements.Length) sResults = new string[sStatements.Length];
@@ -219,7 +219,7 @@ namespace Shared
                         iCurrent = i;
                         // a query payload ("*,SELECT ...") given to ExecuteSQL runs as its statement
                         string sText = SqlDialect.StripPrefix(sStatements[i]);
-                        int iRows = bOwnTrans ? ExecuteBatch(c, sText) : Guarded(c, () => ExecuteBatch(c, sText));
+                        int iRows = bOwnTrans ? ExecuteBatch(c, sText, oValues) : Guarded(c, () => ExecuteBatch(c, sText, oValues));
                         sResults[i] = iRows.ToString(CultureInfo.InvariantCulture);
                     }
                     if (bOwnTrans)

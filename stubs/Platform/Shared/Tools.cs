@@ -132,6 +132,12 @@ namespace Shared
             return DataAccess.ExecuteSQL(msConnection, sStatements, ref sResults, ref sErr);
         }
 
+        /// <summary>As ExecuteSQL, with the values of the statements' parameters @p0, @p1 ... (oValues[0], oValues[1] ...). 1 / -1.</summary>
+        public int ExecuteSQL(string sNative, string[] sStatements, object[] oValues, ref string[] sResults, ref string sErr)
+        {
+            return DataAccess.ExecuteSQL(msConnection, sStatements, ref sResults, ref sErr, oValues);
+        }
+
         /// <summary>Inserts the rows of the first table of oDs into sTable. sFields/sValues, when given,
         /// name the columns to copy (sValues are the source column names of sFields).</summary>
         public int BulkCopy(DataSet oDs, string[] sFields, string[] sValues, string sTable, ref string sErr)

@@ -223,12 +223,12 @@ namespace Utilities
 namespace Utilities
 {
     /// <summary>Picks one row of a table; oSelected is the key column's value of the chosen row.</summary>
-    internal class frmHelpGridPick : System.Windows.Forms.Form
+    public class frmHelpGridPick : System.Windows.Forms.Form
     {
         private System.Windows.Forms.DataGridView grd = UiKit.Grid(false);
-        internal object oSelected;
+        public object oSelected;
 
-        internal frmHelpGridPick(string sCaption, System.Data.DataTable dt, string sKey, object oDefault)
+        public frmHelpGridPick(string sCaption, System.Data.DataTable dt, string sKey, object oDefault)
         {
             System.Windows.Forms.Button btnOK, btnCancel;
             UiKit.Dialog(this, sCaption, 480, 320, out btnOK, out btnCancel);

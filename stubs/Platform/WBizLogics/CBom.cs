@@ -178,10 +178,7 @@ namespace WBizLogics
                 Tools t = T;
                 t.InTransaction(delegate
                 {
-                    t.Exec("DELETE FROM BOM_CIRCUIT_REF WHERE BOM_ID = @p0", iBOMId);
-                    t.Exec("DELETE FROM BOM_SUBSTITUTE_PARTS WHERE BOM_ID = @p0", iBOMId);
-                    t.Exec("DELETE FROM BOM_ITEM_VENDORS WHERE ITEM_ID IN (SELECT ITEM_ID FROM BOM_DTL WHERE BOM_ID = @p0)", iBOMId);
-                    t.Exec("DELETE FROM BOM_DTL WHERE BOM_ID = @p0", iBOMId);
+                    DeleteItems(t, "BOM_ID", iBOMId);
                     t.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = NULL WHERE CHILD_BOM_ID = @p0", iBOMId);
                     t.Exec("DELETE FROM BOM_PLANT WHERE BOM_ID = @p0", iBOMId);
                     t.Exec("DELETE FROM BOM_HDR WHERE BOM_ID = @p0", iBOMId);
@@ -737,22 +734,22 @@ namespace WBizLogics
         /// <summary>Marks an item deleted (it can be revoked until it is deleted for good).</summary>
         public CEnum.ReturnCodes DeleteBomItem(int iItemId, ref string rsErr)
         {
-            try
-            {
-                if (T.Exec("UPDATE BOM_DTL SET IS_DELETED = 1 WHERE ITEM_ID = @p0", iItemId) == 0) { rsErr = "The item does not exist."; return Fail; }
-                return Ok;
-            }
-            catch (Exception ex) { return Failed(ex, ref rsErr, "DeleteBomItem"); }
+            return SetItemDeleted(iItemId, 1, ref rsErr, "DeleteBomItem");
         }
 
         public CEnum.ReturnCodes RevokeBomItem(int iItemId, ref string rsErr)
         {
+            return SetItemDeleted(iItemId, 0, ref rsErr, "RevokeBomItem");
+        }
+
+        private CEnum.ReturnCodes SetItemDeleted(int iItemId, int iDeleted, ref string rsErr, string sWhere)
+        {
             try
             {
-                if (T.Exec("UPDATE BOM_DTL SET IS_DELETED = 0 WHERE ITEM_ID = @p0", iItemId) == 0) { rsErr = "The item does not exist."; return Fail; }
+                if (T.Exec("UPDATE BOM_DTL SET IS_DELETED = @p1 WHERE ITEM_ID = @p0", iItemId, iDeleted) == 0) { rsErr = "The item does not exist."; return Fail; }
                 return Ok;
             }
-            catch (Exception ex) { return Failed(ex, ref rsErr, "RevokeBomItem"); }
+            catch (Exception ex) { return Failed(ex, ref rsErr, sWhere); }
         }
 
         public CEnum.ReturnCodes PermanentDeletion_BomItem(int iItemId, ref string rsErr)
@@ -760,16 +757,19 @@ namespace WBizLogics
             try
             {
                 Tools t = T;
-                t.InTransaction(delegate
-                {
-                    t.Exec("DELETE FROM BOM_CIRCUIT_REF WHERE ITEM_ID = @p0", iItemId);
-                    t.Exec("DELETE FROM BOM_SUBSTITUTE_PARTS WHERE ITEM_ID = @p0", iItemId);
-                    t.Exec("DELETE FROM BOM_ITEM_VENDORS WHERE ITEM_ID = @p0", iItemId);
-                    t.Exec("DELETE FROM BOM_DTL WHERE ITEM_ID = @p0", iItemId);
-                });
+                t.InTransaction(delegate { DeleteItems(t, "ITEM_ID", iItemId); });
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "PermanentDeletion_BomItem"); }
+        }
+
+        /// <summary>Deletes the items whose sColumn (BOM_ID or ITEM_ID) is iId, with their circuit references, substitutes and vendors.</summary>
+        private static void DeleteItems(Tools t, string sColumn, int iId)
+        {
+            t.Exec("DELETE FROM BOM_CIRCUIT_REF WHERE " + sColumn + " = @p0", iId);
+            t.Exec("DELETE FROM BOM_SUBSTITUTE_PARTS WHERE " + sColumn + " = @p0", iId);
+            t.Exec("DELETE FROM BOM_ITEM_VENDORS WHERE ITEM_ID IN (SELECT ITEM_ID FROM BOM_DTL WHERE " + sColumn + " = @p0)", iId);
+            t.Exec("DELETE FROM BOM_DTL WHERE " + sColumn + " = @p0", iId);
         }
 
         /// <summary>

@@ -131,8 +131,12 @@ namespace BOM.Tests.Search
                             DataGridView grdLov = Ui.Field<DataGridView>(d, "grdLov");
                             foreach (DataGridViewRow r in grdLov.Rows) r.Selected = true;
                         }
-                        ListBox lst = d.Controls.OfType<ListBox>().FirstOrDefault();
-                        if (lst != null) lst.SelectedIndex = lst.Items.Count - 1;
+                        if (d is Utilities.frmHelpGridPick)
+                        {
+                            DataGridView grdPick = d.Controls.OfType<DataGridView>().First();
+                            grdPick.ClearSelection();
+                            grdPick.Rows[grdPick.Rows.Count - 1].Selected = true;
+                        }
                         Button ok = Buttons(d).FirstOrDefault(b => b.Text == "OK");
                         if (ok == null) return false;
                         ok.PerformClick();
