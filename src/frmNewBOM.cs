@@ -450,7 +450,7 @@ namespace BOM
 
                 if (oDsParts == null || oDsParts.Tables.Count == 0 || oDsParts.Tables[0].Rows.Count == 0)
                 {
-                    MessageBox.Show(WMsg.MsgManager.GetMessage("M_16001") + txtPartNo.Text.Trim() + "'.", oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(string.Format(WMsg.MsgManager.GetMessage("M_16001"), txtPartNo.Text.Trim()), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
 
@@ -588,7 +588,6 @@ namespace BOM
             if (iGroupId > 0) SetValue(oDrHdr, "BOM_GROUP_ID", iGroupId);
             SetValue(oDrHdr, "BOM_CATEGORY_ID", (int)eBOMCategory);
             SetValue(oDrHdr, "BOM_STATUS", 0);
-            SetValue(oDrHdr, "STATUS", "WIP");
             if (iRevSeriesId > 0) SetValue(oDrHdr, "REV_SERIES_ID", iRevSeriesId);
             SetValue(oDrHdr, "INT_REV_NO", iIntRevNo);
             SetValue(oDrHdr, "INT_REV_NO_INDEX", iIntRevNo);

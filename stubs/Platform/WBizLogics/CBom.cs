@@ -549,8 +549,6 @@ namespace WBizLogics
                                    "APPROVED_BY = NULL, APPROVED_ON = NULL, RELEASED_BY = NULL, RELEASED_ON = NULL, LAST_EDITED_BY = @p2, LAST_EDITED_ON = now() WHERE BOM_ID = @p0", b, STATUS_WIP, sLogin);
                         }
                         else throw new Exception("The action " + eAction + " cannot change a BOM's status.");
-                        // STATUS holds the state as text, as the comparison reads it: released or work in progress.
-                        t.Exec("UPDATE BOM_HDR SET STATUS = CASE BOM_STATUS WHEN @p1 THEN 'RELEASED' ELSE 'WIP' END WHERE BOM_ID = @p0", b, STATUS_RELEASED);
                         t.Exec("INSERT INTO BOM_STATUS_HISTORY (BOM_ID, ACTION, OLD_STATUS, NEW_STATUS, COMMENTS, CHANGED_BY, CHANGED_ON) SELECT @p0, @p1, @p2, BOM_STATUS, @p3, @p4, now() FROM BOM_HDR WHERE BOM_ID = @p0",
                                b, eAction.ToString(), iCur, sComments ?? "", sLogin);
                     }
