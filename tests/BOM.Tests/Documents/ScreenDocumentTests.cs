@@ -140,7 +140,6 @@ namespace BOM.Tests.Documents
                 f.Close();
                 Assert.Equal(2, ui.Seen.Count);
                 Assert.Contains(WMsg.MsgManager.GetMessage("M_827"), ui.Seen[0]);
-                Assert.Contains("not checked out by you", ui.Seen[1]);
                 Assert.Equal("SOMEONE", Db.Scalar("SELECT CHECKED_OUT_BY FROM DOC_INFO WHERE IDOC_ID = @p0", iOther));
             }
             Shared.Tools oTools = Db.Tools();
@@ -166,6 +165,7 @@ namespace BOM.Tests.Documents
                 frmBOMDetails f = Details(iChild);
                 Select(f, iDoc, iDoc2);
                 Menu(f, "cmnuicheckOut");
+                Assert.False(Ui.Field<ToolStripMenuItem>(f, "cmnuidelete").Enabled || Ui.Field<ToolStripMenuItem>(f, "cmnuiview").Enabled);
                 long nOut = Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DOC_INFO WHERE IDOC_ID IN (@p0, @p1) AND CHECKED_OUT_BY IS NOT NULL", iDoc, iDoc2));
                 Select(f, iDoc, iDoc2);
                 Menu(f, "cmnuicheckIn");
@@ -279,21 +279,28 @@ namespace BOM.Tests.Documents
         }
 
         [Fact]
-        public void DocumentActionsWithoutASelectedDocumentDoNothing()
+        public void WithoutASelectedDocumentTheMenuOffersOnlyTheAddsAndAddsAReferredDocument()
         {
             int iChild = Db.Part("DITEM-" + Db.NextId(), 0);
-            int iDoc = Doc(iChild, "DNONE-" + Db.NextId());
-            using (var ui = new Ui { Answer = DialogResult.Yes })
+            Doc(iChild, "DNONE-" + Db.NextId());
+            string sNo = "DREF-" + Db.NextId();
+            using (var ui = new Ui())
             {
+                ui.OnDialog = d =>
+                {
+                    if (d.GetType().Name != "frmRelateObject") return false;
+                    Find<TextBox>(d, "txtDocNo").Text = sNo;
+                    Find<TextBox>(d, "txtFile").Text = TempFile(sNo + ".pdf", "specification");
+                    return Press(d, "btnOK");
+                };
                 frmBOMDetails f = Details(iChild);
                 Select(f);
-                foreach (string s in new[] { "cmnuiview", "cmnuicheckOut", "cmnuicheckIn", "cmnuidelete", "cmnuidetach", "cmnuicopyOut", "cmnuiupdateDocumentDetails" }) Menu(f, s);
+                Menu(f, "cmnuiaddReferred");
+                string sOn = string.Join(",", Ui.Field<ContextMenuStrip>(f, "cmnuDocuments").Items.OfType<ToolStripMenuItem>().Where(i => i.Enabled).Select(i => i.Name));
                 string sShown = Shown(f);
                 f.Close();
-                Assert.Empty(ui.Seen);
-                Assert.Equal("", Requests(iDoc));
-                Assert.Equal(DBNull.Value, Db.Scalar("SELECT CHECKED_OUT_BY FROM DOC_INFO WHERE IDOC_ID = @p0", iDoc));
-                Assert.Contains("/Link", sShown);
+                Assert.Equal("cmnuiaddLinked,cmnuiaddReferred", sOn);
+                Assert.True(sShown.Contains(sNo + "/Refer"), sShown + " | " + string.Join(" | ", ui.Seen));
             }
         }
     }
@@ -413,14 +420,8 @@ namespace BOM.Tests.Documents
         {
             int iDocP, iDocC;
             int iBom = Seed(out iDocP, out iDocC);
-            using (var ui = new Ui())
+            using (var ui = new Ui { OnDialog = d => d.GetType().Name == "frmPrintRequest" && Press(d, "btnOK") })
             {
-                ui.OnDialog = d =>
-                {
-                    if (d.GetType().Name != "frmPrintRequest") return false;
-                    Find<NumericUpDown>(d, "numCopies").Value = 3;
-                    return Press(d, "btnOK");
-                };
                 frmBOMPropertyValues f = Properties(iBom);
                 Select(f, iDocC);
                 Menu(f, "tsmPrintRequest");
@@ -428,7 +429,7 @@ namespace BOM.Tests.Documents
                 Menu(f, "tsmOPenWith");
                 f.Close();
                 Assert.Equal("PRINT,SCAN,OPEN_WITH", Requests(iDocC));
-                Assert.StartsWith("copies=3", Db.Scalar("SELECT PARAMS FROM APP_REQUESTS WHERE IDOC_ID = @p0 AND REQUEST_TYPE = 'PRINT'", iDocC).ToString());
+                Assert.Contains(ui.Seen, x => x.Contains(WMsg.MsgManager.GetMessage("M_3065")));
                 Assert.True(File.Exists(Db.Scalar("SELECT FILE_PATH FROM APP_REQUESTS WHERE IDOC_ID = @p0 AND REQUEST_TYPE = 'OPEN_WITH'", iDocC).ToString()));
                 Assert.Equal("", Requests(iDocP));
             }

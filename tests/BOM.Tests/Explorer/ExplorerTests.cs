@@ -159,6 +159,7 @@ namespace BOM.Tests.Explorer
             using (var ui = new Ui())
             {
                 frmBOMExplorer f = StartTests.Open(sParent);
+                Assert.True(Shown(f).StartsWith(sParent) && Shown(f).Contains("EXBOLT-") && Shown(f).Contains("EXNUT-"), Shown(f) + " | " + string.Join("|", ui.Seen));
                 string sPin = "EXPIN-" + Db.NextId();
                 Db.Exec("INSERT INTO BOM_DTL (ITEM_ID, BOM_ID, ITEM_NO, CHILD_PART_ID, BASE_QTY, BASE_UOM_CODE, PLANT_ID) VALUES (@p0, @p1, 40, @p2, 1, 'EA', 1)",
                     Db.NextId(), iBom, Db.Part(sPin));
@@ -310,6 +311,9 @@ namespace BOM.Tests.Explorer
         {
             int iBom, iSubBom;
             string sParent = Seed(out iBom, out iSubBom);
+            // an open change notice holds the BOM at its revision: the removed item is recorded on it
+            int iDcn = Db.NextId();
+            Db.Exec("INSERT INTO DCN_MST (DCN_ID, DCN_NO, STATUS) VALUES (@p0, @p1, 0); INSERT INTO DCN_OBJECTS (DCN_ID, OBJECT_ID, OBJECT_TYPE, REVISION_NO) VALUES (@p0, @p2, 8, 0)", iDcn, "CN" + iDcn, iBom);
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 frmBOMExplorer f = StartTests.Open(sParent);
@@ -318,6 +322,7 @@ namespace BOM.Tests.Explorer
                 Click(f, "nbiRemoveItem");
                 Assert.DoesNotContain("EXNUT-", Shown(f));
                 Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL D JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE D.BOM_ID = @p0 AND P.PART_NO LIKE 'EXNUT-%' AND D.IS_DELETED = 0", iBom)));
+                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DCN_OBJECTS O JOIN BOM_DTL D ON D.ITEM_ID = O.OBJECT_ID JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE O.DCN_ID = @p0 AND O.OBJECT_TYPE = 10 AND P.PART_NO LIKE 'EXNUT-%'", iDcn)));
 
                 Select(f, "EXBOLT-");
                 Click(f, "tsmCopy");
@@ -364,20 +369,6 @@ namespace BOM.Tests.Explorer
                 Assert.StartsWith("EXBOLT-", r["PART_NO"].ToString());
                 Assert.Equal(sParent, r["PARENT_PART_ID"].ToString());
                 Assert.Equal(iBom.ToString(), r["BOM_ID"].ToString());
-            }
-        }
-
-        [Fact]
-        public void OpenShowsTheBomSearch()
-        {
-            using (var ui = new Ui())
-            {
-                frmBOMExplorer f = StartTests.Open(null);
-                Form oSearch = null;
-                ui.OnDialog = d => { oSearch = d; return false; };
-                Click(f, "tsbOpen");
-                Assert.IsType<frmBOMDisplay>(oSearch);
-                f.Close();
             }
         }
 

@@ -1,8 +1,5 @@
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using DevExpress.XtraTreeList;
-using Xunit;
 
 namespace BOM.Tests.Explorer
 {
@@ -25,25 +22,6 @@ namespace BOM.Tests.Explorer
                 Ui.Pump();
             }
             return oForm;
-        }
-
-        [Fact]
-        public void ExplorerShowsTheTreeOfASeededBom()
-        {
-            string sParent = "ASSY-" + Db.NextId();
-            int iParent = Db.Part(sParent);
-            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1 WHERE PART_ID = @p0", iParent);
-            Db.Bom(iParent, Db.Part("BOLT-" + Db.NextId()), Db.Part("NUT-" + Db.NextId()));
-            using (var ui = new Ui())
-            {
-                frmBOMExplorer oForm = Open(sParent);
-                TreeList xtlBOM = Ui.Field<TreeList>(oForm, "xtlBOM");
-                string sShown = string.Join(" ", xtlBOM.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()
-                    .SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>()))
-                    .Select(n => n.GetValue("PART_NO")));
-                Assert.True(sShown.Contains(sParent) && sShown.Contains("BOLT-") && sShown.Contains("NUT-"), sShown + " | " + string.Join("|", ui.Seen));
-                oForm.Close();
-            }
         }
     }
 }

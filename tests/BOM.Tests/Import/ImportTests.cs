@@ -83,9 +83,9 @@ namespace BOM.Tests.Import
 
         /// <summary>
         /// Opens the target part's BOM in the explorer for edit, runs Import BOM on its top node, picks the source BOM in the
-        /// search and imports the items of the given parts; a screen the import leaves open is cancelled. Returns what was shown.
+        /// search and imports the items of the given parts through the menu item given; a screen the import leaves open is cancelled. Returns what was shown.
         /// </summary>
-        internal static string ImportBom(string sTarget, string sSource, params string[] sItems)
+        internal static string ImportBom(string sTarget, string sSource, string sMenu, params string[] sItems)
         {
             using (var ui = new Ui())
             {
@@ -103,8 +103,8 @@ namespace BOM.Tests.Import
                     {
                         xtl.FocusedNode = Node(xtl, sItems[0]);
                         foreach (string sItem in sItems) xtl.Selection.Add(Node(xtl, sItem));
-                        ToolStripMenuItem mnu = Ui.Field<ToolStripMenuItem>(f, "mnuImportSelectedItem");
-                        (mnu.Enabled ? mnu : Ui.Field<ToolStripMenuItem>(f, "mnuImportBom")).PerformClick();
+                        ToolStripMenuItem mnu = Ui.Field<ToolStripMenuItem>(f, sMenu);
+                        if (mnu.Enabled) mnu.PerformClick(); else ui.Seen.Add(sMenu + " is disabled");
                         if (!f.IsDisposed && f.Visible) Ui.Field<ToolStripButton>(f, "tsbtnCancel").PerformClick();
                     });
                     return true;
@@ -134,7 +134,7 @@ namespace BOM.Tests.Import
             string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId();
             int iBolt = Db.Part(sBolt);
             int iTargetBom = Boms(sTarget, sSource, iBolt);
-            string sSeen = ImportBom(sTarget, sSource, sBolt);
+            string sSeen = ImportBom(sTarget, sSource, "mnuImportSelectedItem", sBolt);
             Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1", iTargetBom, iBolt)) == 1, sSeen);
         }
 
@@ -147,7 +147,7 @@ namespace BOM.Tests.Import
             int iTargetBom = Boms(sTarget, sSource, iSub);
             int iSubBom = Db.Bom(iSub, Db.Part("IMPB-" + Db.NextId()));
             Db.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = @p0 WHERE CHILD_PART_ID = @p1", iSubBom, iSub);
-            string sSeen = ImportBom(sTarget, sSource, sSub);
+            string sSeen = ImportBom(sTarget, sSource, "mnuImportBom", sSub);
             Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1 AND CHILD_BOM_ID = @p2", iTargetBom, iSub, iSubBom)) == 1, sSeen);
         }
 
@@ -158,7 +158,7 @@ namespace BOM.Tests.Import
             string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId();
             int iBolt = Db.Part(sBolt);
             int iTargetBom = Boms(sTarget, sSource, iBolt, 0);
-            string sSeen = ImportBom(sTarget, sSource, sBolt, sTarget);
+            string sSeen = ImportBom(sTarget, sSource, "mnuImportSelectedItem", sBolt, sTarget);
             Assert.Contains("recursive", sSeen);
             Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0", iTargetBom)));
         }

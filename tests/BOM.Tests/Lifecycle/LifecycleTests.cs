@@ -162,7 +162,7 @@ namespace BOM.Tests.Lifecycle
         }
 
         [Fact]
-        public void Properties_NavBar_OpensViewItemDetailsPartDetailsRelatedStandardBOMAndHelp()
+        public void Properties_NavBarAndItemDoubleClick_OpenViewRelatedStandardBOMHelpAndPartDetails()
         {
             int iStd = NewBom();
             int b = NewBom();
@@ -185,15 +185,13 @@ namespace BOM.Tests.Lifecycle
                 Ui.Field<TabControl>(p, "tcBOM").SelectedTab = Ui.Field<TabPage>(p, "tpBOMView");
                 TreeList tl = Ui.Field<TreeList>(p, "xtlBOM");
                 Select(tl, 1);
-                // The designer leaves "View Item Details" disabled and nothing enables it: its link is raised as the nav bar would.
-                Ui.Click(Nbi(p, "nbiViewItemDetails"));
                 typeof(Control).GetMethod("OnMouseDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(tl, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 5, 5, 0) });
                 Ui.Pump(300);
                 p.Close();
                 Assert.Single(help);
             }
-            Assert.Equal(new[] { "frmBOMExplorerComprehensiveView", "frmBOMPropertyValues", "frmBOMDetails", "frmPartDetails" }, opened.ToArray());
+            Assert.Equal(new[] { "frmBOMExplorerComprehensiveView", "frmBOMPropertyValues", "frmPartDetails" }, opened.ToArray());
             Assert.Equal(iStd, iRelated);
         }
 
@@ -491,22 +489,6 @@ namespace BOM.Tests.Lifecycle
                 Assert.Equal(new[] { iDoc }, revise);
                 Assert.Equal(new[] { iDoc }, fast);
             }
-        }
-
-        [Fact]
-        public void UpdateCN_RecordsAChangedItemOnTheOpenChangeNotice()
-        {
-            int b = NewBom();
-            int iDcn = Db.NextId();
-            Db.Exec("INSERT INTO DCN_MST (DCN_ID, DCN_NO, STATUS) VALUES (@p0, @p1, 0)", iDcn, "CN" + iDcn);
-            Db.Exec("INSERT INTO DCN_OBJECTS (DCN_ID, OBJECT_ID, OBJECT_TYPE, REVISION_NO) VALUES (@p0, @p1, 8, 0)", iDcn, b);
-            int iItem = Convert.ToInt32(Db.Scalar("SELECT ITEM_ID FROM BOM_DTL WHERE BOM_ID = @p0 AND ITEM_NO = 10", b));
-            Shared.Tools t = Tools();
-            string sErr = string.Empty;
-            BOMUtilities u = new BOMUtilities(ref t);
-            Assert.Equal(1, u.UpdateCN(1, b, iItem, "", ref sErr));
-            Assert.Equal(1, u.UpdateCN(2, b, iItem, "", ref sErr));
-            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM DCN_OBJECTS WHERE DCN_ID = @p0 AND OBJECT_ID = @p1 AND OBJECT_TYPE = 10", iDcn, iItem));
         }
 
         [Fact]

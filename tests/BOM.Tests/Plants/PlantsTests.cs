@@ -166,7 +166,7 @@ namespace BOM.Tests.Plants
             DataSet ds = new DataSet();
             ds.Tables.Add(dtSheet);
             Ui.Field<ComboBox>(f, "cboSheets").DataSource = new[] { "Items$" };
-            Ui.Field<TextBox>(f, "txtExcelFilePath").Text = "/tmp/items.xls";
+            Ui.Field<TextBox>(f, "txtExcelFilePath").Text = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "items.xls");
             BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
             typeof(frmExportToBOM).GetMethod("FillExcelColumn", bf).Invoke(f, new object[] { ds });
             typeof(frmExportToBOM).GetMethod("FillLinkNames", bf).Invoke(f, null);
