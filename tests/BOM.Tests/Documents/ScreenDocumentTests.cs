@@ -50,9 +50,12 @@ namespace BOM.Tests.Documents
         }
 
         /// <summary>Opens the document grid's context menu (its Opening sets what is enabled) and clicks the item.</summary>
-        private static void Menu(frmBOMDetails f, string sItem)
+        private static void Menu(frmBOMDetails f, string sItem) { Menu(f, "cmnuDocuments", sItem); }
+
+        /// <summary>Opens the form's context menu (its Opening sets what is enabled) and clicks the item.</summary>
+        internal static void Menu(Form f, string sMenu, string sItem)
         {
-            ContextMenuStrip m = Ui.Field<ContextMenuStrip>(f, "cmnuDocuments");
+            ContextMenuStrip m = Ui.Field<ContextMenuStrip>(f, sMenu);
             typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m, new object[] { new System.ComponentModel.CancelEventArgs() });
             Ui.Field<ToolStripMenuItem>(f, sItem).PerformClick();
             Ui.Pump();
@@ -336,13 +339,7 @@ namespace BOM.Tests.Documents
             foreach (TreeListNode n in ns) t.Selection.Add(n);
         }
 
-        private static void Menu(frmBOMPropertyValues f, string sItem)
-        {
-            ContextMenuStrip m = Ui.Field<ContextMenuStrip>(f, "mnuBOM");
-            typeof(ToolStripDropDown).GetMethod("OnOpening", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(m, new object[] { new System.ComponentModel.CancelEventArgs() });
-            Ui.Field<ToolStripMenuItem>(f, sItem).PerformClick();
-            Ui.Pump();
-        }
+        private static void Menu(frmBOMPropertyValues f, string sItem) { ItemDocumentTests.Menu(f, "mnuBOM", sItem); }
 
         /// <summary>A BOM whose parent and child part each have a document; gives the documents.</summary>
         private static int Seed(out int iDocParent, out int iDocChild)

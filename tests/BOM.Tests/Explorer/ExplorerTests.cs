@@ -65,19 +65,6 @@ namespace BOM.Tests.Explorer
             Ui.Pump();
         }
 
-        /// <summary>Answers Mono's save file dialog with the given path.</summary>
-        internal static bool SaveAs(Form f, string sPath)
-        {
-            if (f.GetType().Name != "DialogForm") return false;
-            object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-            Ui.Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
-            return true;
-        }
-
-        /// <summary>Presses a dialog's button once the sweep that found the dialog is over (the press may open a message box).</summary>
-        static bool Press(Form f, string sButton) { f.BeginInvoke((Action)(() => Ui.Field<Button>(f, sButton).PerformClick())); return true; }
-
         [Fact]
         public void BrowseAndUsageChooseTheBomAndTheTreeExpandsCollapsesAndFinds()
         {
@@ -101,7 +88,7 @@ namespace BOM.Tests.Explorer
                         TreeList xtl = Ui.Field<TreeList>(d, "xtlBOMUsage");
                         TreeListNode n = xtl.Nodes.Cast<TreeListNode>().First(x => x.GetValue("BOM_USAGE").ToString() == "PRODUCTION");
                         xtl.Selection.Clear(); xtl.Selection.Add(n);
-                        return Press(d, "btnSelect");
+                        return Documents.DocumentTests.Press(d, "btnSelect");
                     }
                     return false;
                 };
@@ -249,7 +236,7 @@ namespace BOM.Tests.Explorer
                 {
                     if (!(d is frmNewBOM)) return false;
                     if (d.Text == "Modify BOM") Ui.Field<TextBox>(d, "txtRemarks").Text = "edited in the explorer";
-                    return Press(d, "btnOK");
+                    return Documents.DocumentTests.Press(d, "btnOK");
                 };
                 Select(f, "EXSUB-");
                 Click(f, "nbiEditBOM");
@@ -387,7 +374,7 @@ namespace BOM.Tests.Explorer
                 {
                     if (!(d is frmSaveView)) return false;
                     Ui.Field<ComboBox>(d, "cboViewName").Text = sView;
-                    return Press(d, "btnSave");
+                    return Documents.DocumentTests.Press(d, "btnSave");
                 };
                 Click(f, "tsmCustomViews");
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_VIEWS WHERE VIEW_NAME = @p0", sView)));
@@ -460,8 +447,8 @@ namespace BOM.Tests.Explorer
                 ui.OnDialog = d =>
                 {
                     forms.Add(d.GetType().Name);
-                    if (d is frmGenerateTemplate) return Press(d, "btnOK");
-                    return SaveAs(d, Path.Combine(sDir, "f" + (++iFile) + (d.Text.Contains("CSV") ? ".csv" : ".xls")));
+                    if (d is frmGenerateTemplate) return Documents.DocumentTests.Press(d, "btnOK");
+                    return Ui.SaveAs(d, Path.Combine(sDir, "f" + (++iFile) + (d.Text.Contains("CSV") ? ".csv" : ".xls")));
                 };
                 foreach (string s in new[] { "nbiExportExcel", "nbiExportTocsv", "tsmExportToExcel", "cmnuiunformattedExportExcel" })
                     Click(f, s);

@@ -39,10 +39,8 @@ namespace BOM.Tests.Import
         internal static bool FileName(Form f, string sPath)
         {
             if (f.GetType().Name != "DialogForm") return false;
-            object oDialog = f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-            Ui.Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
-            // pressed from the message loop, so that a prompt it raises (create or overwrite the file) is answered too
-            When(() => true, () => typeof(FileDialog).GetMethod("OnClickOpenSaveButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty }));
+            // answered from the message loop, so that a prompt it raises (create or overwrite the file) is answered too
+            When(() => true, () => Ui.SaveAs(f, sPath));
             return true;
         }
 

@@ -244,7 +244,7 @@ namespace BOM.Tests.Lifecycle
                         }
                     });
                     sSeen += f.GetType().FullName + ": " + Ui.Text(f) + ";";
-                    if (f.GetType().Name == "DialogForm") return SaveAs(f, sFile);
+                    if (Ui.SaveAs(f, sFile)) return true;
                     return false;
                 };
                 frmBOMExplorer ex = Explorer(b);
@@ -267,18 +267,6 @@ namespace BOM.Tests.Lifecycle
                 for (int i = 1; i <= sh.LastRowNum; i++) written.Add(sh.GetRow(i).GetCell(c).StringCellValue);
             }
             Assert.Equal(expected, written.ToArray());
-        }
-
-        /// <summary>Types the file name into Mono's file dialog and presses its Save button.</summary>
-        private static bool SaveAs(Form f, string sFile)
-        {
-            var all = new List<Control>();
-            Action<Control> walk = null;
-            walk = c => { all.Add(c); foreach (Control x in c.Controls) walk(x); };
-            walk(f);
-            all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = sFile;
-            all.OfType<Button>().First(c => c.Text.Replace("&", "") == "Save").PerformClick();
-            return true;
         }
 
         [Fact]

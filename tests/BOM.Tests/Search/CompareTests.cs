@@ -78,7 +78,7 @@ namespace BOM.Tests.Search
                             foreach (var x in new[] { Tuple.Create("ExcellStripMenuItem1", "cmp.xls"), Tuple.Create("HTMLToolStripMenuItem", "cmp.htm"),
                                 Tuple.Create("landscapeToolStripMenuItem", "land.pdf"), Tuple.Create("normalToolStripMenuItem", "port.pdf") })
                             {
-                                ui.OnDialog = d => SearchTests.SaveAs(d, Path.Combine(sDir, x.Item2));
+                                ui.OnDialog = d => Ui.SaveAs(d, Path.Combine(sDir, x.Item2));
                                 Ui.Field<ToolStripMenuItem>(c, x.Item1).PerformClick();
                                 Ui.Pump();
                             }

@@ -50,16 +50,6 @@ namespace BOM.Tests.Search
             Ui.Field<GridView>(f, "gridViewSR").FocusedRowHandle = 0;
         }
 
-        /// <summary>Answers a save file dialog (Mono's dialog form) with the given path.</summary>
-        internal static bool SaveAs(Form f, string sPath)
-        {
-            if (f.GetType().Name != "DialogForm") return false;
-            object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-            Ui.Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
-            return true;
-        }
-
         [Fact]
         public void SearchFromTheExplorerOpensTheChosenBom()
         {
@@ -196,7 +186,7 @@ namespace BOM.Tests.Search
                     ui.OnDialog = d =>
                     {
                         var u = d as frmBOMUsageSelection;
-                        if (u == null) return SaveAs(d, sFile);
+                        if (u == null) return Ui.SaveAs(d, sFile);
                         var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
                         tree.FocusedNode = tree.Nodes[1];
                         Ui.Field<Button>(u, "btnSelect").PerformClick();

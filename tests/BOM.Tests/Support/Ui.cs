@@ -52,6 +52,16 @@ namespace BOM.Tests
             oItem.GetType().GetMethod("RaiseClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oItem, new object[] { null });
         }
 
+        /// <summary>Answers Mono's open/save file dialog (its DialogForm) with the path and presses its button; false for any other form.</summary>
+        public static bool SaveAs(Form f, string sPath)
+        {
+            if (f.GetType().Name != "DialogForm") return false;
+            object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
+            Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
+            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
+            return true;
+        }
+
         /// <summary>Reads a private field of a form (its controls and state).</summary>
         public static T Field<T>(object o, string sName)
         {
