@@ -52,13 +52,22 @@ namespace BOM.Tests
             oItem.GetType().GetMethod("RaiseClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oItem, new object[] { null });
         }
 
-        /// <summary>Answers Mono's open/save file dialog (its DialogForm) with the path and presses its button; false for any other form.</summary>
+        /// <summary>Answers Mono's open/save file dialog (its DialogForm) with the path and presses its button; false for any other form.
+        /// The dialog draws the thumbnails of the folder's images on a thread that holds a lock while it waits for this thread
+        /// (Invoke), and its button stops that thread by taking the lock: the button is pressed once this thread holds the lock.</summary>
         public static bool SaveAs(Form f, string sPath)
         {
             if (f.GetType().Name != "DialogForm") return false;
             object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-            Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
-            typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
+            object oThumbnails = Field<object>(Field<object>(oDialog, "mwfFileView"), "thumbCreator");
+            object oLock = oThumbnails == null ? new object() : Field<object>(oThumbnails, "lockobject");
+            while (!System.Threading.Monitor.TryEnter(oLock, 10)) Application.DoEvents();
+            try
+            {
+                Field<ComboBox>(oDialog, "fileNameComboBox").Text = sPath;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(oDialog, new object[] { null, EventArgs.Empty });
+            }
+            finally { System.Threading.Monitor.Exit(oLock); }
             return true;
         }
 
