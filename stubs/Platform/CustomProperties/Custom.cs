@@ -12,7 +12,8 @@ namespace CustomProperties
 {
     /// <summary>
     /// Characteristics come from the classes linked to an object level (CUSTOM_OBJ_TYPE_CLASS_LINK: OBJ_TYPE, OBJ_TYPE_ID) through
-    /// CUSTOM_CLASS_CHAR_MSTR to CUSTOM_CHAR_MSTR; values are kept per object in CUSTOM_CHAR_VALUES, picked list values in CUSTOM_OBJECT_LOV.
+    /// CUSTOM_CLASS_CHAR_MSTR to CUSTOM_CHAR_MSTR; values are kept as the import writes them (ValueTable), those of other objects in
+    /// CUSTOM_CHAR_VALUES; picked list values in CUSTOM_OBJECT_LOV.
     /// </summary>
     public class Custom
     {
@@ -39,14 +40,31 @@ namespace CustomProperties
         private const string CHAR_COLUMNS = "CM.CHAR_ID, CCM.CLASS_ID, CM.CHAR_NAME, CM.FIELD_NAME, CM.DATA_TYPE, CM.FIELD_SIZE, CM.DECIMAL_SIZE, CM.DEFAULT_VALUE, CM.LOV_TYPE, " +
                                             "CM.IS_MANDATORY, CAST(CCM.CLASS_ID AS VARCHAR) AS CLASS_NAME, 1 AS CAN_VIEW";
 
-        /// <summary>Characteristics of a level (OBJ_TYPE / OBJ_TYPE_ID; when the level id has no classes, those of the whole type).</summary>
+        /// <summary>
+        /// Characteristics of a level (OBJ_TYPE / OBJ_TYPE_ID; when the level id has no classes, those of the whole type). A BOM's level (502,
+        /// by its usage) also has those of its usage's level (35), which the search's usage picker reads.
+        /// </summary>
         internal DataTable Characteristics(int iObjType, int iObjTypeId)
         {
             string sSql = "SELECT DISTINCT " + CHAR_COLUMNS + " FROM CUSTOM_OBJ_TYPE_CLASS_LINK L JOIN CUSTOM_CLASS_CHAR_MSTR CCM ON CCM.CLASS_ID = L.CLASS_ID AND COALESCE(CCM.IS_OBSOLETE,0) = 0 " +
-                          "JOIN CUSTOM_CHAR_MSTR CM ON CM.CHAR_ID = CCM.CHAR_ID WHERE L.OBJ_TYPE = @p0 AND {0} ORDER BY CM.CHAR_ID";
-            DataTable dt = T.Query(string.Format(sSql, "L.OBJ_TYPE_ID = @p1"), iObjType, iObjTypeId);
-            if (dt.Rows.Count == 0) dt = T.Query(string.Format(sSql, "(L.OBJ_TYPE_ID IS NULL OR L.OBJ_TYPE_ID <= 0)"), iObjType);
+                          "JOIN CUSTOM_CHAR_MSTR CM ON CM.CHAR_ID = CCM.CHAR_ID WHERE L.OBJ_TYPE IN (@p0, @p1) AND {0} ORDER BY CM.CHAR_ID";
+            int iLevel = iObjType == 502 ? (int)Levels.BOMUSAGE : iObjType;
+            DataTable dt = T.Query(string.Format(sSql, "L.OBJ_TYPE_ID = @p2"), iObjType, iLevel, iObjTypeId);
+            if (dt.Rows.Count == 0) dt = T.Query(string.Format(sSql, "(L.OBJ_TYPE_ID IS NULL OR L.OBJ_TYPE_ID <= 0)"), iObjType, iLevel);
             return dt;
+        }
+
+        /// <summary>
+        /// Where the import keeps an object's values, one column per FIELD_NAME: a BOM's (502) in CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS under
+        /// OBJECT_TYPE 7 and its current INT_REV_NO, an item's (10) in CUSTOM_BOM_CHAR_DETAILS under OBJECT_TYPE 8; null for other objects.
+        /// </summary>
+        private string ValueTable(ref int iObjectType, int iObjectId, ref int iRevNo)
+        {
+            if (iObjectType == (int)Enumerators.Objects.BomItems) { iObjectType = (int)NucleusEnumerators.Nucleus_Objects.Bill_of_Material; return "CUSTOM_BOM_CHAR_DETAILS"; }
+            if (iObjectType != 502) return null;
+            iObjectType = (int)NucleusEnumerators.Nucleus_Objects.Product_Structure;
+            iRevNo = T.ScalarInt("SELECT INT_REV_NO FROM BOM_HDR WHERE BOM_ID = @p0", iObjectId);
+            return "CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS";
         }
 
         /// <summary>
@@ -60,11 +78,15 @@ namespace CustomProperties
                 DataTable dt = Characteristics(iObjectType, iObjTypeId);
                 dt.Columns.Add("CHAR_VALUE", typeof(string));
                 dt.Columns.Add("CAN_MODIFY", typeof(int));
-                DataTable dtVal = T.Query("SELECT CHAR_ID, CHAR_VALUE FROM CUSTOM_CHAR_VALUES WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 AND OBJECT_REV_NO = @p2", iObjectType, iObjectId, iRevNo);
+                int iType = iObjectType, iRev = iRevNo;
+                string sTable = ValueTable(ref iType, iObjectId, ref iRev);
+                DataTable dtVal = T.Query(sTable == null ? "SELECT CHAR_ID, CHAR_VALUE FROM CUSTOM_CHAR_VALUES WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 AND OBJECT_REV_NO = @p2"
+                                                         : "SELECT * FROM " + sTable + " WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 AND OBJECT_REV_NO = @p2", iType, iObjectId, iRev);
                 foreach (DataRow r in dt.Rows)
                 {
-                    DataRow[] v = dtVal.Select("CHAR_ID = " + PlatformSql.ToInt(r["CHAR_ID"]));
-                    r["CHAR_VALUE"] = v.Length > 0 ? v[0]["CHAR_VALUE"] : (iObjectId > 0 ? DBNull.Value : r["DEFAULT_VALUE"]);
+                    DataRow[] v = sTable == null ? dtVal.Select("CHAR_ID = " + PlatformSql.ToInt(r["CHAR_ID"])) : dtVal.Select();
+                    string sCol = sTable == null ? "CHAR_VALUE" : r["FIELD_NAME"].ToString().Trim();
+                    r["CHAR_VALUE"] = v.Length > 0 && dtVal.Columns.Contains(sCol) ? v[0][sCol] : (iObjectId > 0 ? DBNull.Value : r["DEFAULT_VALUE"]);
                     r["CAN_MODIFY"] = 1;
                 }
                 if (IsForWorkflow && odsWf != null && odsWf.Tables.Count > 0 && odsWf.Tables[0].Columns.Contains("CHAR_ID"))
@@ -108,7 +130,10 @@ namespace CustomProperties
             return 1;
         }
 
-        /// <summary>Saves the CHAR_VALUE of each row for the object (replacing its earlier values). 1 when saved, -1 on error.</summary>
+        /// <summary>
+        /// Saves the CHAR_VALUE of each row for the object (replacing its earlier values); into the column FIELD_NAME of the object's row
+        /// where ValueTable names a table. 1 when saved, -1 on error.
+        /// </summary>
         public int SaveCustomChar(int iObjectId, int iObjectType, int iRevNo, ref DataSet roDs, ref string rsErr, bool bFlag)
         {
             try
@@ -116,11 +141,22 @@ namespace CustomProperties
                 if (roDs == null || roDs.Tables.Count == 0) return 1;
                 DataTable dt = roDs.Tables[0];
                 Tools t = T;
+                string sTable = ValueTable(ref iObjectType, iObjectId, ref iRevNo);
                 t.InTransaction(delegate
                 {
                     foreach (DataRow r in dt.Rows)
                     {
                         if (r.RowState == DataRowState.Deleted || !dt.Columns.Contains("CHAR_ID")) continue;
+                        if (sTable != null)
+                        {
+                            string sCol = r["FIELD_NAME"].ToString().Trim(), sText = r["CHAR_VALUE"].ToString();
+                            if (sCol.Length == 0) continue;
+                            int iData = PlatformSql.ToInt(r["DATA_TYPE"]);
+                            object oVal = sText.Length == 0 ? null : iData == (int)CharacterType.Numeric ? Convert.ToDecimal(sText) : iData == (int)CharacterType.Date ? (object)Convert.ToDateTime(sText) : sText;
+                            if (t.Exec("UPDATE " + sTable + " SET " + sCol + " = @p3 WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 AND OBJECT_REV_NO = @p2", iObjectType, iObjectId, iRevNo, oVal) == 0)
+                                t.Exec("INSERT INTO " + sTable + " (OBJECT_TYPE, OBJECT_ID, OBJECT_REV_NO, " + sCol + ") VALUES (@p0, @p1, @p2, @p3)", iObjectType, iObjectId, iRevNo, oVal);
+                            continue;
+                        }
                         int iChar = PlatformSql.ToInt(r["CHAR_ID"]);
                         t.Exec("DELETE FROM CUSTOM_CHAR_VALUES WHERE OBJECT_TYPE = @p0 AND OBJECT_ID = @p1 AND OBJECT_REV_NO = @p2 AND CHAR_ID = @p3", iObjectType, iObjectId, iRevNo, iChar);
                         string sVal = dt.Columns.Contains("CHAR_VALUE") ? r["CHAR_VALUE"].ToString() : "";
@@ -275,9 +311,10 @@ namespace CustomProperties
             grdChars.CellDoubleClick += delegate (object s, DataGridViewCellEventArgs e) { PickLov(e.RowIndex); };
             Load += delegate
             {
-                if (!bDialog) return;
+                // as a dialog, and in the BOM properties screen's tab (which leaves saving to this form), the user saves here
+                if (!bDialog && IsFromBOMPropertyValues != 1) return;
                 FlowLayoutPanel p = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft };
-                Button btnClose = new Button { Text = "Close", DialogResult = DialogResult.Cancel };
+                Button btnClose = new Button { Text = "Close", DialogResult = DialogResult.Cancel, Visible = bDialog };
                 Button btnSave = new Button { Text = "Save", Name = "btnSave", Enabled = IsUpdatable == 1 };
                 p.Controls.Add(btnClose); p.Controls.Add(btnSave);
                 Controls.Add(p);

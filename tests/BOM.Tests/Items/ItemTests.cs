@@ -361,7 +361,8 @@ namespace BOM.Tests.Items
             int iBom = Bom(iParent);
             int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
             int iItemGeno = Convert.ToInt32(Db.Scalar("SELECT GENO_KEY FROM GENEALOGY WHERE OBJECT=10 ORDER BY CASE WHEN PARENT_GENO_KEY IS NULL THEN 0 ELSE 1 END, LEVEL_NUMBER, GENO_KEY LIMIT 1"));
-            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, DATA_TYPE) VALUES (@p0, 'Finish', 1)", iChar);
+            Db.Exec("ALTER TABLE CUSTOM_BOM_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_FINISH varchar(100)");
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE) VALUES (@p0, 'Finish', 'C_FINISH', 1)", iChar);
             Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
             Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 10, @p1, @p2)", iLink, iItemGeno, iClass);
             try
@@ -378,7 +379,8 @@ namespace BOM.Tests.Items
                     Ui.Click(F<NavBarItem>(ex, "nbiAddItem"));
                     ex.Close();
                 }
-                Assert.Equal("Painted", Db.Scalar("SELECT V.CHAR_VALUE FROM CUSTOM_CHAR_VALUES V JOIN BOM_DTL D ON D.ITEM_ID=V.OBJECT_ID WHERE V.OBJECT_TYPE=10 AND V.CHAR_ID=@p0 AND D.BOM_ID=@p1", iChar, iBom));
+                // kept where the import writes an item's values
+                Assert.Equal("Painted", Db.Scalar("SELECT V.C_FINISH FROM CUSTOM_BOM_CHAR_DETAILS V JOIN BOM_DTL D ON D.ITEM_ID=V.OBJECT_ID WHERE V.OBJECT_TYPE=8 AND V.OBJECT_REV_NO=0 AND D.BOM_ID=@p0", iBom));
                 string sShown = null;
                 using (Driver(new Dictionary<string, Action<Form>> {
                     { "frmBOMDetails", f => {

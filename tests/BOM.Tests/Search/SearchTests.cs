@@ -237,6 +237,68 @@ namespace BOM.Tests.Search
             finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID = @p0", iLink); }
         }
 
+        /// <summary>
+        /// A BOM's custom property typed on its properties screen and saved there is shown again on reopening and found by the search; the
+        /// screen shows a value written as the import writes it. One link of the usage serves the screen and the search's usage picker.
+        /// </summary>
+        [Fact]
+        public void CustomPropertySavedOnThePropertiesScreenIsShownAgainAndFound()
+        {
+            string sPrefix = "CPRJ" + Db.NextId() + "-";
+            int iTyped = Db.Bom(Db.Part(sPrefix + "A"), Db.Part("CR-" + Db.NextId())), iImported = Db.Bom(Db.Part(sPrefix + "B"), Db.Part("CR-" + Db.NextId()));
+            int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
+            Db.Exec("UPDATE BOM_HDR SET BOM_USAGE_ID = 2 WHERE BOM_ID IN (@p0, @p1)", iTyped, iImported);
+            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_VBPROJ varchar(100)");
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE) VALUES (@p0, @p1, 'C_VBPROJ', 1)", iChar, "VB Project" + iChar);
+            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
+            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", iLink, iClass);
+            Db.Exec("INSERT INTO CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS (OBJECT_TYPE, OBJECT_ID, OBJECT_REV_NO, C_VBPROJ) VALUES (7, @p0, 0, 'PRJ-IMPORTED')", iImported);
+            // the properties screen as the explorer builds it, on its custom properties tab: the value shown, then the one typed and saved
+            Func<int, string, string> screen = (iBom, sTyped) =>
+            {
+                Shared.Tools t = Db.Tools();
+                var p = new frmBOMPropertyValues(ref t) { BOM_ID = iBom, BOMCategory = WBizLogics.CEnum.BOMCategory.CATEGORY_PROCESS, Text = "BOM" };
+                p.Show();
+                Ui.Field<TabControl>(p, "tcBOM").SelectedTab = Ui.Field<TabPage>(p, "tpBOMCustomProperties");
+                var c = Ui.Field<TabPage>(p, "tpBOMCustomProperties").Controls.OfType<CustomProperties.frmCUstomCharValues>().First();
+                DataRow r = c.Datasourse.Tables[0].Select("CHAR_ID = " + iChar)[0];
+                string sShown = r["CHAR_VALUE"].ToString();
+                if (sTyped != null) { r["CHAR_VALUE"] = sTyped; Buttons(c).First(b => b.Text == "Save").PerformClick(); }
+                p.Close();
+                return sShown;
+            };
+            try
+            {
+                using (var ui = new Ui())
+                {
+                    ui.OnDialog = d =>
+                    {
+                        var u = d as frmBOMUsageSelection;
+                        if (u == null) return false;
+                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+                        tree.FocusedNode = tree.Nodes[1];
+                        Ui.Field<Button>(u, "btnSelect").PerformClick();
+                        return true;
+                    };
+                    Assert.Equal("", screen(iTyped, "PRJ-4711"));
+                    Assert.Equal(new[] { "PRJ-4711", "PRJ-IMPORTED" }, new[] { screen(iTyped, null), screen(iImported, null) });
+                    frmBOMDisplay f = Open();
+                    Criterion(f, "PART_NO", sPrefix);
+                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
+                    GridView v = (GridView)grdBOM.MainView;
+                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == "BOM_USAGE");
+                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
+                    PressCellButton(grdBOM);
+                    ((DataView)Ui.Field<GridControl>(f, "grdCP").DataSource).Table.Select("CHAR_ID = " + iChar)[0]["CHAR_VALUE"] = "PRJ-4711";
+                    Click(f, "tsbtnSearch");
+                    string sFound = string.Join(",", Results(f).Rows.Cast<DataRow>().Select(r => r["PART_NO"].ToString()));
+                    f.Close();
+                    Assert.True(sFound == sPrefix + "A", sFound + " | " + string.Join(" | ", ui.Seen));
+                }
+            }
+            finally { Db.Exec("DELETE FROM CUSTOM_OBJ_TYPE_CLASS_LINK WHERE O_C_LINK_ID = @p0", iLink); }
+        }
+
         private static System.Collections.Generic.IEnumerable<Button> Buttons(Control c)
         {
             return c.Controls.OfType<Button>().Concat(c.Controls.Cast<Control>().SelectMany(Buttons));
