@@ -964,6 +964,8 @@ namespace DevExpress.XtraTreeList
             if (e.RowIndex < 0 || e.RowIndex >= oShown.Count) return;
             var n = oShown[e.RowIndex];
             if (e.Button == MouseButtons.Right && !SelectedList.Contains(n)) SetFocus(n, true);
+            // A right-click on a selected row keeps the selection: the grid's own selecting on this press is ignored, then undone.
+            else if (e.Button == MouseButtons.Right) { bSync = true; G.BeginInvoke((Action)(() => { bSync = false; PushSelection(); })); }
             if (e.Button == MouseButtons.Left && e.ColumnIndex == iGlyphCol && n.HasChildren && oOptView.ShowButtons)
             {
                 int iGlyphEnd = TextRenderer.MeasureText(Prefix(n), G.Font).Width + 4;

@@ -319,6 +319,8 @@ namespace PartMaster
                 DataTable s = UiKit.Selected(grdDocs);
                 if (s != null && s.Rows.Count > 0 && grdDocs.Focused) { txtDocNo.Text = s.Rows[0]["DOC_NO"].ToString(); txtDocDesc.Text = s.Rows[0]["DOC_DESCRIPTION"].ToString(); }
             };
+            // A click picks its row, also the row already selected (its selection does not change then).
+            grdDocs.CellClick += (o, e) => { if (e.RowIndex >= 0) { DataRowView v = (DataRowView)grdDocs.Rows[e.RowIndex].DataBoundItem; txtDocNo.Text = v["DOC_NO"].ToString(); txtDocDesc.Text = v["DOC_DESCRIPTION"].ToString(); } };
             btnOK.Click += delegate { Relate(); };
         }
 

@@ -16,7 +16,7 @@ namespace Workflow
 
         public CommonSearch(ref Tools roTools) { oTools = roTools; }
 
-        /// <summary>Viewer for the running workflow of an object. Returns 1 when the user routed it, 0 when closed, -1 on error.</summary>
+        /// <summary>Viewer for the running workflow of an object. Returns 1 when the viewer was shown and closed (routed or not), 0 when the object has none, -1 on error.</summary>
         public int ShowWorkFlow(cWorkFlow.DefaultWorkflowTab eTab, int iObjectId, string sType, ref string rsErr)
         {
             try
@@ -55,7 +55,7 @@ namespace Workflow
             {
                 f.ShowDialog();
                 rsErr = f.sErr;
-                return f.iResult;
+                return 1;
             }
         }
     }
@@ -66,7 +66,6 @@ namespace Workflow
         private int iRunId;
         private DataGridView grdStages = UiKit.Grid(false);
         private Label lblInfo = UiKit.Caption("");
-        internal int iResult;
         internal string sErr = string.Empty;
 
         internal frmWorkflowViewer(Tools t, int iRun, string sTab)
@@ -85,7 +84,6 @@ namespace Workflow
                 cWorkFlow w = new cWorkFlow(ref tt);
                 int i = w.Route(iRunId, ref s);
                 if (i < 0) { sErr = s; MessageBox.Show(s, oTools.ApplicationName); return; }
-                iResult = 1;
                 Fill();
             };
             Fill();

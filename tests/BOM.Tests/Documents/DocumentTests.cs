@@ -166,6 +166,29 @@ namespace BOM.Tests.Documents
             }
         }
 
+        /// <summary>A click on the first existing document (the row already selected) picks it: the part is related to that document.</summary>
+        [Fact]
+        public void ExplorerRefersTheExistingDocumentClickedFirstInTheList()
+        {
+            int iParent, iChild; string sParent, sPicked = null;
+            Doc(0, "DPICK-" + Db.NextId());
+            using (var ui = new Ui())
+            {
+                frmBOMExplorer f = ExplorerOn(out iParent, out iChild, out sParent);
+                ui.OnDialog = d =>
+                {
+                    if (d.GetType().Name != "frmRelateObject") return false;
+                    DataGridView g = d.Controls.OfType<DataGridView>().First();
+                    Explorer.ExplorerTests.MouseDown(g, 0, MouseButtons.Left);
+                    sPicked = g.Rows[0].Cells["DOC_NO"].Value.ToString();
+                    return Press(d, "btnOK");
+                };
+                Ui.Field<ToolStripMenuItem>(f, "cmnuirefer").PerformClick();
+                f.Close();
+            }
+            Assert.Equal(sPicked, Db.Scalar("SELECT DI.DOC_NO FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID WHERE PD.PART_ID = @p0", iChild));
+        }
+
         [Fact]
         public void ExplorerNavBarLinksOneDocumentToSeveralPartsButNotToAnObsoleteOneAndRefersAnother()
         {

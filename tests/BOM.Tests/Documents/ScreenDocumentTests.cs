@@ -255,6 +255,11 @@ namespace BOM.Tests.Documents
                 Select(f, iDoc);
                 Menu(f, "cmnuiassignWorkflow");
                 lAssigned = fResources();
+                // Show Workflow: the viewer, closed without routing, is all that shows.
+                int iSeen = ui.Seen.Count;
+                Select(f, iDoc);
+                Menu(f, "cmnuishowWorkflow");
+                Assert.Equal(new[] { "Workflow - OpenWorkFlow" }, ui.Seen.Skip(iSeen).Select(x => x.Split(':')[0]));
                 Select(f, iDoc);
                 Menu(f, "cmnuiflushWorkflow");
                 f.Close();

@@ -50,6 +50,21 @@ namespace BOM.Tests.Explorer
             return n;
         }
 
+        /// <summary>Presses the mouse button on a row of a grid, as the grid receives it.</summary>
+        internal static void MouseDown(DataGridView g, int iRow, MouseButtons eButton)
+        {
+            System.Drawing.Rectangle r = g.GetCellDisplayRectangle(0, iRow, false);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new MouseEventArgs(eButton, 1, r.X + 5, r.Y + 5, 0) });
+        }
+
+        /// <summary>Right-clicks the node's row in the tree's grid (as the context menu is opened).</summary>
+        internal static void RightClick(TreeList xtl, TreeListNode n)
+        {
+            Ui.Pump(50);
+            DataGridView g = Ui.Field<DataGridView>(xtl, "G");
+            MouseDown(g, g.Rows.Cast<DataGridViewRow>().First(r => r.Tag == n).Index, MouseButtons.Right);
+        }
+
         /// <summary>Clicks an enabled nav bar item, tool bar button or menu item of the explorer.</summary>
         internal static void Click(Form f, string sName)
         {
@@ -305,17 +320,22 @@ namespace BOM.Tests.Explorer
             {
                 frmBOMExplorer f = StartTests.Open(sParent);
                 Click(f, "tsbEdit");
+                // Copy from the context menu: a right-click on one of the two selected rows copies both.
+                TreeList xtl = Ui.Field<TreeList>(f, "xtlBOM");
+                TreeListNode oNut = Nodes(f).First(n => n.GetValue("PART_NO").ToString().StartsWith("EXNUT-"));
+                Select(f, "EXBOLT-");
+                xtl.Selection.Add(oNut);
+                RightClick(xtl, oNut);
+                Click(f, "tsmCopy");
                 Select(f, "EXNUT-");
                 Click(f, "nbiRemoveItem");
                 Assert.DoesNotContain("EXNUT-", Shown(f));
                 Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL D JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE D.BOM_ID = @p0 AND P.PART_NO LIKE 'EXNUT-%' AND D.IS_DELETED = 0", iBom)));
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DCN_OBJECTS O JOIN BOM_DTL D ON D.ITEM_ID = O.OBJECT_ID JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE O.DCN_ID = @p0 AND O.OBJECT_TYPE = 10 AND P.PART_NO LIKE 'EXNUT-%'", iDcn)));
 
-                Select(f, "EXBOLT-");
-                Click(f, "tsmCopy");
                 Select(f, "EXSUB-");
                 Click(f, "nbiPaste");
-                Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL D JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE D.BOM_ID = @p0 AND P.PART_NO LIKE 'EXBOLT-%' AND D.IS_DELETED = 0", iSubBom)));
+                Assert.Equal(2L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL D JOIN PART_MASTER P ON P.PART_ID = D.CHILD_PART_ID WHERE D.BOM_ID = @p0 AND (P.PART_NO LIKE 'EXBOLT-%' OR P.PART_NO LIKE 'EXNUT-%') AND D.IS_DELETED = 0", iSubBom)));
                 TreeListNode oSub = Nodes(f).First(n => n.GetValue("PART_NO").ToString().StartsWith("EXSUB-"));
                 Assert.True(oSub.Expanded && oSub.Nodes.Cast<TreeListNode>().Any(n => n.GetValue("PART_NO").ToString().StartsWith("EXBOLT-")), Shown(f) + " | " + string.Join("|", ui.Seen));
 

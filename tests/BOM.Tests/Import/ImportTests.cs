@@ -101,6 +101,7 @@ namespace BOM.Tests.Import
                     {
                         xtl.FocusedNode = Node(xtl, sItems[0]);
                         foreach (string sItem in sItems) xtl.Selection.Add(Node(xtl, sItem));
+                        Explorer.ExplorerTests.RightClick(xtl, Node(xtl, sItems[sItems.Length - 1]));
                         ToolStripMenuItem mnu = Ui.Field<ToolStripMenuItem>(f, sMenu);
                         if (mnu.Enabled) mnu.PerformClick(); else ui.Seen.Add(sMenu + " is disabled");
                         if (!f.IsDisposed && f.Visible) Ui.Field<ToolStripButton>(f, "tsbtnCancel").PerformClick();
@@ -125,15 +126,15 @@ namespace BOM.Tests.Import
             return iTargetBom;
         }
 
-        /// <summary>Job 1: the explorer's Import BOM searches a BOM and imports one of its items into the open BOM.</summary>
+        /// <summary>Job 1: the explorer's Import BOM searches a BOM and imports the two items selected (then right-clicked) into the open BOM.</summary>
         [Fact]
         public void ImportBomCopiesTheSelectedItemIntoTheOpenBom()
         {
-            string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId();
-            int iBolt = Db.Part(sBolt);
-            int iTargetBom = Boms(sTarget, sSource, iBolt);
-            string sSeen = ImportBom(sTarget, sSource, "mnuImportSelectedItem", sBolt);
-            Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1", iTargetBom, iBolt)) == 1, sSeen);
+            string sTarget = "IMPT-" + Db.NextId(), sSource = "IMPS-" + Db.NextId(), sBolt = "IMPB-" + Db.NextId(), sNut = "IMPN-" + Db.NextId();
+            int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut);
+            int iTargetBom = Boms(sTarget, sSource, iBolt, iNut);
+            string sSeen = ImportBom(sTarget, sSource, "mnuImportSelectedItem", sBolt, sNut);
+            Assert.True(Convert.ToInt32(Db.Scalar("SELECT COUNT(*) FROM BOM_DTL WHERE BOM_ID = @p0 AND CHILD_PART_ID IN (@p1, @p2)", iTargetBom, iBolt, iNut)) == 2, sSeen);
         }
 
         /// <summary>A single item that has its own BOM goes through Import BOM (mnuImportBom) and is copied with its sub-assembly.</summary>

@@ -534,8 +534,12 @@ namespace BOM.Tests.Lifecycle
             {
                 frmBOMPropertyValues p = Properties(b);
                 Assert.False(Nbi(p, "nbiShow").Visible);
+                string sLog = Path.Combine(Db.Tools().LocalUserAppDataPath, "ErrorLog.txt");
+                Func<string> fLog = () => File.Exists(sLog) ? File.ReadAllText(sLog) : "";
+                int iLogged = fLog().Length;
                 Click(p, "navBarItemTaskWorkflow");
                 Assert.Contains(ui.Seen, x => x.StartsWith("Workflow - ProcessPlan: Workflow") && x.Contains("on TSK " + iTask));
+                Assert.DoesNotContain("frmBOMPropertyValues", fLog().Substring(iLogged));
                 // Once the task module unlinks the BOM, the same item tells that no task is linked.
                 Db.Exec("DELETE FROM WBS_TASK_LINK WHERE TASK_ID = @p0", iTask);
                 Click(p, "navBarItemTaskWorkflow");
