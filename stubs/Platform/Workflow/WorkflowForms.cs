@@ -16,14 +16,15 @@ namespace Workflow
 
         public CommonSearch(ref Tools roTools) { oTools = roTools; }
 
-        /// <summary>Viewer for the running workflow of an object. Returns 1 when the viewer was shown and closed (routed or not), 0 when the object has none, -1 on error.</summary>
+        /// <summary>Viewer for the running workflow of an object. Returns 1 when it was shown and closed, 0 when the object has none, -1 on error.</summary>
         public int ShowWorkFlow(cWorkFlow.DefaultWorkflowTab eTab, int iObjectId, string sType, ref string rsErr)
         {
             try
             {
                 object o = PlatformSql.Default(oTools).Scalar("SELECT RUN_ID FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = @p1 ORDER BY COALESCE(STATUS,0), RUN_ID DESC LIMIT 1", iObjectId, cWorkFlow.TypeCode(sType));
                 if (o == null) { rsErr = "No workflow is assigned to this object."; return 0; }
-                return Show(Convert.ToInt32(o), eTab.ToString(), ref rsErr);
+                Show(Convert.ToInt32(o), eTab.ToString(), ref rsErr);
+                return 1;
             }
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
@@ -55,7 +56,7 @@ namespace Workflow
             {
                 f.ShowDialog();
                 rsErr = f.sErr;
-                return 1;
+                return f.iResult;
             }
         }
     }
@@ -66,6 +67,7 @@ namespace Workflow
         private int iRunId;
         private DataGridView grdStages = UiKit.Grid(false);
         private Label lblInfo = UiKit.Caption("");
+        internal int iResult;
         internal string sErr = string.Empty;
 
         internal frmWorkflowViewer(Tools t, int iRun, string sTab)
@@ -84,6 +86,7 @@ namespace Workflow
                 cWorkFlow w = new cWorkFlow(ref tt);
                 int i = w.Route(iRunId, ref s);
                 if (i < 0) { sErr = s; MessageBox.Show(s, oTools.ApplicationName); return; }
+                iResult = 1;
                 Fill();
             };
             Fill();
