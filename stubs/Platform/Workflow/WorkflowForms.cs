@@ -16,14 +16,15 @@ namespace Workflow
 
         public CommonSearch(ref Tools roTools) { oTools = roTools; }
 
-        /// <summary>Viewer for the running workflow of an object. Returns 1 when the user routed it, 0 when closed, -1 on error.</summary>
+        /// <summary>Viewer for the running workflow of an object. Returns 1 when it was shown and closed, 0 when the object has none, -1 on error.</summary>
         public int ShowWorkFlow(cWorkFlow.DefaultWorkflowTab eTab, int iObjectId, string sType, ref string rsErr)
         {
             try
             {
                 object o = PlatformSql.Default(oTools).Scalar("SELECT RUN_ID FROM WF_RUN WHERE OBJECT_ID = @p0 AND OBJECT_TYPE = @p1 ORDER BY COALESCE(STATUS,0), RUN_ID DESC LIMIT 1", iObjectId, cWorkFlow.TypeCode(sType));
                 if (o == null) { rsErr = "No workflow is assigned to this object."; return 0; }
-                return Show(Convert.ToInt32(o), eTab.ToString(), ref rsErr);
+                Show(Convert.ToInt32(o), eTab.ToString(), ref rsErr);
+                return 1;
             }
             catch (Exception ex) { rsErr = ex.Message; return -1; }
         }
