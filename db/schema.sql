@@ -754,6 +754,9 @@ $$;
 -- BOM_STATUS whenever a BOM is inserted (New BOM, the imports) or its BOM_STATUS changes (complete, release, revoke).
 CREATE FUNCTION BOM_HDR_STATUS() RETURNS trigger LANGUAGE plpgsql AS $$
 BEGIN
+    -- The Excel import stores a new BOM's status as the number of the sheet's word; OPEN and NEW_BOM (4 and 5 in the stand-in
+    -- Shared.Enumerators.BOM_Status, numbers of their own because the import reads their names back) are work in progress.
+    IF NEW.BOM_STATUS IN (4, 5) THEN NEW.BOM_STATUS := 0; END IF;
     NEW.STATUS := CASE NEW.BOM_STATUS WHEN 2 THEN 'RELEASED' WHEN 3 THEN 'ARCHIVED' ELSE 'WIP' END;
     RETURN NEW;
 END $$;

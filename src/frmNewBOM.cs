@@ -589,6 +589,7 @@ namespace BOM
             SetValue(oDrHdr, "BOM_CATEGORY_ID", (int)eBOMCategory);
             SetValue(oDrHdr, "BOM_STATUS", 0);
             if (iRevSeriesId > 0) SetValue(oDrHdr, "REV_SERIES_ID", iRevSeriesId);
+            if (sBOMUOMCode != string.Empty) SetValue(oDrHdr, "UOM_CODE", sBOMUOMCode);
             SetValue(oDrHdr, "INT_REV_NO", iIntRevNo);
             SetValue(oDrHdr, "INT_REV_NO_INDEX", iIntRevNo);
             SetValue(oDrHdr, "QTY", Convert.ToInt32(nudBaseQty.Value));

@@ -12,7 +12,8 @@ namespace Shared
 
         /// <summary>BOM_HDR.BOM_STATUS: 0 work in progress (INWORK, WIP, UnderConstruction, Work_In_Progress, Draft), 1 completed
         /// (APPROVED), 2 released (RELEASED, Released), 3 archived. APPROVED, OPEN and NEW_BOM are read back by name
-        /// (ToString), so they have values of their own; Approved and KIV only stand for a status in code.</summary>
+        /// (ToString), so they have values of their own (a BOM the Excel import creates as OPEN or NEW_BOM is stored as 0: db/schema.sql,
+        /// BOM_HDR_STATUS); Approved and KIV only stand for a status in code.</summary>
         public enum BOM_Status
         {
             INWORK = 0, WIP = 0, UnderConstruction = 0, Work_In_Progress = 0, Draft = 0,

@@ -267,7 +267,7 @@ namespace WBizLogics
         private static readonly string[] TREE_EXTRA = { "SL_NO", "P_SL_NO", "LEVEL", "ORIGINAL_BOM_ID", "SUB", "IS_SELECTED", "ITEM_ERR_STATUS", "COMP_BOM_CHILD_BOM_REL" };
 
         /// <summary>
-        /// The BOM as a flat tree: row 1 is the BOM itself (LEVEL 0, BOM_ID null, CHILD_BOM_ID = the BOM), then its items,
+        /// The BOM as a flat tree: row 1 is the BOM itself (LEVEL 0, ITEM_ID 0, BOM_ID null, CHILD_BOM_ID = the BOM), then its items,
         /// and with bAllLevels the items of every child BOM below them. SL_NO / P_SL_NO link each row to its parent row;
         /// DISPLAY_QTY is the quantity in the top BOM. BOM_ID 0 gives the empty layout.
         /// </summary>
@@ -295,7 +295,7 @@ namespace WBizLogics
                 try { iCompRel = T.ScalarInt("SELECT COALESCE(MAX(COMP_BOM_CHILD_BOM_REL),0) FROM BOM_CONTROL_SETTING"); } catch (Exception) { }
                 DataRow r = dt.NewRow();
                 foreach (DataColumn c in dtHdr.Columns) r[c.ColumnName] = dtHdr.Rows[0][c];
-                r["BOM_ID"] = DBNull.Value; r["ITEM_ID"] = DBNull.Value;
+                r["BOM_ID"] = DBNull.Value;
                 if (dt.Columns.Contains("BOM_CATEGORY_DESC") && r["CATEGORY_NAME"] != DBNull.Value) r["BOM_CATEGORY_DESC"] = r["CATEGORY_NAME"];
                 r["SL_NO"] = 1; r["LEVEL"] = 0; r["SUB"] = 0; r["IS_SELECTED"] = 0; r["ITEM_ERR_STATUS"] = 0; r["ORIGINAL_BOM_ID"] = iBOMId;
                 r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["DISPLAY_QTY"] = 1m;
@@ -346,26 +346,41 @@ namespace WBizLogics
         }
 
         /// <summary>
-        /// A released revision as a flat tree: row 1 is the BOM itself, as GetBOMDetails gives it (LEVEL 0, BOM_ID null,
-        /// CHILD_BOM_ID = the BOM), then the items kept in BOM_DTL_REV when that revision was released (LEVEL 1).
+        /// A released revision as a flat tree: row 1 is the BOM itself, as GetBOMDetails gives it (LEVEL 0, ITEM_ID 0, BOM_ID null,
+        /// CHILD_BOM_ID = the BOM), then the items kept in BOM_DTL_REV when that revision was released (LEVEL 1), then the items
+        /// of each sub-assembly's revision released with it (its last release at or before its parent's), one LEVEL deeper.
         /// </summary>
         public CEnum.ReturnCodes GetOldBOM(int iBOMId, int iRevNo, ref DataSet roDs, ref string rsErr)
         {
             try
             {
-                roDs = T.QuerySet("SELECT BD.*, (SELECT H.PARENT_PART_ID FROM BOM_HDR H WHERE H.BOM_ID = BD.BOM_ID) AS PARENT_PART_ID, 1 AS LEVEL, 0 AS SUB, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, " +
+                string sItems = "SELECT BD.*, (SELECT H.PARENT_PART_ID FROM BOM_HDR H WHERE H.BOM_ID = BD.BOM_ID) AS PARENT_PART_ID, CAST(@p2 AS INTEGER) AS LEVEL, 0 AS SUB, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, " +
                     "(SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BD.CHILD_PART_ID) AS HAS_DOC, " +
                     "CAST(BD.ITEM_NO AS VARCHAR) AS ITEM_NO_DESC, BD.BASE_QTY AS DISPLAY_QTY, PM.MANUFACTURER_PART_NO, PM.INT_REV_NO AS PART_REV_NO, " +
                     "CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +
                     "G.GENEALOGY_STRING, G.LEVEL_CODE, PT.PART_TYPE_CODE " +
                     "FROM BOM_DTL_REV BD LEFT JOIN PART_MASTER PM ON PM.PART_ID = BD.CHILD_PART_ID LEFT JOIN GENEALOGY G ON G.GENO_KEY = PM.GENO_KEY " +
-                    "LEFT JOIN PART_TYPE_MASTER PT ON PT.PART_TYPE_ID = PM.PART_TYPE_ID WHERE BD.BOM_ID = @p0 AND BD.INT_REV_NO = @p1 ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO", iBOMId, iRevNo);
+                    "LEFT JOIN PART_TYPE_MASTER PT ON PT.PART_TYPE_ID = PM.PART_TYPE_ID WHERE BD.BOM_ID = @p0 AND BD.INT_REV_NO = @p1 ORDER BY BD.ITEM_NO, BD.SUB_ITEM_NO";
+                roDs = T.QuerySet(sItems, iBOMId, iRevNo, 1);
+                DataTable dt = roDs.Tables[0];
+                // Each sub-assembly's rows follow (the caller hangs them under the row whose CHILD_BOM_ID is their BOM_ID). A release
+                // keeps a BOM's items as that revision's copy; a child BOM is released before, or together with, its parent.
+                HashSet<int> oSeen = new HashSet<int> { iBOMId };
+                for (int i = 0; i < dt.Rows.Count; i++)
+                {
+                    DataRow p = dt.Rows[i];
+                    int iChild = PlatformSql.ToInt(p["CHILD_BOM_ID"]);
+                    if (iChild <= 0 || !oSeen.Add(iChild)) continue;
+                    object oRev = T.Scalar("SELECT MAX(C.INT_REV_NO) FROM BOM_HDR_REV C JOIN BOM_HDR_REV P ON P.BOM_ID = @p1 AND P.INT_REV_NO = @p2 " +
+                        "WHERE C.BOM_ID = @p0 AND C.RELEASED_ON <= P.RELEASED_ON", iChild, p["BOM_ID"], p["INT_REV_NO"]);
+                    if (oRev != null)
+                        foreach (DataRow c in T.Query(sItems, iChild, Convert.ToInt32(oRev), PlatformSql.ToInt(p["LEVEL"]) + 1).Rows) dt.ImportRow(c);
+                }
                 // The item layout the export reads; what a revision does not keep stays empty.
                 foreach (string c in new string[] { "BOM_ALT", "BOM_CATEGORY_DESC", "BOM_STATUS_DESC", "BOM_USAGE", "CONFIGURABLE_STATUS", "EXTERNAL_REV_NO", "FORMULA",
                     "ITEM_CATEGORY_DESC", "REV_SERIES_DESCR", "SHAPE_CODE", "SOURCE_NAME", "WEIGHT_UOM" })
-                    if (!roDs.Tables[0].Columns.Contains(c)) roDs.Tables[0].Columns.Add(c);
-                DataTable dt = roDs.Tables[0];
-                DataTable dtHdr = T.Query("SELECT BH.BOM_ID AS CHILD_BOM_ID, BH.PARENT_PART_ID AS CHILD_PART_ID, 0 AS LEVEL, 0 AS SUB, 1 AS DISPLAY_QTY, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, " +
+                    if (!dt.Columns.Contains(c)) dt.Columns.Add(c);
+                DataTable dtHdr = T.Query("SELECT 0 AS ITEM_ID, BH.BOM_ID AS CHILD_BOM_ID, BH.PARENT_PART_ID AS CHILD_PART_ID, 0 AS LEVEL, 0 AS SUB, 1 AS DISPLAY_QTY, PM.PART_NO, PM.PART_DESC, PM.UOM_CODE AS UOM, " +
                     "COALESCE(PM.IS_DESIGN_DRIVEN,0) AS IS_DESIGN_DRIVEN, (SELECT COUNT(*) FROM PART_DOCUMENTS PD WHERE PD.PART_ID = BH.PARENT_PART_ID) AS HAS_DOC, " +
                     "PM.MANUFACTURER_PART_NO, PM.INT_REV_NO AS PART_REV_NO, G.GENEALOGY_STRING, G.LEVEL_CODE, PT.PART_TYPE_CODE, " +
                     "CASE PM.PART_STATUS WHEN 0 THEN 'WORK-IN-PROGRESS' WHEN 1 THEN 'APPROVED' WHEN 2 THEN 'RELEASED' ELSE 'OBSOLETED' END AS PART_STATUS_DESC, " +

@@ -38,6 +38,19 @@ namespace BOM.Tests.Explorer
 
         internal static string Shown(frmBOMExplorer f) { return string.Join(" ", Nodes(f).Select(n => n.GetValue("PART_NO"))); }
 
+        /// <summary>The level column of an exported workbook, "LEVEL_CODE PART_NO" a row (part numbers cut at their first '-'), sorted.</summary>
+        internal static string[] Levels(string sFile)
+        {
+            using (FileStream fs = File.OpenRead(sFile))
+            {
+                NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
+                Func<string, int> col = s => sh.GetRow(0).Cells.First(x => x.StringCellValue == s).ColumnIndex;
+                int iLevel = col("LEVEL_CODE"), iPart = col("PART_NO");
+                return Enumerable.Range(1, sh.LastRowNum).Select(i => sh.GetRow(i))
+                    .Select(r => r.GetCell(iLevel) + " " + r.GetCell(iPart).ToString().Split('-')[0]).OrderBy(x => x, StringComparer.Ordinal).ToArray();
+            }
+        }
+
         /// <summary>Selects the node whose part number starts with the prefix, as a click on it does.</summary>
         internal static TreeListNode Select(frmBOMExplorer f, string sPrefix)
         {
@@ -218,6 +231,9 @@ namespace BOM.Tests.Explorer
                 Assert.Equal(sPart + " description", sDesc);
                 Assert.Equal(iNew, f.iParentBOMId);
                 Assert.Equal(sPart, Shown(f));
+                // the part's unit goes with the BOM, and the header shows the BOM's own
+                Assert.Equal("EA", Db.Scalar("SELECT UOM_CODE FROM BOM_HDR WHERE BOM_ID = @p0", iNew));
+                Assert.Equal("EA", Ui.Field<TextBox>(f, "txtUOM").Tag);
                 Assert.Equal("WORK-IN-PROGRESS", Ui.Field<TextBox>(f, "txtStatus").Text);
                 f.Close();
             }
@@ -456,6 +472,8 @@ namespace BOM.Tests.Explorer
                 Assert.Equal(4, sFiles.Length);
                 Assert.All(sFiles, s => Assert.True(new FileInfo(s).Length > 0));
                 Assert.All(sFiles, s => Assert.Contains("EXWASHER-", File.ReadAllText(s)));
+                // the first file (nbiExportExcel's workbook) numbers the levels from the BOM's own row down to the sub-assembly's washer
+                Assert.Equal(new[] { "1 EXA", "1.1 EXBOLT", "1.2 EXNUT", "1.3 EXSUB", "1.3.1 EXWASHER" }, Levels(sFiles.OrderBy(x => x, StringComparer.Ordinal).First()));
 
                 Click(f, "nbiLegends");
                 Click(f, "nbiGenerateTemplate");

@@ -202,19 +202,27 @@ namespace BOM.Tests.Import
         [Fact]
         public void ExcelImportWritesTheSheetItemsIntoTheBom()
         {
-            string sBolt = "IMXB-" + Db.NextId(), sNut = "IMXN-" + Db.NextId();
-            int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut);
+            string sBolt = "IMXB-" + Db.NextId(), sNut = "IMXN-" + Db.NextId(), sSub = "IMXA-" + Db.NextId(), sWasher = "IMXW-" + Db.NextId();
+            int iBolt = Db.Part(sBolt), iNut = Db.Part(sNut), iSub = Db.Part(sSub), iWasher = Db.Part(sWasher);
+            Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1, IS_CONFIGURABLE = 1 WHERE PART_ID = @p0", iSub);   // the Excel screen checks a BOM it assigns as a standard BOM's: its part is configurable
             string sFirst = Sheet("first.xls", Enumerable.Reverse(Header).ToArray(), new[] { "2", sBolt, "Standard", "Stock Item", "A", "10", "1" });
-            string sFile = Sheet("bom.xls", Header.Concat(new[] { "Circuit Reference" }).ToArray(),
-                new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2", "R1,R2" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4", "" });
+            // Item 30 is a sub-assembly that the import gives a BOM of its own (no BOM status in the sheet: OPEN), with the washer in it.
+            string sFile = Sheet("bom.xls", Header.Concat(new[] { "Circuit Reference", "Assign BOM", "Revision Series", "Qty" }).ToArray(),
+                new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2", "R1,R2", "", "", "" }, new[] { "2", "20", "A", "Stock Item", "Standard", sNut, "4", "", "", "", "" },
+                new[] { "3", "30", "A", "Stock Item", "Standard", sSub, "1", "", "Yes", "NUMERIC", "1" }, new[] { "3.1", "10", "A", "Stock Item", "Standard", sWasher, "3", "", "", "", "" });
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom;
                 string sErrors = ExcelImport(ui, out iBom, sFirst, sFile);
                 DataTable dt = Db.Table("SELECT ITEM_NO, CHILD_PART_ID, BASE_QTY FROM BOM_DTL WHERE BOM_ID = @p0 ORDER BY ITEM_NO", iBom);
-                Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iNut && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 4,
+                Assert.True(dt.Rows.Count == 3 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iNut && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 4,
                     sErrors + " | " + string.Join(" | ", ui.Seen));
                 Assert.Equal("R1,R2", string.Join(",", Db.Table("SELECT C.CIRCUIT_REF FROM BOM_CIRCUIT_REF C JOIN BOM_DTL D ON D.ITEM_ID = C.ITEM_ID WHERE D.BOM_ID = @p0 AND D.CHILD_PART_ID = @p1 ORDER BY 1", iBom, iBolt).Rows.Cast<DataRow>().Select(r => r[0])));
+                // The sub-assembly's new BOM holds the washer and is in work (the tree says so, and it can be edited).
+                DataTable dtSub = Db.Table("SELECT H.BOM_STATUS, D.CHILD_PART_ID FROM BOM_HDR H JOIN BOM_DTL D ON D.BOM_ID = H.BOM_ID WHERE H.PARENT_PART_ID = @p0", iSub);
+                Assert.True(dtSub.Rows.Count == 1 && Convert.ToInt32(dtSub.Rows[0]["CHILD_PART_ID"]) == iWasher, sErrors + " | " + string.Join(" | ", ui.Seen));
+                Assert.Equal(0, Convert.ToInt32(dtSub.Rows[0]["BOM_STATUS"]));
+                Assert.Equal("WORK-IN-PROGRESS", Db.Scalar("SELECT BOM_STATUS_DESC FROM BOM_TREE_INFO WHERE BOM_ID = @p0 AND CHILD_PART_ID = @p1", iBom, iSub));
             }
         }
 

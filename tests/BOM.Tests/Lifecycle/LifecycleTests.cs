@@ -195,25 +195,42 @@ namespace BOM.Tests.Lifecycle
             Assert.Equal(iStd, iRelated);
         }
 
-        [Fact]
-        public void OldRevisions_ShowTheReleasedItemsUnderTheBOMExportThemAndRequestCRAndCN()
+        /// <summary>Completes and releases the BOM through its properties screen, as the user does.</summary>
+        private static void Release(int iBomId)
         {
-            int b = NewBom();
-            Func<string, string> partNo = w => Db.Scalar("SELECT P.PART_NO FROM PART_MASTER P " + w, b).ToString();
-            string[] expected = { partNo("JOIN BOM_HDR H ON H.PARENT_PART_ID = P.PART_ID WHERE H.BOM_ID = @p0"),
-                                  partNo("JOIN BOM_DTL D ON D.CHILD_PART_ID = P.PART_ID WHERE D.BOM_ID = @p0 AND D.ITEM_NO = 10"),
-                                  partNo("JOIN BOM_DTL D ON D.CHILD_PART_ID = P.PART_ID WHERE D.BOM_ID = @p0 AND D.ITEM_NO = 20") };
-            // Revision 0 is completed and released through the program, which keeps its items with the revision.
             using (new Ui { Answer = DialogResult.Yes, OnDialog = Answer })
             {
-                frmBOMPropertyValues p = Properties(b);
+                frmBOMPropertyValues p = Properties(iBomId);
                 Click(p, "nbiCompletion");
                 Click(p, "nbiRelease");
                 p.Close();
             }
-            // The host's change process (nothing in this program revises) moves the BOM to revision 1 and drops item 20.
-            Db.Exec("UPDATE BOM_HDR SET INT_REV_NO = 1, INT_REV_NO_INDEX = 1, BOM_STATUS = 0, IS_UNDER_REV = 1 WHERE BOM_ID = @p0", b);
-            Db.Exec("UPDATE BOM_DTL SET IS_DELETED = 1 WHERE BOM_ID = @p0 AND ITEM_NO = 20", b);
+            Assert.Equal(2, Status(iBomId));
+        }
+
+        /// <summary>The host's change process (nothing in this program revises): the BOM goes to revision 1, in work, without item 20.</summary>
+        private static void Revise(int iBomId)
+        {
+            Db.Exec("UPDATE BOM_HDR SET INT_REV_NO = 1, INT_REV_NO_INDEX = 1, BOM_STATUS = 0, IS_UNDER_REV = 1 WHERE BOM_ID = @p0", iBomId);
+            Db.Exec("UPDATE BOM_DTL SET IS_DELETED = 1 WHERE BOM_ID = @p0 AND ITEM_NO = 20", iBomId);
+        }
+
+        [Fact]
+        public void OldRevisions_ShowTheReleasedItemsUnderTheBOMExportThemAndRequestCRAndCN()
+        {
+            // Revision 0 of the BOM: item 10 and, as item 20, a sub-assembly with its own BOM of two items.
+            string[] sParts = { "LCTOP", "LCITEM", "LCSUB", "LCS1", "LCS2" };
+            int[] iParts = sParts.Select(x => Db.Part(x + "-" + Db.NextId())).ToArray();
+            int iSubBom = Db.Bom(iParts[2], iParts[3], iParts[4]);
+            int b = Db.Bom(iParts[0], iParts[1], iParts[2]);
+            Db.Exec("UPDATE BOM_DTL SET CHILD_BOM_ID = @p0 WHERE BOM_ID = @p1 AND CHILD_PART_ID = @p2", iSubBom, b, iParts[2]);
+            // Both are completed and released through the program (the sub-assembly first), which keeps their items with the revision.
+            Release(iSubBom);
+            Release(b);
+            // Later both move to revision 1 and drop item 20; the sub-assembly's revision 1 is released too.
+            Revise(b);
+            Revise(iSubBom);
+            Release(iSubBom);
             string sFile = Path.Combine(Path.GetTempPath(), "lc-oldrev-" + b + ".xls");
             File.Delete(sFile);
             int iRevisions = 0, iRoots = 0;
@@ -230,8 +247,13 @@ namespace BOM.Tests.Lifecycle
                         iRevisions = Ui.Field<ComboBox>(r, "cboRevision").Items.Count;
                         TreeList tl = Ui.Field<TreeList>(r, "xtlBOM");
                         iRoots = tl.Nodes.Count;
-                        shown.Add(tl.Nodes[0]["PART_NO"].ToString());
-                        foreach (DevExpress.XtraTreeList.Nodes.TreeListNode n in tl.Nodes[0].Nodes) shown.Add(n["PART_NO"].ToString());
+                        Action<DevExpress.XtraTreeList.Nodes.TreeListNode, string> add = null;
+                        add = (n, sIndent) =>
+                        {
+                            shown.Add(sIndent + n["PART_NO"].ToString().Split('-')[0]);
+                            foreach (DevExpress.XtraTreeList.Nodes.TreeListNode c in n.Nodes) add(c, sIndent + " ");
+                        };
+                        add(tl.Nodes[0], "");
                         Select(tl, 0);
                         ContextMenuStrip m = Ui.Field<ContextMenuStrip>(r, "cmnuDocument");
                         typeof(ToolStripDropDown).GetMethod("OnOpening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
@@ -253,20 +275,14 @@ namespace BOM.Tests.Lifecycle
             }
             Assert.Equal(1, iRevisions);
             Assert.Equal(1, iRoots);
-            Assert.Equal(expected, shown.ToArray());
+            // The sub-assembly shows the two items of its revision released with the BOM's revision 0.
+            Assert.Equal(new[] { "LCTOP", " LCITEM", " LCSUB", "  LCS1", "  LCS2" }, shown.ToArray());
             Assert.Equal(new[] { true, true, true }, offered.ToArray());
             // Nothing of the host takes Show CN / Show CR here: they are recorded as requests for revision 0 of the BOM.
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM APP_REQUESTS WHERE REQUEST_TYPE = 'ShowCN' AND PARAMS = @p0", "ids=" + b + ",0,8"));
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM APP_REQUESTS WHERE REQUEST_TYPE = 'Show_Cr' AND PARAMS = @p0", "ids=" + b + ",0,8"));
             Assert.True(File.Exists(sFile), sSeen);
-            var written = new List<string>();
-            using (FileStream fs = File.OpenRead(sFile))
-            {
-                NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
-                int c = sh.GetRow(0).Cells.First(x => x.StringCellValue == "PART_NO").ColumnIndex;
-                for (int i = 1; i <= sh.LastRowNum; i++) written.Add(sh.GetRow(i).GetCell(c).StringCellValue);
-            }
-            Assert.Equal(expected, written.ToArray());
+            Assert.Equal(new[] { "1 LCTOP", "1.1 LCITEM", "1.2 LCSUB", "1.2.1 LCS1", "1.2.2 LCS2" }, global::BOM.Tests.Explorer.ExplorerTests.Levels(sFile));
         }
 
         [Fact]
