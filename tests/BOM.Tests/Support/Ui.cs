@@ -53,13 +53,20 @@ namespace BOM.Tests
         }
 
         /// <summary>Answers Mono's open/save file dialog (its DialogForm) with the path and presses its button; false for any other form.
-        /// The dialog draws the thumbnails of the folder's images on a thread that holds a lock while it waits for this thread
-        /// (Invoke), and its button stops that thread by taking the lock: the button is pressed once this thread holds the lock.</summary>
+        /// A file to save to is written anew: an overwrite prompt would wait for this sweep. The dialog lists its folder on a thread
+        /// and hands the list to its view through the message loop; then it draws the thumbnails of the folder's images on a thread
+        /// that holds a lock while it waits for this thread (Invoke), and its button stops that thread by taking the lock. So the
+        /// button is pressed once the folder is listed and this thread holds that lock.</summary>
         public static bool SaveAs(Form f, string sPath)
         {
             if (f.GetType().Name != "DialogForm") return false;
             object oDialog = f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Select(x => x.GetValue(f)).OfType<FileDialog>().First();
-            object oThumbnails = Field<object>(Field<object>(oDialog, "mwfFileView"), "thumbCreator");
+            if (oDialog is SaveFileDialog && System.IO.File.Exists(sPath)) System.IO.File.Delete(sPath);
+            object oView = Field<object>(oDialog, "mwfFileView");
+            System.Threading.Thread oLister = Field<System.Threading.Thread>(Field<object>(oView, "vfs"), "worker");
+            while (oLister != null && oLister.IsAlive) Application.DoEvents();
+            Application.DoEvents();
+            object oThumbnails = Field<object>(oView, "thumbCreator");
             object oLock = oThumbnails == null ? new object() : Field<object>(oThumbnails, "lockobject");
             while (!System.Threading.Monitor.TryEnter(oLock, 10)) Application.DoEvents();
             try
