@@ -63,19 +63,21 @@ namespace BOM.Tests.Explorer
             return n;
         }
 
-        /// <summary>Presses the mouse button on a row of a grid, as the grid receives it.</summary>
+        /// <summary>Presses the mouse button on a row of a grid, as the grid receives it, once the grid shows the row.</summary>
         internal static void MouseDown(DataGridView g, int iRow, MouseButtons eButton)
         {
-            System.Drawing.Rectangle r = g.GetCellDisplayRectangle(0, iRow, false);
+            System.Drawing.Rectangle r;
+            while ((r = g.GetCellDisplayRectangle(0, iRow, false)).IsEmpty) Ui.Pump(10);
             typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(g, new object[] { new MouseEventArgs(eButton, 1, r.X + 5, r.Y + 5, 0) });
         }
 
         /// <summary>Right-clicks the node's row in the tree's grid (as the context menu is opened).</summary>
         internal static void RightClick(TreeList xtl, TreeListNode n)
         {
-            Ui.Pump(50);
             DataGridView g = Ui.Field<DataGridView>(xtl, "G");
-            MouseDown(g, g.Rows.Cast<DataGridViewRow>().First(r => r.Tag == n).Index, MouseButtons.Right);
+            DataGridViewRow oRow;
+            while ((oRow = g.Rows.Cast<DataGridViewRow>().FirstOrDefault(r => r.Tag == n)) == null) Ui.Pump(10);
+            MouseDown(g, oRow.Index, MouseButtons.Right);
         }
 
         /// <summary>Clicks an enabled nav bar item, tool bar button or menu item of the explorer.</summary>
