@@ -23,6 +23,9 @@ namespace CustomProperties
         /// <summary>Object levels of CUSTOM_OBJ_TYPE_CLASS_LINK.OBJ_TYPE besides the object types.</summary>
         public enum Levels { BOMUSAGE = 35 }
 
+        /// <summary>The level under which the BOM properties screen asks for a BOM's characteristics and values.</summary>
+        private const int BOM_PROPERTIES = 502;
+
         private Tools oTools;
 
         public bool IsForWorkflow { get; set; }
@@ -48,7 +51,7 @@ namespace CustomProperties
         {
             string sSql = "SELECT DISTINCT " + CHAR_COLUMNS + " FROM CUSTOM_OBJ_TYPE_CLASS_LINK L JOIN CUSTOM_CLASS_CHAR_MSTR CCM ON CCM.CLASS_ID = L.CLASS_ID AND COALESCE(CCM.IS_OBSOLETE,0) = 0 " +
                           "JOIN CUSTOM_CHAR_MSTR CM ON CM.CHAR_ID = CCM.CHAR_ID WHERE L.OBJ_TYPE IN (@p0, @p1) AND {0} ORDER BY CM.CHAR_ID";
-            int iLevel = iObjType == 502 ? (int)Levels.BOMUSAGE : iObjType;
+            int iLevel = iObjType == BOM_PROPERTIES ? (int)Levels.BOMUSAGE : iObjType;
             DataTable dt = T.Query(string.Format(sSql, "L.OBJ_TYPE_ID = @p2"), iObjType, iLevel, iObjTypeId);
             if (dt.Rows.Count == 0) dt = T.Query(string.Format(sSql, "(L.OBJ_TYPE_ID IS NULL OR L.OBJ_TYPE_ID <= 0)"), iObjType, iLevel);
             return dt;
@@ -61,7 +64,7 @@ namespace CustomProperties
         private string ValueTable(ref int iObjectType, int iObjectId, ref int iRevNo)
         {
             if (iObjectType == (int)Enumerators.Objects.BomItems) { iObjectType = (int)NucleusEnumerators.Nucleus_Objects.Bill_of_Material; return "CUSTOM_BOM_CHAR_DETAILS"; }
-            if (iObjectType != 502) return null;
+            if (iObjectType != BOM_PROPERTIES) return null;
             iObjectType = (int)NucleusEnumerators.Nucleus_Objects.Product_Structure;
             iRevNo = T.ScalarInt("SELECT INT_REV_NO FROM BOM_HDR WHERE BOM_ID = @p0", iObjectId);
             return "CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS";

@@ -314,13 +314,14 @@ namespace PartMaster
             Controls.Add(UiKit.Caption("Existing documents (pick one, or enter a new number above)"));
             Controls.Add(tl);
             grdDocs.DataSource = oTools.Query("SELECT IDOC_ID, DOC_NO, DOC_DESCRIPTION, DOC_STATUS FROM DOC_INFO ORDER BY DOC_NO");
+            Action<DataRow> pick = r => { txtDocNo.Text = r["DOC_NO"].ToString(); txtDocDesc.Text = r["DOC_DESCRIPTION"].ToString(); };
             grdDocs.SelectionChanged += delegate
             {
                 DataTable s = UiKit.Selected(grdDocs);
-                if (s != null && s.Rows.Count > 0 && grdDocs.Focused) { txtDocNo.Text = s.Rows[0]["DOC_NO"].ToString(); txtDocDesc.Text = s.Rows[0]["DOC_DESCRIPTION"].ToString(); }
+                if (s != null && s.Rows.Count > 0 && grdDocs.Focused) pick(s.Rows[0]);
             };
             // A click picks its row, also the row already selected (its selection does not change then).
-            grdDocs.CellClick += (o, e) => { if (e.RowIndex >= 0) { DataRowView v = (DataRowView)grdDocs.Rows[e.RowIndex].DataBoundItem; txtDocNo.Text = v["DOC_NO"].ToString(); txtDocDesc.Text = v["DOC_DESCRIPTION"].ToString(); } };
+            grdDocs.CellClick += (o, e) => { if (e.RowIndex >= 0) pick(((DataRowView)grdDocs.Rows[e.RowIndex].DataBoundItem).Row); };
             btnOK.Click += delegate { Relate(); };
         }
 

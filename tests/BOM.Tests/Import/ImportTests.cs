@@ -39,7 +39,7 @@ namespace BOM.Tests.Import
         internal static bool FileName(Form f, string sPath)
         {
             if (f.GetType().Name != "DialogForm") return false;
-            // answered from the message loop, so that a prompt it raises (create or overwrite the file) is answered too
+            // answered from the message loop, so that a prompt it raises (create the file) is answered too
             When(() => true, () => Ui.SaveAs(f, sPath));
             return true;
         }

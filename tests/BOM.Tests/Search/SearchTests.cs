@@ -89,6 +89,40 @@ namespace BOM.Tests.Search
             Ui.Pump();
         }
 
+        /// <summary>Presses the button of a criterion's value (its picker) in the criteria grid.</summary>
+        internal static void PressCriterion(frmBOMDisplay f, string sField)
+        {
+            GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
+            GridView v = (GridView)grdBOM.MainView;
+            v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == sField);
+            v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
+            PressCellButton(grdBOM);
+        }
+
+        /// <summary>Answers the usage picker with its second usage (ENGINEERING); false for any other form.</summary>
+        private static bool PickEngineering(Form d)
+        {
+            var u = d as frmBOMUsageSelection;
+            if (u == null) return false;
+            var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
+            tree.FocusedNode = tree.Nodes[1];
+            Ui.Field<Button>(u, "btnSelect").PerformClick();
+            return true;
+        }
+
+        /// <summary>A text property of usage 2 (ENGINEERING) kept, as the import keeps a BOM's values, in the column sField of
+        /// CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS; returns its CHAR_ID, and its link in riLink.</summary>
+        private static int UsageProperty(string sName, string sField, int iLovType, out int riLink)
+        {
+            int iChar = Db.NextId(), iClass = Db.NextId();
+            riLink = Db.NextId();
+            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS " + sField + " varchar(100)");
+            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE, LOV_TYPE) VALUES (@p0, @p1, @p2, 1, @p3)", iChar, sName + iChar, sField, iLovType);
+            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
+            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", riLink, iClass);
+            return iChar;
+        }
+
         /// <summary>
         /// The usage, group and by-user buttons of the criteria grid open their lists and write the choice into their rows; the usage
         /// brings its custom properties, whose list values are picked in frmSearchLOV.
@@ -108,14 +142,7 @@ namespace BOM.Tests.Search
                 {
                     ui.OnDialog = d =>
                     {
-                        var u = d as frmBOMUsageSelection;
-                        if (u != null)
-                        {
-                            var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
-                            tree.FocusedNode = tree.Nodes[1];
-                            Ui.Field<Button>(u, "btnSelect").PerformClick();
-                            return true;
-                        }
+                        if (PickEngineering(d)) return true;
                         if (d is CustomProperties.frmSearchLOV)
                         {
                             DataGridView grdLov = Ui.Field<DataGridView>(d, "grdLov");
@@ -133,20 +160,13 @@ namespace BOM.Tests.Search
                         return true;
                     };
                     frmBOMDisplay f = Open();
-                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
-                    GridView v = (GridView)grdBOM.MainView;
-                    foreach (string sField in new[] { "BOM_USAGE", "BOM_GROUP", "CREATED_BY" })
-                    {
-                        v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == sField);
-                        v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
-                        PressCellButton(grdBOM);
-                    }
+                    foreach (string sField in new[] { "BOM_USAGE", "BOM_GROUP", "CREATED_BY" }) PressCriterion(f, sField);
                     GridControl grdCP = Ui.Field<GridControl>(f, "grdCP");
                     GridView vCP = (GridView)grdCP.MainView;
                     vCP.FocusedRowHandle = 0;
                     vCP.FocusedColumn = vCP.Columns["CHAR_VALUE"];
                     PressCellButton(grdCP);
-                    DataTable dt = ((DataView)grdBOM.DataSource).Table;
+                    DataTable dt = ((DataView)Ui.Field<GridControl>(f, "grdBOM").DataSource).Table;
                     string sLastUser = Db.Scalar("SELECT LOGIN_NAME FROM USER_MSTR WHERE USERDISABLED <> 1 ORDER BY LOGIN_NAME DESC LIMIT 1").ToString().Trim();
                     Func<string, string> value = sField => dt.Select("FIELD = '" + sField + "'")[0]["VALUE"].ToString();
                     string sLov = vCP.GetDataRow(0)["CHAR_VALUE"].ToString();
@@ -173,25 +193,13 @@ namespace BOM.Tests.Search
             Db.Exec("UPDATE BOM_HDR SET BOM_USAGE_ID = 3, BOM_CATEGORY_ID = 1, BOM_STATUS = 2, APPROVED_BY = 'ADMIN', APPROVED_ON = '2003-01-10', RELEASED_BY = 'ADMIN', RELEASED_ON = '2003-02-10' WHERE BOM_ID = @p0", iValve);
             Db.Exec("INSERT INTO BOM_HDR_REV (BOM_ID, PARENT_PART_ID, INT_REV_NO, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON) SELECT BOM_ID, PARENT_PART_ID, INT_REV_NO, APPROVED_BY, APPROVED_ON, RELEASED_BY, RELEASED_ON FROM BOM_HDR WHERE BOM_ID = @p0", iValve);
             // a list property of usage 2 (ENGINEERING); PUMP-200 is Blue, as the import writes a BOM's values
-            int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
-            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_COLOUR varchar(100)");
-            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE, LOV_TYPE) VALUES (@p0, @p1, 'C_COLOUR', 1, 1)", iChar, "Colour" + iChar);
-            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
-            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", iLink, iClass);
+            int iLink, iChar = UsageProperty("Colour", "C_COLOUR", 1, out iLink);
             Db.Exec("INSERT INTO CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS (OBJECT_TYPE, OBJECT_ID, OBJECT_REV_NO, C_COLOUR) VALUES (7, @p0, 0, 'Blue')", iPump2);
             try
             {
                 using (var ui = new Ui())
                 {
-                    ui.OnDialog = d =>
-                    {
-                        var u = d as frmBOMUsageSelection;
-                        if (u == null) return Ui.SaveAs(d, sFile);
-                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
-                        tree.FocusedNode = tree.Nodes[1];
-                        Ui.Field<Button>(u, "btnSelect").PerformClick();
-                        return true;
-                    };
+                    ui.OnDialog = d => PickEngineering(d) || Ui.SaveAs(d, sFile);
                     frmBOMDisplay f = Open();
                     Func<string, string, string> found = (sField, sValue) =>
                     {
@@ -214,11 +222,7 @@ namespace BOM.Tests.Search
                     Criterion(f, "APPROVED_FROM", "");
                     Criterion(f, "APPROVED_TO", "");
                     // the usage picker brings the usage's properties into grdCP; "||" between list values is any of them
-                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
-                    GridView v = (GridView)grdBOM.MainView;
-                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == "BOM_USAGE");
-                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
-                    PressCellButton(grdBOM);
+                    PressCriterion(f, "BOM_USAGE");
                     DataRow oColour = ((DataView)Ui.Field<GridControl>(f, "grdCP").DataSource).Table.Select("CHAR_ID = " + iChar)[0];
                     oColour["CHAR_VALUE"] = "Red";
                     Assert.Equal("", found(null, null));
@@ -246,12 +250,8 @@ namespace BOM.Tests.Search
         {
             string sPrefix = "CPRJ" + Db.NextId() + "-";
             int iTyped = Db.Bom(Db.Part(sPrefix + "A"), Db.Part("CR-" + Db.NextId())), iImported = Db.Bom(Db.Part(sPrefix + "B"), Db.Part("CR-" + Db.NextId()));
-            int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
             Db.Exec("UPDATE BOM_HDR SET BOM_USAGE_ID = 2 WHERE BOM_ID IN (@p0, @p1)", iTyped, iImported);
-            Db.Exec("ALTER TABLE CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS ADD COLUMN IF NOT EXISTS C_VBPROJ varchar(100)");
-            Db.Exec("INSERT INTO CUSTOM_CHAR_MSTR (CHAR_ID, CHAR_NAME, FIELD_NAME, DATA_TYPE) VALUES (@p0, @p1, 'C_VBPROJ', 1)", iChar, "VB Project" + iChar);
-            Db.Exec("INSERT INTO CUSTOM_CLASS_CHAR_MSTR (CLASS_ID, CHAR_ID) VALUES (@p0, @p1)", iClass, iChar);
-            Db.Exec("INSERT INTO CUSTOM_OBJ_TYPE_CLASS_LINK (O_C_LINK_ID, OBJ_TYPE, OBJ_TYPE_ID, CLASS_ID) VALUES (@p0, 35, 2, @p1)", iLink, iClass);
+            int iLink, iChar = UsageProperty("VB Project", "C_VBPROJ", 0, out iLink);
             Db.Exec("INSERT INTO CUSTOM_PRODUCT_STRUCTURE_CHAR_DETAILS (OBJECT_TYPE, OBJECT_ID, OBJECT_REV_NO, C_VBPROJ) VALUES (7, @p0, 0, 'PRJ-IMPORTED')", iImported);
             // the properties screen as the explorer builds it, on its custom properties tab: the value shown, then the one typed and saved
             Func<int, string, string> screen = (iBom, sTyped) =>
@@ -271,24 +271,12 @@ namespace BOM.Tests.Search
             {
                 using (var ui = new Ui())
                 {
-                    ui.OnDialog = d =>
-                    {
-                        var u = d as frmBOMUsageSelection;
-                        if (u == null) return false;
-                        var tree = Ui.Field<DevExpress.XtraTreeList.TreeList>(u, "xtlBOMUsage");
-                        tree.FocusedNode = tree.Nodes[1];
-                        Ui.Field<Button>(u, "btnSelect").PerformClick();
-                        return true;
-                    };
+                    ui.OnDialog = PickEngineering;
                     Assert.Equal("", screen(iTyped, "PRJ-4711"));
                     Assert.Equal(new[] { "PRJ-4711", "PRJ-IMPORTED" }, new[] { screen(iTyped, null), screen(iImported, null) });
                     frmBOMDisplay f = Open();
                     Criterion(f, "PART_NO", sPrefix);
-                    GridControl grdBOM = Ui.Field<GridControl>(f, "grdBOM");
-                    GridView v = (GridView)grdBOM.MainView;
-                    v.FocusedRowHandle = Enumerable.Range(0, v.RowCount).First(i => v.GetDataRow(i)["FIELD"].ToString() == "BOM_USAGE");
-                    v.FocusedColumn = v.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().First(c => c.FieldName == "VALUE");
-                    PressCellButton(grdBOM);
+                    PressCriterion(f, "BOM_USAGE");
                     ((DataView)Ui.Field<GridControl>(f, "grdCP").DataSource).Table.Select("CHAR_ID = " + iChar)[0]["CHAR_VALUE"] = "PRJ-4711";
                     Click(f, "tsbtnSearch");
                     string sFound = string.Join(",", Results(f).Rows.Cast<DataRow>().Select(r => r["PART_NO"].ToString()));
