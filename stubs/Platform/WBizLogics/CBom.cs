@@ -269,7 +269,7 @@ namespace WBizLogics
         /// <summary>
         /// The BOM as a flat tree: row 1 is the BOM itself (LEVEL 0, ITEM_ID 0, BOM_ID null, CHILD_BOM_ID = the BOM), then its items,
         /// and with bAllLevels the items of every child BOM below them. SL_NO / P_SL_NO link each row to its parent row;
-        /// DISPLAY_QTY is the quantity in the top BOM. BOM_ID 0 gives the empty layout.
+        /// DISPLAY_QTY is the item's own quantity in its BOM; callers scale it by the parents. BOM_ID 0 gives the empty layout.
         /// </summary>
         public CEnum.ReturnCodes GetBOMDetails(int iBOMId, ref DataSet roDs, bool bAllLevels, ref string rsErr)
         {
@@ -301,14 +301,14 @@ namespace WBizLogics
                 r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["DISPLAY_QTY"] = 1m;
                 dt.Rows.Add(r);
                 int iSl = 1;
-                AddItems(dt, iBOMId, 1, 1, 1m, bAllLevels, ref iSl, new HashSet<int> { iBOMId }, iCompRel);
+                AddItems(dt, iBOMId, 1, 1, bAllLevels, ref iSl, new HashSet<int> { iBOMId }, iCompRel);
                 dt.AcceptChanges();
                 return Ok;
             }
             catch (Exception ex) { return Failed(ex, ref rsErr, "GetBOMDetails"); }
         }
 
-        private void AddItems(DataTable dt, int iBOMId, int iParentSl, int iLevel, decimal dParentQty, bool bAllLevels, ref int riSl, HashSet<int> oPath, int iCompRel)
+        private void AddItems(DataTable dt, int iBOMId, int iParentSl, int iLevel, bool bAllLevels, ref int riSl, HashSet<int> oPath, int iCompRel)
         {
             DataTable dtItems = T.Query(TREE_SELECT + " WHERE I.BOM_ID = @p0 AND COALESCE(I.IS_DELETED,0) = 0 ORDER BY I.ITEM_NO, I.SUB_ITEM_NO, I.ITEM_ID", iBOMId);
             foreach (DataRow i in dtItems.Rows)
@@ -318,7 +318,7 @@ namespace WBizLogics
                 if (dt.Columns.Contains("BOM_CATEGORY_DESC") && i["CATEGORY_NAME"] != DBNull.Value) r["BOM_CATEGORY_DESC"] = i["CATEGORY_NAME"];
                 riSl++;
                 int iSl = riSl;
-                decimal dQty = (i["BASE_QTY"] == DBNull.Value ? 0m : Convert.ToDecimal(i["BASE_QTY"])) * dParentQty;
+                decimal dQty = i["BASE_QTY"] == DBNull.Value ? 0m : Convert.ToDecimal(i["BASE_QTY"]);
                 r["SL_NO"] = iSl; r["P_SL_NO"] = iParentSl; r["LEVEL"] = iLevel; r["SUB"] = 0; r["IS_SELECTED"] = 0; r["ITEM_ERR_STATUS"] = 0;
                 r["ORIGINAL_BOM_ID"] = iBOMId; r["COMP_BOM_CHILD_BOM_REL"] = iCompRel; r["DISPLAY_QTY"] = dQty;
                 dt.Rows.Add(r);
@@ -326,7 +326,7 @@ namespace WBizLogics
                 if (bAllLevels && iChild > 0 && !oPath.Contains(iChild))
                 {
                     oPath.Add(iChild);
-                    AddItems(dt, iChild, iSl, iLevel + 1, dQty, true, ref riSl, oPath, iCompRel);
+                    AddItems(dt, iChild, iSl, iLevel + 1, true, ref riSl, oPath, iCompRel);
                     oPath.Remove(iChild);
                 }
             }

@@ -38,16 +38,16 @@ namespace BOM.Tests.Explorer
 
         internal static string Shown(frmBOMExplorer f) { return string.Join(" ", Nodes(f).Select(n => n.GetValue("PART_NO"))); }
 
-        /// <summary>The level column of an exported workbook, "LEVEL_CODE PART_NO" a row (part numbers cut at their first '-'), sorted.</summary>
-        internal static string[] Levels(string sFile)
+        /// <summary>The level column of an exported workbook, "LEVEL_CODE PART_NO" a row (part numbers cut at their first '-'), with bQty its DISPLAY_QTY after them, sorted.</summary>
+        internal static string[] Levels(string sFile, bool bQty = false)
         {
             using (FileStream fs = File.OpenRead(sFile))
             {
                 NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
                 Func<string, int> col = s => sh.GetRow(0).Cells.First(x => x.StringCellValue == s).ColumnIndex;
-                int iLevel = col("LEVEL_CODE"), iPart = col("PART_NO");
+                int iLevel = col("LEVEL_CODE"), iPart = col("PART_NO"), iQty = bQty ? col("DISPLAY_QTY") : -1;
                 return Enumerable.Range(1, sh.LastRowNum).Select(i => sh.GetRow(i))
-                    .Select(r => r.GetCell(iLevel) + " " + r.GetCell(iPart).ToString().Split('-')[0]).OrderBy(x => x, StringComparer.Ordinal).ToArray();
+                    .Select(r => r.GetCell(iLevel) + " " + r.GetCell(iPart).ToString().Split('-')[0] + (bQty ? " " + r.GetCell(iQty) : "")).OrderBy(x => x, StringComparer.Ordinal).ToArray();
             }
         }
 
@@ -494,8 +494,9 @@ namespace BOM.Tests.Explorer
                 Assert.Equal(4, sFiles.Length);
                 Assert.All(sFiles, s => Assert.True(new FileInfo(s).Length > 0));
                 Assert.All(sFiles, s => Assert.Contains("EXWASHER-", File.ReadAllText(s)));
-                // the first file (nbiExportExcel's workbook) numbers the levels from the BOM's own row down to the sub-assembly's washer
-                Assert.Equal(new[] { "1 EXA", "1.1 EXBOLT", "1.2 EXNUT", "1.3 EXSUB", "1.3.1 EXWASHER" }, Levels(sFiles.OrderBy(x => x, StringComparer.Ordinal).First()));
+                // the first file (nbiExportExcel's workbook) numbers the levels from the BOM's own row down to the sub-assembly's washer,
+                // whose quantity 2 is scaled once by the sub-assembly's 2
+                Assert.Equal(new[] { "1 EXA 1", "1.1 EXBOLT 2", "1.2 EXNUT 2", "1.3 EXSUB 2", "1.3.1 EXWASHER 4" }, Levels(sFiles.OrderBy(x => x, StringComparer.Ordinal).First(), true));
 
                 Click(f, "nbiLegends");
                 Click(f, "nbiGenerateTemplate");
