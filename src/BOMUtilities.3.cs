@@ -72,8 +72,7 @@ namespace BOM
                 bool bcheek = true;
 
                 // Every check below sits inside this block. If the header read fails or returns no
-                // rows, the method skips all checks and goes straight to the confirmation and
-                // status change.
+                // rows, the method returns before the confirmation and status change.
                 if (oLevelMgr.GetBOMHdrDetails("BH.BOM_ID=" + iBOMId, "", ref dsBOMHdr, ref sErr) == CEnum.ReturnCodes.SUCCESS)
                 {
                     if (dsBOMHdr != null && dsBOMHdr.Tables.Count > 0 && dsBOMHdr.Tables[0].Rows.Count > 0)
@@ -329,10 +328,25 @@ namespace BOM
                                             }
                                         }
                                     }// Work flow exists
+                                    if (drBOMCompleted.RowState != DataRowState.Deleted && !(iRet > 0 && !bOwner))
+                                    {
+                                        drBOMCompleted.Delete();
+                                    }
 
                                 }
 
                                 oDsBOMDtl.AcceptChanges();
+
+                                iBOMCompleted = oDsBOMDtl.Tables[0].Select("BOM_ID IS NOT NULL AND CHILD_BOM_ID IS NOT NULL AND BOM_STATUS =" + (int)NucleusEnumerators.BOM_Status.CheckedIn);
+                                if (iBOMCompleted.Length != 0)
+                                {
+                                    oLevelMgr.DefineErrors(ref oHelpErrTable, iBOMCompleted, "Failed to Complete BOM", MsgManager.GetMessage("M_4400"));
+                                    if (oHelpErrTable != null && oHelpErrTable.Rows.Count > 0)
+                                    {
+                                        ShowHelpUI(oHelpErrTable);
+                                        return iReturn;
+                                    }
+                                }
                             }
 
                             oDsBOMDtl = new DataSet();
@@ -565,6 +579,10 @@ namespace BOM
                         }
                     }
                 }
+
+                // The item set is loaded only after the header was read and checked.
+                if (dsBOMItems == null || dsBOMItems.Tables.Count == 0)
+                    return iReturn;
 
                 sErr = string.Empty;
 
