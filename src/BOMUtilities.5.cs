@@ -505,6 +505,7 @@ namespace BOM
                             {
                                 // With no change notice, the BOM release proceeds directly.
                                 iResult = 1;
+                                iReleaseSuccess = 0;
                             }
 
                             #endregion Release ECO
@@ -586,11 +587,12 @@ namespace BOM
                                 }
 
                                 iRetValue = oTools.ExecuteSQL(oTools.Native, stringBuilder.ToArray(), ref sArrOutputFields, ref sMessage);
-                                // The statements run before the commit; on failure the method
-                                // returns FAIL while the transaction is still open and
-                                // iReleaseSuccess is still 1.
+                                // The statements run before the commit; on failure the
+                                // transaction is rolled back and the method returns FAIL.
                                 if (iRetValue < 0)
                                 {
+                                    oTransWF.RollBack(ref bBeginTransCalled);
+                                    iReleaseSuccess = -1;
                                     MessageBox.Show(sMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     return Shared.ReturnValues.FAIL;
                                 }
@@ -598,6 +600,13 @@ namespace BOM
                                 // The commit happens before mail selection and task linking, so
                                 // failures in those steps no longer undo the release.
                                 iResult_Trans = oTransWF.Commit(ref bBeginTransCalled, ref sDbMessage);
+                                if (iResult_Trans != Shared.ReturnValues.SUCCESS)
+                                {
+                                    oTransWF.RollBack(ref bBeginTransCalled);
+                                    iReleaseSuccess = -1;
+                                    MessageBox.Show(sDbMessage, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    return Shared.ReturnValues.FAIL;
+                                }
 
                                 iResult = SelectUsers_Mail(iBOMId, ref iMailId, Shared.Enumerators.BOM_Actions.Release, oDSValueLists, sRoutingId, sRoutingSubId, ref sMessage);
                                 sBOMStatus = "Released";
