@@ -388,14 +388,14 @@ namespace BOM
                         string sLevelCode = oDrWork["LEVEL_CODE"].ToString();
                         int iLevel = Convert.ToInt32(oDrWork["LEVEL"].ToString());
                         iLevel++;
-                        oDRChildRows = oDSSeletedBOM.Tables[0].Select("PARENT_PART_ID = " + oDrWork["CHILD_PART_ID"].ToString() + " AND LEVEL = " + iLevel);
+                        oDRChildRows = oDSSeletedBOM.Tables[0].Select("PARENT_PART_ID = " + oDrWork["CHILD_PART_ID"].ToString() + " AND LEVEL = " + iLevel + " AND P_SL_NO = " + oDrWork["SL_NO"].ToString());
                         if (oDRChildRows.Length != 0)
                         {
                             CreatLevelString(ref oDRChildRows, sLevelCode);
                         }
-                        if (oDRChildRows.Length != 0 && oDrWork["DISPLAY_QTY"] != DBNull.Value && Convert.ToInt64(oDrWork["DISPLAY_QTY"]) > 0)
+                        if (oDRChildRows.Length != 0 && oDrWork["DISPLAY_QTY"] != DBNull.Value && Convert.ToDouble(oDrWork["DISPLAY_QTY"]) > 0)
                         {
-                            MultiplywithParentQty(ref oDRChildRows, Convert.ToInt64(oDrWork["DISPLAY_QTY"]));
+                            MultiplywithParentQty(ref oDRChildRows, Convert.ToDouble(oDrWork["DISPLAY_QTY"]));
                         }
                     }
                 }
