@@ -26,6 +26,7 @@ namespace Bom
         /// ends with it, so a view model reaches only the window created with it.
         /// </summary>
         private ViewModel.BomControlViewModel bomControlViewModel;
+        private int _windowID;
         private Smart3dDialogCoordinator _coordinator = Smart3dDialogCoordinator.Instance;
         /// <summary>
         /// 隐藏指定列
@@ -49,6 +50,7 @@ namespace Bom
                 // The increment comes before the view model and the tokens are built, so both use
                 // the same new number.
                 Const.Const.CurrentID = Const.Const.CurrentID + 1;
+                this._windowID = Const.Const.CurrentID;
                 this.bomControlViewModel = new ViewModel.BomControlViewModel(Bom.Const.Const.CurrentID);
                 this.DataContext = this.bomControlViewModel;
                 Messenger.Default.Register<string[]>(this, $"BindingColumn{Const.Const.CurrentID}", BindingColumns);
@@ -322,7 +324,7 @@ namespace Bom
                     if (!paths.Contains(path))
                     {
                         paths.Add(path);
-                        Controller.OpenSwPartClass.OpenSwPart(path, Const.Const.CurrentID);
+                        Controller.OpenSwPartClass.OpenSwPart(path, this._windowID);
                     }
                 }
             }
