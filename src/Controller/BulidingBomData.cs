@@ -119,7 +119,7 @@ namespace Bom.Controller
                     }
                     foreach (DataRow ty in BomParameter.Rows)
                     {
-                        ty[bothWayBindView.CalculateTotalWeight.TotalWeightContent.Replace("（", "(").Replace("）", ")")] = ty["$总重"].ToString();
+                        ty[bothWayBindView.CalculateTotalWeight.TotalWeightContent.Replace("（", "(").Replace("）", ")")] = string.IsNullOrEmpty(ty["$总重"].ToString()) ? (object)DBNull.Value : ty["$总重"].ToString();
                     }
                 }
                 else
@@ -130,7 +130,7 @@ namespace Bom.Controller
                     }
                     foreach (DataRow ty in BomParameter.Rows)
                     {
-                        ty[bothWayBindView.CalculateTotalWeight.TotalWeightContent + "(配置)"] = double.Parse(ty["$总重"].ToString());
+                        ty[bothWayBindView.CalculateTotalWeight.TotalWeightContent + "(配置)"] = string.IsNullOrEmpty(ty["$总重"].ToString()) ? (object)DBNull.Value : double.Parse(ty["$总重"].ToString());
                     }
                 }
             }
@@ -154,7 +154,7 @@ namespace Bom.Controller
                     }
                     foreach (DataRow ty in BomParameter.Rows)
                     {
-                        ty[bothWayBindView.CalculateTotalWeight.PieceWeightContent.Replace("（", "(").Replace("）", ")")] = ty["$单重"].ToString();
+                        ty[bothWayBindView.CalculateTotalWeight.PieceWeightContent.Replace("（", "(").Replace("）", ")")] = string.IsNullOrEmpty(ty["$单重"].ToString()) ? (object)DBNull.Value : ty["$单重"].ToString();
                     }
                 }
                 else
@@ -165,7 +165,7 @@ namespace Bom.Controller
                     }
                     foreach (DataRow ty in BomParameter.Rows)
                     {
-                        ty[bothWayBindView.CalculateTotalWeight.PieceWeightContent + "(配置)"] = double.Parse(ty["$单重"].ToString());
+                        ty[bothWayBindView.CalculateTotalWeight.PieceWeightContent + "(配置)"] = string.IsNullOrEmpty(ty["$单重"].ToString()) ? (object)DBNull.Value : double.Parse(ty["$单重"].ToString());
                     }
                 }
             }
