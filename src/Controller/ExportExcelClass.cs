@@ -131,10 +131,10 @@ namespace Bom.Controller
                     }
                 }
             }
-            for (int i = 2; i < ConfigLastRowNum; i++)
+            for (int i = 2; i <= ConfigLastRowNum; i++)
             {
                 // The first Setup row with a missing or blank key ends the settings list.
-                if (GetCellValue(ConfigSheet.GetRow(i).GetCell(0)) == null)
+                if (ConfigSheet.GetRow(i) == null || GetCellValue(ConfigSheet.GetRow(i).GetCell(0)) == null)
                     break;
                 if (GetCellValue(ConfigSheet.GetRow(i).GetCell(0)) != "" && GetCellValue(ConfigSheet.GetRow(i).GetCell(0)) != null)
                 {
@@ -387,16 +387,16 @@ namespace Bom.Controller
                 {
                     colIndex = GetExcelColNum(fromSheetLocation.ToUpper()) - 1;
                     // A location such as "C5" gives column index 2 and row index 4.
-                    rowIndex = int.Parse(Regex.Match(fromSheetLocation, "[1-9]+").Value) - 1;
+                    rowIndex = int.Parse(Regex.Match(fromSheetLocation, "[0-9]+").Value) - 1;
                     ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(fromSheet.Replace("n", (i + 1).ToString()));
                 }
                 if (!string.IsNullOrEmpty(allSheetLocation))
                 {
                     colIndex = GetExcelColNum(allSheetLocation.ToUpper()) - 1;
-                    rowIndex = int.Parse(Regex.Match(allSheetLocation, "[1-9]+").Value) - 1;
+                    rowIndex = int.Parse(Regex.Match(allSheetLocation, "[0-9]+").Value) - 1;
                     ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(allSheet.Replace("n", CreateFileNum.ToString()));
                 }
-                if (!string.IsNullOrEmpty(assemblyNameLocation) && assemblyNames.Length != 0)
+                if (!string.IsNullOrEmpty(assemblyNameLocation) && assemblyNames != null && assemblyNames.Length != 0)
                 {
                     string value = string.Empty;
                     foreach (string columnName in assemblyNames)
@@ -420,7 +420,7 @@ namespace Bom.Controller
                     if (!string.IsNullOrEmpty(value))
                     {
                         colIndex = GetExcelColNum(assemblyNameLocation.ToUpper()) - 1;
-                        rowIndex = int.Parse(Regex.Match(assemblyNameLocation, "[1-9]+").Value) - 1;
+                        rowIndex = int.Parse(Regex.Match(assemblyNameLocation, "[0-9]+").Value) - 1;
                         ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(dtSource.Rows[0][value].ToString());
                     }
                 }
@@ -437,7 +437,7 @@ namespace Bom.Controller
                         {
                             // When empty rows are deleted, the footer follows the last data row of
                             // this page: 250 rows at 100 per page give 100, 100 and 50.
-                            count = dtSource.Rows.Count % maxRowNum;
+                            count = dtSource.Rows.Count - i * maxRowNum;
                         }
                         else
                         {
@@ -496,16 +496,16 @@ namespace Bom.Controller
                     if (!string.IsNullOrEmpty(fromSheetLocation))
                     {
                         colIndex = GetExcelColNum(fromSheetLocation.ToUpper()) - 1;
-                        rowIndex = int.Parse(Regex.Match(fromSheetLocation, "[1-9]+").Value) - 1;
+                        rowIndex = int.Parse(Regex.Match(fromSheetLocation, "[0-9]+").Value) - 1;
                         ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(fromSheet.Replace("n", (i + 1).ToString()));
                     }
                     if (!string.IsNullOrEmpty(allSheetLocation))
                     {
                         colIndex = GetExcelColNum(allSheetLocation.ToUpper()) - 1;
-                        rowIndex = int.Parse(Regex.Match(allSheetLocation, "[1-9]+").Value) - 1;
+                        rowIndex = int.Parse(Regex.Match(allSheetLocation, "[0-9]+").Value) - 1;
                         ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(allSheet.Replace("n", CreateFileNum.ToString()));
                     }
-                    if (!string.IsNullOrEmpty(assemblyNameLocation) && assemblyNames.Length != 0)
+                    if (!string.IsNullOrEmpty(assemblyNameLocation) && assemblyNames != null && assemblyNames.Length != 0)
                     {
                         string value = string.Empty;
                         foreach (string columnName in assemblyNames)
@@ -526,7 +526,7 @@ namespace Bom.Controller
                         if (!string.IsNullOrEmpty(value))
                         {
                             colIndex = GetExcelColNum(assemblyNameLocation.ToUpper()) - 1;
-                            rowIndex = int.Parse(Regex.Match(assemblyNameLocation, "[1-9]+").Value) - 1;
+                            rowIndex = int.Parse(Regex.Match(assemblyNameLocation, "[0-9]+").Value) - 1;
                             ((HSSFCell)((HSSFRow)sheet1.GetRow(rowIndex)).GetCell(colIndex)).SetCellValue(dtSource.Rows[0][value].ToString());
                         }
                     }
@@ -536,7 +536,7 @@ namespace Bom.Controller
                         {
                             // 25 rows in blocks of 10 leave 5 empty slots in the last block, so
                             // excOffset is 5.
-                            excOffset = tableEndCount - dtSource.Rows.Count % tableEndCount;
+                            excOffset = (tableEndCount - dtSource.Rows.Count % tableEndCount) % tableEndCount;
                         }
                         location = tableEndLocation.Replace("：", ":").Split(':');
                         // Footer height, so "3:5" gives 3.
@@ -558,7 +558,7 @@ namespace Bom.Controller
                     {
                         sheet1.RemoveRow(sheet1.GetRow(j));
                     }
-                    excOffset = tableEndCount - dtSource.Rows.Count % tableEndCount;
+                    excOffset = (tableEndCount - dtSource.Rows.Count % tableEndCount) % tableEndCount;
                     for (int j = int.Parse(location[0]) - 1; j < int.Parse(location[1]); j++)
                     {
                         sheet1.RemoveRow(sheet1.GetRow(j));
@@ -814,15 +814,20 @@ namespace Bom.Controller
         /// <param name="distCell">目标地址</param>
         public static void copyCell(HSSFCell srcCell, HSSFCell distCell)
         {
-            // The style object is reused rather than cloned, and only the string value is carried
-            // over.
+            // The style object is reused rather than cloned, and the numeric, formula or string
+            // value is carried over.
             distCell.CellStyle = srcCell.CellStyle;
             if (srcCell.CellComment != null)
             {
                 distCell.CellComment = srcCell.CellComment;
             }
             distCell.SetCellType(srcCell.CellType);
-            distCell.SetCellValue(srcCell.StringCellValue);
+            if (srcCell.CellType == NPOI.SS.UserModel.CellType.Numeric)
+                distCell.SetCellValue(srcCell.NumericCellValue);
+            else if (srcCell.CellType == NPOI.SS.UserModel.CellType.Formula)
+                distCell.SetCellFormula(srcCell.CellFormula);
+            else
+                distCell.SetCellValue(srcCell.StringCellValue);
         }
 
         /// <summary>
