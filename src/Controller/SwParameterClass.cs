@@ -175,10 +175,10 @@ namespace Bom.Controller
                 {
                     // The box comes back as [length, width, height], largest first.
                     double[] b = GetBox(modelDoc2);
-                    dt.Rows[dt.Rows.Count - 1]["$包络尺寸"] = b[0].ToString() + "*" + b[1].ToString() + "*" + b[2].ToString();
-                    dt.Rows[dt.Rows.Count - 1]["$长"] = b[0].ToString();
-                    dt.Rows[dt.Rows.Count - 1]["$宽"] = b[1].ToString();
-                    dt.Rows[dt.Rows.Count - 1]["$高"] = b[2].ToString();
+                    if (dt.Columns.Contains("$包络尺寸")) dt.Rows[dt.Rows.Count - 1]["$包络尺寸"] = b[0].ToString() + "*" + b[1].ToString() + "*" + b[2].ToString();
+                    if (dt.Columns.Contains("$长")) dt.Rows[dt.Rows.Count - 1]["$长"] = b[0].ToString();
+                    if (dt.Columns.Contains("$宽")) dt.Rows[dt.Rows.Count - 1]["$宽"] = b[1].ToString();
+                    if (dt.Columns.Contains("$高")) dt.Rows[dt.Rows.Count - 1]["$高"] = b[2].ToString();
                 }
                 if (dt.Columns.Contains("$纸张大小"))
                 {
@@ -1050,7 +1050,7 @@ namespace Bom.Controller
             }
             // An existing image within 10 px of the target size is reused unless the re-shot
             // option is checked.
-            if (!bothWayBindView.ScreenShotConfigsCheck.Find(p => p.Content == "$始终重新截图").IsCheck && File.Exists(photoName))
+            if (!bothWayBindView.ScreenShotConfigsCheck.Find(p => p.Content == "始终重新截图").IsCheck && File.Exists(photoName))
             {
                 if (screenShotSizeIsSame(photoName))
                 {
