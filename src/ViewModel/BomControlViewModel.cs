@@ -1322,10 +1322,10 @@ namespace Bom.ViewModel
         }
 
         /// <summary>
-        /// Each stored index is a row position in DefaultView.ToTable(), so it follows the current
-        /// filter and sort. Several selected cells of one row give one entry. $排序号 must hold a
-        /// non-null int, which matches its typed column, or the cast throws. The view copy is
-        /// rebuilt for every selected cell.
+        /// Each stored index is a row position in BomParameter.Rows, so it does not depend on the
+        /// current filter or sort. Several selected cells of one row give one entry. $排序号 must
+        /// hold a non-null int, which matches its typed column, or the cast throws. The table is
+        /// scanned for every selected cell.
         /// </summary>
         private void ExcuteGetSelectedCellsIndexCommand(IList<DataGridCellInfo> list)
         {
@@ -1333,7 +1333,7 @@ namespace Bom.ViewModel
             foreach (var itemParse in list)
             {
                 int id = (int)((DataRowView)itemParse.Item).Row["$排序号"];
-                DataTable defaultDataTable = BomParameter.DefaultView.ToTable();
+                DataTable defaultDataTable = BomParameter;
                 foreach (DataRow item in defaultDataTable.Rows)
                 {
                     if ((int)item["$排序号"] == id)
@@ -1491,7 +1491,7 @@ namespace Bom.ViewModel
                 foreach (var selectedIndex in SelectCellsIndexList)
                 {
                     ChangeSwParameterClass changeSwParameter = new ChangeSwParameterClass();
-                    string parameterValue = string.Empty;
+                    string parameterValue = obj.BeganSymbol;
                     for (int index = 0; index < incrementResults.Count; index++)
                     {
                         // The counter advances once for every row visited, whether or not the
@@ -1503,11 +1503,11 @@ namespace Bom.ViewModel
                         // wider than three digits and is used as is.
                         if (incrementResults[index].Value.Length - 2 > incrementList[index].ToString().Length)
                         {
-                            parameterValue = obj.BeganSymbol.Replace(incrementResults[index].Value, incrementResults[index].Value.Substring(1, incrementResults[index].Value.Length - incrementList[index].ToString().Length - 2) + incrementList[index].ToString());
+                            parameterValue = parameterValue.Replace(incrementResults[index].Value, incrementResults[index].Value.Substring(1, incrementResults[index].Value.Length - incrementList[index].ToString().Length - 2) + incrementList[index].ToString());
                         }
                         else
                         {
-                            parameterValue = obj.BeganSymbol.Replace(incrementResults[index].Value, incrementList[index].ToString());
+                            parameterValue = parameterValue.Replace(incrementResults[index].Value, incrementList[index].ToString());
                         }
                     }
                     string configName = BomParameter.Rows[selectedIndex]["$配置名"].ToString();
@@ -1538,17 +1538,17 @@ namespace Bom.ViewModel
                 for (int rowIndex = 0; rowIndex < BomParameter.Rows.Count; rowIndex++)
                 {
                     ChangeSwParameterClass changeSwParameter = new ChangeSwParameterClass();
-                    string parameterValue = string.Empty;
+                    string parameterValue = obj.BeganSymbol;
                     for (int index = 0; index < incrementResults.Count; index++)
                     {
                         incrementList[index] += Int32.Parse(obj.Increment);
                         if (incrementResults[index].Value.Length - 2 > incrementList[index].ToString().Length)
                         {
-                            parameterValue = obj.BeganSymbol.Replace(incrementResults[index].Value, incrementResults[index].Value.Substring(1, incrementResults[index].Value.Length - incrementList[index].ToString().Length - 2) + incrementList[index].ToString());
+                            parameterValue = parameterValue.Replace(incrementResults[index].Value, incrementResults[index].Value.Substring(1, incrementResults[index].Value.Length - incrementList[index].ToString().Length - 2) + incrementList[index].ToString());
                         }
                         else
                         {
-                            parameterValue = obj.BeganSymbol.Replace(incrementResults[index].Value, incrementList[index].ToString());
+                            parameterValue = parameterValue.Replace(incrementResults[index].Value, incrementList[index].ToString());
                         }
                     }
                     string configName = BomParameter.Rows[rowIndex]["$配置名"].ToString();
@@ -1628,6 +1628,10 @@ namespace Bom.ViewModel
                                     parameterValue = BomParameter.Rows[selectedIndex][headerName].ToString().Replace(BomParameter.Rows[selectedIndex][headerName].ToString().Substring(beginIndex, Int32.Parse(obj.AttributeLength)), "");
                                 }
                             }
+                        }
+                        if (beginIndex < 0)
+                        {
+                            continue;
                         }
                         string configName = BomParameter.Rows[selectedIndex]["$配置名"].ToString();
                         string fileValue = BomParameter.Rows[selectedIndex]["$文件名"].ToString() + "[" + configName + "]";
