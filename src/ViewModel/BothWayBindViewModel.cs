@@ -557,11 +557,15 @@ namespace Bom.ViewModel
 
         /// <summary>
         /// Needs a selected ConfigItem, and ConfigIndex must point at that same item in ConfigList.
-        /// A null ConfigItem throws before anything is removed. The message token is suffixed with
+        /// With no ConfigItem selected, nothing is deleted. The message token is suffixed with
         /// CurrentID in the same way as for saving.
         /// </summary>
         private void ExcuteDeleteSettingCommand()
         {
+            if (ConfigItem == null)
+            {
+                return;
+            }
             DeleteSettingClass deleteSettingClass = new DeleteSettingClass();
             deleteSettingClass.DeleteSetting(ConfigItem.Text);
             ConfigList.RemoveAt(ConfigIndex);
