@@ -744,7 +744,9 @@ namespace BOM
 			}
 			catch(Exception ex)
 			{
-				// Errors are shown to the user here, and the method still returns true.
+				// Errors are shown to the user here, and the partial preview is discarded so that
+				// false is returned and a later call rebuilds it.
+				oDsWrenchVsExcel = null;
 				System.Windows.Forms.MessageBox.Show(oTools.GetMessage(WMsg.MsgManager.GetMessage("M_160"), 2100038, true) + "\n\n" + ex.Message, oTools.ApplicationName,
 					System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
 
@@ -768,7 +770,7 @@ namespace BOM
 			// This status reset and the cursor reset run on both the success and the error path.
 			oTools.Msg();
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
-			return true;
+			return oDsWrenchVsExcel != null;
 		}
 		
 		private class CExcelConnectionDetails
