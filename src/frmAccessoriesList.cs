@@ -106,12 +106,12 @@ namespace BOM
             {
             try
                 {
-                if (xtlAccessories.Selection.Count > 0)
+                if (xtlAccessories.FocusedNode != null)
                     {
-                    // Flips IS_SELECTED on the first selected node only: 1 becomes 0, anything
+                    // Flips IS_SELECTED on the focused (clicked) node only: 1 becomes 0, anything
                     // else becomes 1. The stored ints match rpiSelect's ValueChecked = 1 and
                     // ValueUnchecked = 0.
-                    xtlAccessories.Selection[0]["IS_SELECTED"] = Convert.ToInt32(xtlAccessories.Selection[0]["IS_SELECTED"]) == 1 ? 0 : 1;
+                    xtlAccessories.FocusedNode["IS_SELECTED"] = Convert.ToInt32(xtlAccessories.FocusedNode["IS_SELECTED"]) == 1 ? 0 : 1;
                     // Commits the toggled value to the bound row in table 0, so the change is in
                     // oDsAccessories when OK calls AcceptChanges.
                     xtlAccessories.EndCurrentEdit();
@@ -175,8 +175,8 @@ namespace BOM
                         xtlAccessories.KeyFieldName = "CHILD_PART_Id";
                         xtlAccessories.DataSource = oDsAccessories.Tables[0].DefaultView;
 
-                        // Focuses and selects the first node so Selection[0], read by the checkbox
-                        // handler, has a node.
+                        // Focuses and selects the first node so the focused node, read by the
+                        // checkbox handler, is set.
                         if (xtlAccessories.Nodes.Count > 0)
                             {
                             xtlAccessories.FocusedNode = xtlAccessories.Nodes.FirstNode;
