@@ -699,6 +699,9 @@ namespace BOM
                         {
                             return;
                         }
+
+                        frmHelpGrid oHelpGrid = new frmHelpGrid("DOCUMENT COPY ERROR", odsErr, "IDOC_ID");
+                        oHelpGrid.ShowDialog();
                     }
                 }
 
