@@ -328,9 +328,9 @@ namespace BOM
                     cmnuiflushWorkflow.Enabled = false;
                     cmnuiupdateDocumentDetails.Enabled = false;
                     tsmOpenWith.Enabled = false;
-                    if (iIsDesignDriven == (int)Enumerators.Design_Driven_Part.YES)
+                    if (iIsDesignDriven != (int)Enumerators.Design_Driven_Part.YES)
                     {
-                        cmnuiaddLinked.Enabled = true;
+                        cmnuiaddLinked.Enabled = false;
                     }
                     if (iStatus == (int)Enumerators.Part_Status.REVISED)
                     {

@@ -71,6 +71,7 @@ namespace BOM.Tests.Documents
         public void AddsLinkedDocumentWithFileAndDetachesIt()
         {
             int iChild = Db.Part("DITEM-" + Db.NextId(), 0);
+            Db.Exec("UPDATE PART_MASTER SET IS_DESIGN_DRIVEN = 1 WHERE PART_ID = @p0", iChild);
             string sNo = "DNEW-" + Db.NextId();
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
@@ -307,7 +308,7 @@ namespace BOM.Tests.Documents
                 string sOn = string.Join(",", Ui.Field<ContextMenuStrip>(f, "cmnuDocuments").Items.OfType<ToolStripMenuItem>().Where(i => i.Enabled).Select(i => i.Name));
                 string sShown = Shown(f);
                 f.Close();
-                Assert.Equal("cmnuiaddLinked,cmnuiaddReferred", sOn);
+                Assert.Equal("cmnuiaddReferred", sOn);
                 Assert.True(sShown.Contains(sNo + "/Refer"), sShown + " | " + string.Join(" | ", ui.Seen));
             }
         }
