@@ -177,6 +177,11 @@ namespace BOM
                                 return;
                             }
                         }
+                        else
+                        {
+                            MessageBox.Show(WMsg.MsgManager.GetMessage("M_6064"), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
+                        }
                     }
                     else
                     {
