@@ -785,14 +785,14 @@ namespace BOM
 					}
 				}
 
-				// A description alone becomes the whole filter. Otherwise it is ANDed onto the
-				// part-number condition.
+				// A description alone is combined with the parent-part exclusion. Otherwise it is
+				// ANDed onto the part-number condition.
 				if(sPartDesc!="")
 				{
 					if(sFilter!="")
 						sFilter = sFilter + " AND PM.PART_DESC=N'" + oTools.CompileSQL(sPartDesc) + "'";
 					else
-						sFilter = " PM.PART_DESC=N'" + oTools.CompileSQL(sPartDesc) + "'";
+						sFilter = " PM.PART_ID != " + iParent_PartID + " AND PM.PART_DESC=N'" + oTools.CompileSQL(sPartDesc) + "'";
 				}
 
 					
