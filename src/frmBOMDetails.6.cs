@@ -577,6 +577,7 @@ namespace BOM
             }
             catch (Exception ex)
             {
+                iRetVal = -1;
                 rsErr = ex.Message;
                 try
                 {
