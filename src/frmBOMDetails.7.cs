@@ -200,9 +200,9 @@ namespace BOM
                                 sChanges += "- Source[" + oDsTemp.Tables[0].Rows[0]["SOURCE_NAME"].ToString() + "] to [" + txtSource.Text.Trim() + "]";
                             }
                         }
-                        if (oDsTemp != null && oDsTemp.Tables.Count > 0 && oDsTemp.Tables[1].Rows.Count > 0)
+                        if (oDsTemp != null && oDsTemp.Tables.Count > 0)
                         {
-                            if (oDrSelectCopy["SHAPE_ID"].ToString().Trim() != oDr["SHAPE_ID"].ToString().Trim())
+                            if (oDrSelectCopy["SHAPE_ID"].ToString().Trim() != oDr["SHAPE_ID"].ToString().Trim() && oDsTemp.Tables[1].Rows.Count > 0)
                             {
                                 // A changed shape passes SHAPE_CHANGED, so every current variable
                                 // item is listed as new instead of being compared with the old
@@ -210,7 +210,12 @@ namespace BOM
                                 sChanges += "-Shape[" + oDsTemp.Tables[1].Rows[0]["SHAPE_DESC"].ToString() + "] to [" + txtShape.Text.Trim() + "]";
                                 CaptureVariableItemChanges(ref sChanges, "SHAPE_CHANGED");
                             }
-                            else if (oDr["SHAPE_ID"].ToString().Trim() != string.Empty)
+                            else if (oDrSelectCopy["SHAPE_ID"].ToString().Trim() != oDr["SHAPE_ID"].ToString().Trim() && oDrSelectCopy["SHAPE_ID"].ToString().Trim() == string.Empty)
+                            {
+                                sChanges += "- New Shape[" + txtShape.Text.Trim() + "] added";
+                                CaptureVariableItemChanges(ref sChanges, "");
+                            }
+                            else if (oDrSelectCopy["SHAPE_ID"].ToString().Trim() == oDr["SHAPE_ID"].ToString().Trim() && oDr["SHAPE_ID"].ToString().Trim() != string.Empty)
                             {
                                 CaptureVariableItemChanges(ref sChanges, "");
                             }
