@@ -58,7 +58,7 @@ namespace BOM
                             // new value is BASE_QTY times the parent's display quantity, kept as
                             // text with three decimals. With BASE_QTY 2 and parent quantity 3, it
                             // becomes "6.000".
-                            if (oRow["DISPLAY_QTY"] != DBNull.Value && Convert.ToInt32(oRow["DISPLAY_QTY"]) > 0)
+                            if (oRow["DISPLAY_QTY"] != DBNull.Value && Convert.ToDouble(oRow["DISPLAY_QTY"]) > 0)
                                 oRow["DISPLAY_QTY"] = Convert.ToDouble(Convert.ToDouble(oRow["BASE_QTY"]) * displayQty).ToString("0.000");
                             // Only rows that own a child BOM have lower levels to rescale.
                             if (oRow["CHILD_BOM_ID"].ToString() != string.Empty)
