@@ -297,10 +297,10 @@ namespace BOM
                                 }
                                 // The export reads rows in item number order, then sub-item number
                                 // order, through the default view.
-                                oDs.Tables[0].DefaultView.Sort = "ITEM_NO,SUB_ITEM_NO";
                                 //Create a column expression, to sort item no and subitemno, we need to sort the Itemno and ssubItem No numerically, otherwise
                                 //it is creating problem in sorting
-                                oDs.Tables[0].Columns["ITEM_NO"].Expression = "Len(SUB_ITEM_NO)";
+                                oDs.Tables[0].Columns.Add("SUB_ITEM_NO_LEN", typeof(int), "Len(SUB_ITEM_NO)");
+                                oDs.Tables[0].DefaultView.Sort = "ITEM_NO,SUB_ITEM_NO_LEN,SUB_ITEM_NO";
 
                                 //export to excel or to csv based on the bool file format, boolean variable bCSVFormat=true, means exports to csv, if bCSVFormat = false, then exports to excel.
                                 iStatus = bomUtilities.ExporToExcel(oDs, bCSVFormat, sPartNo, ref sErr);
