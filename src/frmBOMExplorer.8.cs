@@ -579,6 +579,8 @@ namespace BOM
                 sMessage = null;
                 LoadTreeGridState();
                 bEnableSelectionChange = true;
+                xtlBOM.SelectionChanged -= new EventHandler(xtlBOM_SelectionChanged);
+                xtlBOM.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
                 xtlBOM.SelectionChanged += new EventHandler(xtlBOM_SelectionChanged);
                 xtlBOM.FocusedNodeChanged += new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
             }
@@ -653,6 +655,8 @@ namespace BOM
                 sMessage = null;
                 LoadTreeGridState();
                 bEnableSelectionChange = true;
+                xtlBOM.SelectionChanged -= new EventHandler(xtlBOM_SelectionChanged);
+                xtlBOM.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
                 xtlBOM.SelectionChanged += new EventHandler(xtlBOM_SelectionChanged);
                 xtlBOM.FocusedNodeChanged += new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
             }
