@@ -505,7 +505,7 @@ namespace BOM
 
                     // LoadFrom resolves a relative name against the current working directory, not
                     // necessarily the application folder.
-                    assembly = System.Reflection.Assembly.LoadFrom("SELDAVIO_ERPINTEGRATION.dll");
+                    assembly = System.Reflection.Assembly.LoadFrom(Path.Combine(System.Windows.Forms.Application.StartupPath, "SELDAVIO_ERPINTEGRATION.dll"));
                     oType = assembly.GetTypes();
                     for (Int32 i = 0; i < oType.Length; i++)
                     {
