@@ -247,13 +247,20 @@ namespace BOM
                 }
                 else
                 {
-                    // The empty catch below swallows this, so a failed folder lookup shows
-                    // nothing.
+                    // The catch below logs this and shows the message to the user.
                     throw new Exception(errStr);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                try
+                {
+                    oTools.ErrorLog(ex.ToString(), ex.Message, "", this.Name, "BOM");
+                }
+                catch
+                {
+                }
+                MessageBox.Show(ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
