@@ -255,7 +255,7 @@ namespace BOM
             // tlcBOM_ID
             // 
             resources.ApplyResources(this.tlcBOM_ID, "tlcBOM_ID");
-            this.tlcBOM_ID.FieldName = "BOM ID";
+            this.tlcBOM_ID.FieldName = "BOM_ID";
             this.tlcBOM_ID.Name = "tlcBOM_ID";
             // 
             // tlcPartNumber
