@@ -782,6 +782,7 @@ namespace BOM
                 if (lIRetVal < 0) throw new Exception(sMsg);
                 // The link editor offers the numbers 1 to N, one per sheet column, to match the
                 // 1-based SL_NO of the Excel column list.
+                rpoWrenchLinkCombo.Items.Clear();
                 for (int i = 0; i < liTotalColumns; i++)
                 {
                     rpoWrenchLinkCombo.Items.Add(i + 1);
