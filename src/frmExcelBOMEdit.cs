@@ -1057,7 +1057,7 @@ namespace BOM
                         }
                         else
                         {
-                            oTable.Rows[iLoop]["ITEM_CAT_ID\\W"] = 3;
+                            oTable.Rows[iLoop]["ITEM_CAT_ID"] = 3;
                         }
 
 
@@ -2172,7 +2172,7 @@ namespace BOM
 
                         // This queues a server command line per assembly. It runs after the bulk
                         // copies, when the new BOM exists.
-                        sSQLLines.Add("  UPDATE_CHILD_BOMID " + Convert.ToInt32(oDtExcel.Rows[iLoopInt]["IS_VARIANT"].ToString()) + "," + iBOMAlt.ToString() + "," + iBOMUsageId.ToString() + "," + iBOMGroupId.ToString() + "," + iNextBomId + "," + retPlantIDVal + "," + oDtExcel.Rows[iLoopInt]["CHILD_PART_ID"].ToString());
+                        sSQLLines.Add("  UPDATE_CHILD_BOMID " + Convert.ToInt32(oDtExcel.Rows[iLoopInt]["IS_VARIANT"].ToString()) + "," + iBOMAlt.ToString() + "," + iBOMUsageId.ToString() + "," + iBOMGroupId.ToString() + "," + iNextBomId + "," + oRow2["PLANT_ID"].ToString() + "," + oDtExcel.Rows[iLoopInt]["CHILD_PART_ID"].ToString());
 
                         //Imports Child Items
                         oRows = null;
