@@ -526,7 +526,10 @@ namespace BOM
                     // try block.
                     if (liRetVal == 1 && liTransBegin == 1)
                     {
-                        oTools.DBTransaction("C", ref lsErrMsg);
+                        if (oTools.DBTransaction("C", ref lsErrMsg) == -1)
+                        {
+                            System.Windows.Forms.MessageBox.Show("Server transaction failed." + "\n\n" + lsErrMsg, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                        }
                     }
                     else if (liRetVal == 1 && liTransBegin == 0)
                     {
@@ -652,7 +655,10 @@ namespace BOM
                 {
                     if (liRetVal == 1 && liTransBegin == 1)
                     {
-                        oTools.DBTransaction("C", ref lsErrMsg);
+                        if (oTools.DBTransaction("C", ref lsErrMsg) == -1)
+                        {
+                            System.Windows.Forms.MessageBox.Show("Server transaction failed." + "\n\n" + lsErrMsg, oTools.ApplicationName, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+                        }
                     }
                     else if (liRetVal == 1 && liTransBegin == 0)
                     {
