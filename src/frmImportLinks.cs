@@ -818,7 +818,9 @@ namespace BOM
 						// that exist.
 						if(drLink["EXCEL_COLUMN"]!= DBNull.Value && int.Parse(drLink["EXCEL_COLUMN"].ToString())<= xtlExcelClone.Nodes.Count)
 						{
-							this.oDsExcelClone.Tables["WRENCH_BOM_TABLE"].Rows.Find(drLink["WRENCH_FIELD"])["LINK"] = drLink["EXCEL_COLUMN"];
+							DataRow drField = this.oDsExcelClone.Tables["WRENCH_BOM_TABLE"].Rows.Find(drLink["WRENCH_FIELD"]);
+							if(drField != null)
+								drField["LINK"] = drLink["EXCEL_COLUMN"];
 						}						
 					}
 					oDsExcelClone.AcceptChanges();											
@@ -869,6 +871,10 @@ namespace BOM
 					#endregion EXCEL WRITE OPERATION CHECK
 
 					sFilePath			= this.ofdExcel.FileName;											
+				}
+				else
+				{
+					return;
 				}
 				AppLink.Excel_Interface oExcelIface = new AppLink.Excel_Interface();
 
@@ -1215,8 +1221,9 @@ namespace BOM
 			
 			bReturn						=this.SelectGeneric(sFields, sTable, sConstraints,ref this.oDsLinks, ref sError);
 
-			if(bReturn == true)
+			if(this.oDsLinks != null && this.oDsLinks.Tables.Count > 0)
 			{
+				bReturn = true;
 				this.cboLinksSaved.DataSource = this.oDsLinks.Tables[0].DefaultView;
 				this.cboLinksSaved.DisplayMember  = "LINK_NAME";
 				this.cboLinksSaved.ValueMember = "LINK_ID";				
