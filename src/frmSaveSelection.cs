@@ -118,12 +118,13 @@ namespace BOM
                     System.Windows.Forms.MessageBox.Show(oTools.GetMessage(MsgManager.GetMessage("M_2534"), 714004, true), oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                SaveView(ref sErrMsg);
+                if (SaveView(ref sErrMsg) == -1)
+                    System.Windows.Forms.MessageBox.Show("The view could not be saved." + "\n\n" + sErrMsg, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                System.Windows.Forms.MessageBox.Show("The view could not be saved." + "\n\n" + ex.Message, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
         }
@@ -280,10 +281,8 @@ namespace BOM
                 if (oDataRows != null && oDataRows.Length > 0)
                 {
                     boolViewModified = true;
-                    // The id to update comes from the Tag that FocusedRowChanged fills, not from
-                    // the row matched by name.
-                    if (txtViewName != null && txtViewName.Tag.ToString().Length > 0)
-                        int.TryParse(txtViewName.Tag.ToString(), out iSelectionId);
+                    // The id to update comes from the row matched by name.
+                    int.TryParse(oDataRows[0]["SELECTION_ID"].ToString(), out iSelectionId);
 
                     // When the view already exists, only its IS_DEFAULT flag is updated. Its
                     // detail rows are deleted here and reinserted below, so the saved column list
