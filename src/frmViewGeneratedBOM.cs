@@ -179,7 +179,7 @@ namespace BOM
 				{					
 					oBOMPropUI.BOMCategory = CEnum.BOMCategory.Config;
 
-                    if ((int)oBOM.GetBOMCategoryGenoKey(ref icategoryGenID, CEnum.BOMCategory.Raw, ref sCategoryDesc) == -1)
+                    if ((int)oBOM.GetBOMCategoryGenoKey(ref icategoryGenID, CEnum.BOMCategory.Config, ref sCategoryDesc) == -1)
 					{
                         MessageBox.Show(sCategoryDesc, oTools.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 						return;
