@@ -850,7 +850,8 @@ namespace BOM
                         // The date is shown as a two-digit day, an abbreviated English month and a
                         // four-digit year, whatever the user's culture. An empty or unparsable
                         // APPROVED_ON throws here. The inner catch only logs it, so the structure
-                        // below still loads and the date box keeps its previous text.
+                        // below still loads and the date box is left empty.
+                        txtApprovedOn.Text = string.Empty;
                         txtApprovedOn.Text = Convert.ToDateTime(oDrRevision["APPROVED_ON"].ToString()).ToString("dd/MMM/yyyy", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
                     }
                     catch (Exception exp)
