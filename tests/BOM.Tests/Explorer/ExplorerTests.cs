@@ -38,16 +38,16 @@ namespace BOM.Tests.Explorer
 
         internal static string Shown(frmBOMExplorer f) { return string.Join(" ", Nodes(f).Select(n => n.GetValue("PART_NO"))); }
 
-        /// <summary>The level column of an exported workbook, "LEVEL_CODE PART_NO" a row (part numbers cut at their first '-'), with bQty its DISPLAY_QTY after them, sorted.</summary>
+        /// <summary>The level column of an exported workbook, "LEVEL_CODE PART_NO" a row (part numbers cut at their first '-'), with bQty its ITEM_NO and DISPLAY_QTY after them, sorted.</summary>
         internal static string[] Levels(string sFile, bool bQty = false)
         {
             using (FileStream fs = File.OpenRead(sFile))
             {
                 NPOI.SS.UserModel.ISheet sh = new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0);
                 Func<string, int> col = s => sh.GetRow(0).Cells.First(x => x.StringCellValue == s).ColumnIndex;
-                int iLevel = col("LEVEL_CODE"), iPart = col("PART_NO"), iQty = bQty ? col("DISPLAY_QTY") : -1;
+                int iLevel = col("LEVEL_CODE"), iPart = col("PART_NO"), iItemNo = bQty ? col("ITEM_NO") : -1, iQty = bQty ? col("DISPLAY_QTY") : -1;
                 return Enumerable.Range(1, sh.LastRowNum).Select(i => sh.GetRow(i))
-                    .Select(r => r.GetCell(iLevel) + " " + r.GetCell(iPart).ToString().Split('-')[0] + (bQty ? " " + r.GetCell(iQty) : "")).OrderBy(x => x, StringComparer.Ordinal).ToArray();
+                    .Select(r => r.GetCell(iLevel) + " " + r.GetCell(iPart).ToString().Split('-')[0] + (bQty ? " " + r.GetCell(iItemNo) + " " + r.GetCell(iQty) : "")).OrderBy(x => x, StringComparer.Ordinal).ToArray();
             }
         }
 
@@ -495,8 +495,23 @@ namespace BOM.Tests.Explorer
                 Assert.All(sFiles, s => Assert.True(new FileInfo(s).Length > 0));
                 Assert.All(sFiles, s => Assert.Contains("EXWASHER-", File.ReadAllText(s)));
                 // the first file (nbiExportExcel's workbook) numbers the levels from the BOM's own row down to the sub-assembly's washer,
-                // whose quantity 2 is scaled once by the sub-assembly's 2
-                Assert.Equal(new[] { "1 EXA 1", "1.1 EXBOLT 2", "1.2 EXNUT 2", "1.3 EXSUB 2", "1.3.1 EXWASHER 4" }, Levels(sFiles.OrderBy(x => x, StringComparer.Ordinal).First(), true));
+                // keeps each item's item number, and scales the washer's quantity 2 once by the sub-assembly's 2
+                Assert.Equal(new[] { "1 EXA 0 1", "1.1 EXBOLT 10 2", "1.2 EXNUT 20 2", "1.3 EXSUB 30 2", "1.3.1 EXWASHER 10 4" }, Levels(sFiles.OrderBy(x => x, StringComparer.Ordinal).First(), true));
+
+                // a sub-assembly used under two parents at one level: each use numbers and scales its own items once
+                string sTop = "EXT-" + Db.NextId();
+                int iX = Db.Part("EXX-" + Db.NextId()), iS1 = Db.Part("EXS1-" + Db.NextId()), iS2 = Db.Part("EXS2-" + Db.NextId()), iTop = Db.Part(sTop);
+                Db.Bom(iX, Db.Part("EXC-" + Db.NextId()));
+                Db.Bom(iS1, iX);
+                Db.Bom(iS2, iX);
+                Db.Bom(iTop, iS1, iS2);
+                Db.Exec("UPDATE PART_MASTER SET IS_ASSEMBLY = 1 WHERE PART_ID IN (@p0, @p1, @p2, @p3)", iX, iS1, iS2, iTop);
+                Db.Exec("UPDATE BOM_DTL D SET CHILD_BOM_ID = H.BOM_ID FROM BOM_HDR H WHERE H.PARENT_PART_ID = D.CHILD_PART_ID AND D.CHILD_PART_ID IN (@p0, @p1, @p2)", iX, iS1, iS2);
+                f.Close();
+                f = StartTests.Open(sTop);
+                Select(f, sTop);
+                Click(f, "nbiExportExcel");
+                Assert.Equal(new[] { "1 EXT 0 1", "1.1 EXS1 10 2", "1.1.1 EXX 10 4", "1.1.1.1 EXC 10 8", "1.2 EXS2 20 2", "1.2.1 EXX 10 4", "1.2.1.1 EXC 10 8" }, Levels(Directory.GetFiles(sDir).Except(sFiles).Single(), true));
 
                 Click(f, "nbiLegends");
                 Click(f, "nbiGenerateTemplate");
