@@ -214,5 +214,50 @@ namespace BOM.Tests.Search
                 Assert.Equal(1, iListed);
             }
         }
+
+        [Fact]
+        public void SeveralBomsPickedInTheSearchAreListedUnderTheirOwnIdsAndLabels()
+        {
+            string sPrefix = "CMPM" + Db.NextId() + "-";
+            int iZ = Db.Bom(Db.Part(sPrefix + "Z"), Db.Part("MZ-" + Db.NextId()));
+            int iA = Db.Bom(Db.Part(sPrefix + "A"), Db.Part("MA-" + Db.NextId()));
+            string[] sListed = null;
+            string sError = null;
+            using (var ui = new Ui())
+            {
+                ui.OnDialog = f =>
+                {
+                    var d = f as frmBOMDisplay;
+                    if (d != null)
+                    {
+                        // the search of Get_BOM with several rows allowed: both results are picked and compared
+                        d.BeginInvoke((Action)(() =>
+                        {
+                            SearchTests.Find(d, sPrefix);
+                            Ui.Field<GridView>(d, "gridViewSR").SelectRow(1);
+                            SearchTests.Click(d, "tsbtnCompare");
+                            d.Close();
+                        }));
+                        return true;
+                    }
+                    var c = f as frmBOMComparison;
+                    if (c == null) return false;
+                    c.BeginInvoke((Action)(() =>
+                    {
+                        try { sListed = ((DataView)Ui.Field<GridControl>(c, "gcBOMInfo").DataSource).Cast<DataRowView>().Select(r => r["BOM_ID"] + " " + r["BOM_DETAILS"].ToString().Split(' ')[0]).ToArray(); }
+                        catch (Exception ex) { sError = ex.ToString(); }
+                        finally { c.Close(); }
+                    }));
+                    return true;
+                };
+                Shared.Tools oTools = Db.Tools();
+                DataSet oDs = null;
+                string sErr = "";
+                new BOMUtilities(ref oTools).Get_BOM(WBizLogics.CEnum.BOMCategory.BOM_LIST, ref oDs, true, ref sErr, 0, false);
+                Assert.True(sError == null, sError);
+                Assert.True(sListed != null, string.Join(" | ", ui.Seen));
+            }
+            Assert.Equal(new[] { iA + " " + sPrefix + "A", iZ + " " + sPrefix + "Z" }, sListed);
+        }
     }
 }
