@@ -541,7 +541,7 @@ namespace BOM.Tests.Import
             }
         }
 
-        /// <summary>On the file page the wizard generates a template from the chosen columns; the choice is saved under a name and deleted again.</summary>
+        /// <summary>On the file page the wizard generates a template from the chosen columns; the choice is saved under a name, saved again under that name, and deleted.</summary>
         [Fact]
         public void ImportWizardTemplateSavesAndDeletesColumnSelections()
         {
@@ -558,6 +558,10 @@ namespace BOM.Tests.Import
                         {
                             if (!bDelete)
                             {
+                                Ui.Field<TextBox>(f, "txtViewName").Text = sName;
+                                Ui.Field<CheckBox>(f, "chkDefault").Checked = true;
+                                Ui.Field<Button>(f, "btnSave").PerformClick();
+                                // saved again under its name, no longer as the default
                                 Ui.Field<TextBox>(f, "txtViewName").Text = sName;
                                 Ui.Field<Button>(f, "btnSave").PerformClick();
                             }
@@ -586,6 +590,7 @@ namespace BOM.Tests.Import
                 Ui.Pump();
                 object oId = Db.Scalar("SELECT SELECTION_ID FROM CHOOSE_COLUMN_HDR WHERE SELECTION_NAME = @p0", sName);
                 Assert.True(oId != null, string.Join(" | ", ui.Seen));
+                Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT IS_DEFAULT FROM CHOOSE_COLUMN_HDR WHERE SELECTION_ID = @p0", oId)));
                 Assert.True(Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM CHOOSE_COLUMN_DTL WHERE SELECTION_ID = @p0", oId)) > 0);
                 Assert.True(File.Exists(sTemplate), string.Join(" | ", ui.Seen));
                 bDelete = true;
