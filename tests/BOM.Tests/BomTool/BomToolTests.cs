@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using Bom.Controller;
 using Bom.Model;
 using GalaSoft.MvvmLight.Messaging;
@@ -58,6 +59,24 @@ namespace BOM.Tests.BomTool
                         lCells.Add(string.Join("|", row.Cells.ConvertAll(c => c.ToString())));
             }
             Assert.Contains(lCells, c => c.StartsWith("41|") && c.Contains("P-41|") && c.Contains("Part41|Q235|2"));
+        }
+
+        [Fact]
+        public void ExportOfWholeBlocksPutsEachFooterAfterItsBlock()
+        {
+            // 40 rows fill two blocks of the template's 20 rows between footers exactly
+            string sSave = Path.Combine(Path.GetTempPath(), "bomtool-blocks.xls");
+            DataTable dt = Bom();
+            dt.Rows.RemoveAt(dt.Rows.Count - 1);
+            new ExportExcelClass { CurrentID = 7 }.Export(dt, "", sSave, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BOM", "Bom多表横向.xls"));
+            List<string> lFirst = new List<string>();
+            using (FileStream fs = File.OpenRead(sSave))
+                foreach (IRow row in new HSSFWorkbook(fs).GetSheetAt(0))
+                    lFirst.Add(row.Cells.Count == 0 ? "" : row.Cells[0].ToString());
+            while (lFirst[lFirst.Count - 1] == "") lFirst.RemoveAt(lFirst.Count - 1);
+            string[] sFooter = { "设计", "日期" };
+            Assert.Equal(new[] { "明细表", "序号" }.Concat(Enumerable.Range(1, 20).Select(i => i.ToString())).Concat(sFooter)
+                .Concat(Enumerable.Range(21, 20).Select(i => i.ToString())).Concat(sFooter), lFirst);
         }
 
         [Fact]
