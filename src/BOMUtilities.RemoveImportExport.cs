@@ -36,7 +36,7 @@ namespace BOM
 			int iRetVal = -1;
 			int iPartID = 0;
 			int iPartCheckOutStatus = 0;
-			string sCheckedOutUser = string.Empty;
+			string sBomPartNo = string.Empty;
             int iIsUnderRevision = 0;
             Utilities.DocumentTools oDocTools = new Utilities.DocumentTools(ref oTools);
 			try 
@@ -92,12 +92,12 @@ namespace BOM
 							return iReturnValue;
 						}
 						sErr = string.Empty;
-					    int iPartCheckedOutStatus = -1;
-					  if( oBom.GetPartDetailsByBOM(iBOMId, ref iPartID, ref iPartCheckedOutStatus,ref sCheckedOutUser,ref sErr) == CEnum.ReturnCodes.SUCCESS)
+					    int iBomPartId = -1;
+					  if( oBom.GetPartDetailsByBOM(iBOMId, ref iPartID, ref iBomPartId,ref sBomPartNo,ref sErr) == CEnum.ReturnCodes.SUCCESS)
 					  {
-					      // The part-level MODIFY check is given iPartCheckedOutStatus as the
-					      // object id, not iPartID.
-					      if(!oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Parts,iPartCheckedOutStatus, oTools.LoginName, CSecurity.SecurityAccess.MODIFY,ref sErr))
+					      // The part-level MODIFY check is given iBomPartId, the part id returned
+					      // second, not iPartID, which receives the genealogy key.
+					      if(!oSecurity.SM_CheckSecurity(NucleusEnumerators.Nucleus_Objects.Parts,iBomPartId, oTools.LoginName, CSecurity.SecurityAccess.MODIFY,ref sErr))
 					       {
 								MessageBox.Show(sErr,oTools.ApplicationName,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
 								return iReturnValue;
