@@ -147,7 +147,7 @@ namespace BOM.Tests.Documents
                 Assert.Equal("SOMEONE", Db.Scalar("SELECT CHECKED_OUT_BY FROM DOC_INFO WHERE IDOC_ID = @p0", iOther));
             }
             Shared.Tools oTools = Db.Tools();
-            string sCopy = Path.Combine(Path.GetTempPath(), "h10-" + iDoc + ".txt"), sErr = "";
+            string sCopy = Path.Combine(Path.GetTempPath(), "docs-" + iDoc + ".txt"), sErr = "";
             new Utilities.DocumentTools(ref oTools).Copy_File(Convert.ToInt32(Db.Scalar("SELECT FILE_ID FROM DOC_INFO WHERE IDOC_ID = @p0", iDoc)), ref sCopy, ref sErr);
             Assert.Equal("edited", File.ReadAllText(sCopy));
         }
@@ -214,7 +214,7 @@ namespace BOM.Tests.Documents
         {
             int iChild = Db.Part("DITEM-" + Db.NextId(), 0);
             int iDoc = Doc(iChild, "DRP-" + Db.NextId()), iDoc2 = Doc(iChild, "DRQ-" + Db.NextId());
-            string sNew = TempFile("h10-new-" + iDoc + ".txt", "new content"), sNote = TempFile("h10-note-" + iDoc + ".txt", "note");
+            string sNew = TempFile("docs-new-" + iDoc + ".txt", "new content"), sNote = TempFile("docs-note-" + iDoc + ".txt", "note");
             using (var ui = new Ui())
             {
                 ui.OnDialog = d =>
@@ -234,7 +234,7 @@ namespace BOM.Tests.Documents
                 Assert.True(2 == ui.Seen.Count(x => x.Contains("attached to 2 documents")), string.Join(" | ", ui.Seen));
             }
             Shared.Tools oTools = Db.Tools();
-            string sCopy = Path.Combine(Path.GetTempPath(), "h10-r-" + iDoc + ".txt"), sErr = "";
+            string sCopy = Path.Combine(Path.GetTempPath(), "docs-r-" + iDoc + ".txt"), sErr = "";
             new Utilities.DocumentTools(ref oTools).Copy_File(Convert.ToInt32(Db.Scalar("SELECT FILE_ID FROM DOC_INFO WHERE IDOC_ID = @p0", iDoc)), ref sCopy, ref sErr);
             Assert.Equal("new content", File.ReadAllText(sCopy));
             Assert.Equal(4L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM DOC_ATTACHMENTS A JOIN FILE_INDEX F ON F.FILE_ID = A.FILE_ID WHERE A.IDOC_ID IN (@p0, @p1) AND F.ORIGINAL_F_NAME = @p2", iDoc, iDoc2, Path.GetFileName(sNote))));

@@ -47,7 +47,7 @@ namespace BOM.Tests.Import
         /// <summary>A workbook (.xls or .xlsx by the extension) whose first sheet holds the rows; row 0 is the header.</summary>
         internal static string Sheet(string sName, params string[][] sRows)
         {
-            string sPath = Path.Combine(Path.GetTempPath(), "h11-" + Db.NextId() + "-" + sName);
+            string sPath = Path.Combine(Path.GetTempPath(), "import-" + Db.NextId() + "-" + sName);
             IWorkbook wb = sPath.EndsWith(".xlsx") ? (IWorkbook)new XSSFWorkbook() : new HSSFWorkbook();
             ISheet sh = wb.CreateSheet("BOM");
             for (int r = 0; r < sRows.Length; r++)
@@ -126,7 +126,7 @@ namespace BOM.Tests.Import
             return iTargetBom;
         }
 
-        /// <summary>Job 1: the explorer's Import BOM searches a BOM and imports the two items selected (then right-clicked) into the open BOM.</summary>
+        /// <summary>The explorer's Import BOM searches a BOM and imports the two items selected (then right-clicked) into the open BOM.</summary>
         [Fact]
         public void ImportBomCopiesTheSelectedItemIntoTheOpenBom()
         {
@@ -197,7 +197,7 @@ namespace BOM.Tests.Import
         }
 
         /// <summary>
-        /// Job 2: the explorer's Import from Excel reads a sheet into the work-in-progress BOM, validates it in stages and writes
+        /// The explorer's Import from Excel reads a sheet into the work-in-progress BOM, validates it in stages and writes
         /// the items; a sheet chosen after another one (its columns in another order) is linked by its own captions.
         /// </summary>
         [Fact]
@@ -237,7 +237,7 @@ namespace BOM.Tests.Import
             string sBolt = "IMXB-" + Db.NextId();
             Db.Part(sBolt);
             string sFile = Sheet("script.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "2" });
-            string sOut = Path.Combine(Path.GetTempPath(), "h11-out-" + Guid.NewGuid().ToString("N") + ".xls");
+            string sOut = Path.Combine(Path.GetTempPath(), "import-out-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 int iBom; string sParent;
@@ -292,7 +292,7 @@ namespace BOM.Tests.Import
         [Fact]
         public void ExcelImportAdvancedSavesLoadsDeletesLinksAndImports()
         {
-            string sBolt = "IMXB-" + Db.NextId(), sLink = "H11 link " + Db.NextId();
+            string sBolt = "IMXB-" + Db.NextId(), sLink = "import link " + Db.NextId();
             int iBolt = Db.Part(sBolt);
             string sFile = Sheet("links.xls", Header, new[] { "1", "10", "A", "Stock Item", "Standard", sBolt, "5" });
             using (var ui = new Ui { Answer = DialogResult.Yes })
@@ -439,7 +439,7 @@ namespace BOM.Tests.Import
         static readonly string[] WizardHeader = { "Parent Part Number*", "BOM Usage*", "Qty*", "BOM Status*", "Revision Series*", "Revision Number*",
                                                   "Child Part Number*", "Item Indicator*", "Item Number", "Sub Item Number*", "Item Category*", "Item Qty*" };
 
-        /// <summary>Job 3: the import wizard, built as the larger product builds it, goes through its pages and creates the BOM of the sheet.</summary>
+        /// <summary>The import wizard, built as the larger product builds it, goes through its pages and creates the BOM of the sheet.</summary>
         [Fact]
         public void ImportWizardCreatesTheBomOfTheSheet()
         {
@@ -545,7 +545,7 @@ namespace BOM.Tests.Import
         [Fact]
         public void ImportWizardTemplateSavesAndDeletesColumnSelections()
         {
-            string sName = "H11 columns " + Db.NextId(), sTemplate = Path.Combine(Path.GetTempPath(), "h11-template-" + Guid.NewGuid().ToString("N") + ".xls");
+            string sName = "import columns " + Db.NextId(), sTemplate = Path.Combine(Path.GetTempPath(), "import-template-" + Guid.NewGuid().ToString("N") + ".xls");
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 bool bDelete = false;
@@ -610,7 +610,7 @@ namespace BOM.Tests.Import
         {
             string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
             int[] iIds = WizardParts(sParts);
-            string sFile = WizardSheet(sParts[0], sParts[1]), sLink = "H11 wizard link " + Db.NextId();
+            string sFile = WizardSheet(sParts[0], sParts[1]), sLink = "import wizard link " + Db.NextId();
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 long lSaved = -1;

@@ -86,8 +86,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void AddItem_FromExplorer_SavesTheItemWithNextNumber()
         {
-            string sNew = N("H8A");
-            int iParent = Db.Part(N("H8P")), iOld = Db.Part(N("H8C")), iNew = Db.Part(sNew);
+            string sNew = N("ITA");
+            int iParent = Db.Part(N("ITP")), iOld = Db.Part(N("ITC")), iNew = Db.Part(sNew);
             int iBom = Bom(iParent, iOld);
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
                 { "frmBOMDetails", f => { EnterPart(f, sNew, "3"); F<Button>(f, "btnOk").PerformClick(); } } }))
@@ -107,7 +107,7 @@ namespace BOM.Tests.Items
         [Fact]
         public void EditItem_FromExplorerItemDetails_SavesTheQuantity()
         {
-            int iParent = Db.Part(N("H8P")), iChild = Db.Part(N("H8C"));
+            int iParent = Db.Part(N("ITP")), iChild = Db.Part(N("ITC"));
             int iBom = Bom(iParent, iChild);
             int iItem = ItemId(iBom, iChild);
             string sShown = null;
@@ -129,7 +129,7 @@ namespace BOM.Tests.Items
         [Fact]
         public void RemoveItem_AsksAndMarksTheItemDeleted()
         {
-            int iParent = Db.Part(N("H8P")), iChild = Db.Part(N("H8C")), iOther = Db.Part(N("H8C"));
+            int iParent = Db.Part(N("ITP")), iChild = Db.Part(N("ITC")), iOther = Db.Part(N("ITC"));
             int iBom = Bom(iParent, iChild, iOther);
             int iItem = ItemId(iBom, iChild);
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
@@ -149,8 +149,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void AddItem_PartWithSeveralBoms_AsksWhichBomTheItemUses()
         {
-            string sSub = N("H8S");
-            int iParent = Db.Part(N("H8P")), iSub = Db.Part(sSub), iLeaf = Db.Part(N("H8C"));
+            string sSub = N("ITS");
+            int iParent = Db.Part(N("ITP")), iSub = Db.Part(sSub), iLeaf = Db.Part(N("ITC"));
             int iBom = Bom(iParent);
             int iSubBom1 = Bom(iSub, iLeaf), iSubBom2 = Bom(iSub, iLeaf);
             Db.Exec("UPDATE BOM_HDR SET BOM_GROUP_ID=2 WHERE BOM_ID=@p0", iSubBom2);
@@ -175,8 +175,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void AddItem_PartWithAccessories_AddsTheChosenAccessories()
         {
-            string sMain = N("H8M");
-            int iParent = Db.Part(N("H8P")), iMain = Db.Part(sMain), iAcc1 = Db.Part(N("H8X")), iAcc2 = Db.Part(N("H8X"));
+            string sMain = N("ITM");
+            int iParent = Db.Part(N("ITP")), iMain = Db.Part(sMain), iAcc1 = Db.Part(N("ITX")), iAcc2 = Db.Part(N("ITX"));
             Db.Exec("INSERT INTO PART_ACCESSORIES (PART_ID, ACC_PART_ID, QTY) VALUES (@p0, @p1, 1), (@p0, @p2, 1)", iMain, iAcc1, iAcc2);
             int iBom = Bom(iParent);
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
@@ -198,8 +198,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void MapItems_ConfigurablePart_ReplacesTheItemAtItsNumber()
         {
-            string sNew = N("H8N");
-            int iParent = Db.Part(N("H8P")), iConfig = Db.Part(N("H8K")), iNew = Db.Part(sNew);
+            string sNew = N("ITN");
+            int iParent = Db.Part(N("ITP")), iConfig = Db.Part(N("ITK")), iNew = Db.Part(sNew);
             Db.Exec("UPDATE PART_MASTER SET IS_CONFIGURABLE=1 WHERE PART_ID=@p0", iConfig);
             int iBom = Bom(iParent, iConfig);
             Db.Exec("UPDATE BOM_HDR SET BOM_CATEGORY_ID=1 WHERE BOM_ID=@p0", iBom);
@@ -222,8 +222,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void Substitutes_AddEditRemove_AreSavedWithTheNewItem()
         {
-            string sPart = N("H8C"), sSub1 = N("H8U"), sSub3 = N("H8U");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart), iSub1 = Db.Part(sSub1, 0), iSub3 = Db.Part(sSub3, 0);
+            string sPart = N("ITC"), sSub1 = N("ITU"), sSub3 = N("ITU");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart), iSub1 = Db.Part(sSub1, 0), iSub3 = Db.Part(sSub3, 0);
             int iBom = Bom(iParent);
             var oSubs = new Queue<string>(new[] { sSub1, sSub3 });
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
@@ -257,7 +257,7 @@ namespace BOM.Tests.Items
         [Fact]
         public void ViewItemDetails_FromBomProperties_ShowsTheItemsOfTheBom()
         {
-            int iParent = Db.Part(N("H8P")), iChild1 = Db.Part(N("H8C")), iChild2 = Db.Part(N("H8C"));
+            int iParent = Db.Part(N("ITP")), iChild1 = Db.Part(N("ITC")), iChild2 = Db.Part(N("ITC"));
             int iBom = Bom(iParent, iChild1, iChild2);
             int iNodes = 0; string sParent = null;
             Shared.Tools oTools = Db.Tools();
@@ -298,8 +298,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void Save_RefusesItemsThatBreakTheRules()
         {
-            string sOk = N("H8C"), sObsolete = N("H8O");
-            int iParent = Db.Part(N("H8P")), iOld = Db.Part(N("H8C"));
+            string sOk = N("ITC"), sObsolete = N("ITO");
+            int iParent = Db.Part(N("ITP")), iOld = Db.Part(N("ITC"));
             Db.Part(sOk); Db.Part(sObsolete, 3);
             int iBom = Bom(iParent, iOld);
             Assert.Contains(TryAdd(iBom, f => Set(f, "", "1")), s => s.Contains("Select a part for the item"));
@@ -313,8 +313,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void Save_ZeroQuantityWithCircuitReference_AsksAndMarksNonMounted()
         {
-            string sPart = N("H8C");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            string sPart = N("ITC");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart);
             int iBom = Bom(iParent);
             List<string> oSeen = TryAdd(iBom, f => { Set(f, sPart, "0"); F<TextBox>(f, "txtCircuitRef").Text = "R1"; }, DialogResult.Yes);
             Assert.Contains(oSeen, s => s.Contains(WMsg.MsgManager.GetMessage("M_3975")));
@@ -324,10 +324,10 @@ namespace BOM.Tests.Items
         [Fact]
         public void NavBar_OpensTheScreensOfTheItemAndItsBom()
         {
-            int iParent = Db.Part(N("H8P")), iChild = Db.Part(N("H8C"));
+            int iParent = Db.Part(N("ITP")), iChild = Db.Part(N("ITC"));
             int iBom = Bom(iParent, iChild);
             int iItem = ItemId(iBom, iChild);
-            Documents.DocumentTests.Folder(N("H8F"));
+            Documents.DocumentTests.Folder(N("ITF"));
             var oRaised = new List<string>();
             EventHandler<Shared.HostEventArgs> fOn = (o, e) => oRaised.Add(e.Name);
             Shared.Tools oTools = Db.Tools();
@@ -356,8 +356,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void ItemCharacteristics_EnteredOnTheTab_AreSavedAndShownAgain()
         {
-            string sPart = N("H8C");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            string sPart = N("ITC");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart);
             int iBom = Bom(iParent);
             int iChar = Db.NextId(), iClass = Db.NextId(), iLink = Db.NextId();
             int iItemGeno = Convert.ToInt32(Db.Scalar("SELECT GENO_KEY FROM GENEALOGY WHERE OBJECT=10 ORDER BY CASE WHEN PARENT_GENO_KEY IS NULL THEN 0 ELSE 1 END, LEVEL_NUMBER, GENO_KEY LIMIT 1"));
@@ -400,8 +400,8 @@ namespace BOM.Tests.Items
         [Fact]
         public void AddItem_PartBrowseFillsThePart_ClearEmptiesIt_CancelSavesNothing()
         {
-            string sPart = N("H8B");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            string sPart = N("ITB");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart);
             int iBom = Bom(iParent);
             string sBrowsed = null, sCleared = null, sUom = null;
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
@@ -430,10 +430,10 @@ namespace BOM.Tests.Items
         [Fact]
         public void Vendors_SourceBrowseAssignOrderAndRemove_AreSavedWithTheItem()
         {
-            string sPart = N("H8V");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            string sPart = N("ITV");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart);
             int iSource = Db.NextId();
-            string sVendor = "H8VEN" + iSource;
+            string sVendor = "ITVEN" + iSource;
             Db.Exec("INSERT INTO SOURCE_MASTER (SOURCE_ID, SOURCE_CODE, SOURCE_NAME) VALUES (@p0, @p1, 'Subcontracted')", iSource, sVendor);
             Db.Exec("INSERT INTO PART_VENDORS (PART_ID, SOURCE_ID, PRIORITY) VALUES (@p0, 1, 1), (@p0, 2, 2)", iPart);
             int iBom = Bom(iParent);
@@ -480,12 +480,12 @@ namespace BOM.Tests.Items
         [Fact]
         public void Weight_ShapeBrowseCalcAndUnit_FillTheItemWeights()
         {
-            string sPart = N("H8W");
-            int iParent = Db.Part(N("H8P")), iPart = Db.Part(sPart);
+            string sPart = N("ITW");
+            int iParent = Db.Part(N("ITP")), iPart = Db.Part(sPart);
             int iBom = Bom(iParent);
             int iShape = Db.NextId();
             Db.Exec("INSERT INTO SHAPE_MASTER (SHAPE_ID, SHAPE_CODE, SHAPE_DESC, FORMULA, DIMENSION1, DIMENSION2, CONSTANT1, CONSTANT2, CONSTANT3, CONSTANT4, CONSTANT5, CONSTANT6, CONSTANT7, CONSTANT8, CONSTANT9) " +
-                    "VALUES (@p0, @p1, @p1, 'LEN*WID*2', 'LEN', 'WID', 0, 0, 0, 0, 0, 0, 0, 0, 0)", iShape, "H8SH" + iShape);
+                    "VALUES (@p0, @p1, @p1, 'LEN*WID*2', 'LEN', 'WID', 0, 0, 0, 0, 0, 0, 0, 0, 0)", iShape, "ITSH" + iShape);
             string sShape = null, sWeight = null, sGross = null, sUnit = null; List<string> oSeen;
             using (var ui = Driver(new Dictionary<string, Action<Form>> {
                 { "frmBOMDetails", f => {
@@ -518,7 +518,7 @@ namespace BOM.Tests.Items
                 ex.Close();
                 oSeen = ui.Seen;
             }
-            Assert.True(sShape == "H8SH" + iShape, string.Join("|", oSeen));
+            Assert.True(sShape == "ITSH" + iShape, string.Join("|", oSeen));
             Assert.Equal("30", sWeight);
             Assert.Equal("60", sGross);
             Assert.Equal(Db.Scalar("SELECT UOM FROM UOM_MSTR WHERE UOM_CODE='KG'"), sUnit);

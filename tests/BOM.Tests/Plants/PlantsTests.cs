@@ -55,9 +55,9 @@ namespace BOM.Tests.Plants
         [Fact]
         public void ExtendAssignBom_ExtendsToTickedPlantAndRemovesIt()
         {
-            string sPartNo = "H13-EXT-" + Db.NextId();
+            string sPartNo = "PL-EXT-" + Db.NextId();
             int iBom = Db.Bom(Db.Part(sPartNo));
-            int iNorth = Plant("H13N" + Db.NextId() % 10000), iSouth = Plant("H13S" + Db.NextId() % 10000);
+            int iNorth = Plant("PLN" + Db.NextId() % 10000), iSouth = Plant("PLS" + Db.NextId() % 10000);
             try
             {
                 using (var ui = new Ui())
@@ -98,8 +98,8 @@ namespace BOM.Tests.Plants
         [Fact]
         public void ExtendAssignBom_RefusesNoPlantAndOwnPlant_SkipsPlantAlreadyAssigned()
         {
-            int iBom = Db.Bom(Db.Part("H13-CHK-" + Db.NextId()));
-            int iEast = Plant("H13E" + Db.NextId() % 10000);
+            int iBom = Db.Bom(Db.Part("PL-CHK-" + Db.NextId()));
+            int iEast = Plant("PLE" + Db.NextId() % 10000);
             try
             {
                 using (var ui = new Ui())
@@ -190,9 +190,9 @@ namespace BOM.Tests.Plants
         [Fact]
         public void ExportToBom_LinksSheetColumnsAndImportsRows()
         {
-            string sA = "H13-IMP-A" + Db.NextId(), sB = "H13-IMP-B" + Db.NextId(), sLink = "H13 link " + Db.NextId();
+            string sA = "PL-IMP-A" + Db.NextId(), sB = "PL-IMP-B" + Db.NextId(), sLink = "PL link " + Db.NextId();
             int iA = Db.Part(sA), iB = Db.Part(sB);
-            int iBom = Db.Bom(Db.Part("H13-IMP-P" + Db.NextId()));
+            int iBom = Db.Bom(Db.Part("PL-IMP-P" + Db.NextId()));
             using (var ui = new Ui { Answer = DialogResult.Yes })
             {
                 var f = OpenExport(iBom);
@@ -243,10 +243,10 @@ namespace BOM.Tests.Plants
         [Fact]
         public void ExportToBom_ChecksSheetLinkNameAndParts()
         {
-            string sTaken = "H13 taken " + Db.NextId();
+            string sTaken = "PL taken " + Db.NextId();
             int iLinkId = Convert.ToInt32(Db.Scalar("SELECT COALESCE(MAX(LINK_ID),0) + 1 FROM BOM_IMP_LINK_HDR"));
             Db.Exec("INSERT INTO BOM_IMP_LINK_HDR (LINK_ID, LINK_NAME) VALUES (@p0, @p1); INSERT INTO BOM_IMP_LINK_DTL (LINK_ID, WRENCH_FIELD, EXCEL_COLUMN, TYPE) VALUES (@p0, 'PART_NO', '1', 0)", iLinkId, sTaken);
-            int iBom = Db.Bom(Db.Part("H13-CHK-P" + Db.NextId()));
+            int iBom = Db.Bom(Db.Part("PL-CHK-P" + Db.NextId()));
             try
             {
                 using (var ui = new Ui())
@@ -256,7 +256,7 @@ namespace BOM.Tests.Plants
                     Ui.Field<Button>(f, "btnAutoLink").PerformClick();
                     Assert.Contains(ui.Seen, s => s.Contains("Select a sheet"));
 
-                    LoadSheet(f, Sheet(new[] { "PART_NO", "BASE_QTY" }, new[] { "H13-NO-SUCH-PART", "1" }));
+                    LoadSheet(f, Sheet(new[] { "PART_NO", "BASE_QTY" }, new[] { "PL-NO-SUCH-PART", "1" }));
                     Ui.Field<Button>(f, "btnAutoLink").PerformClick();
                     var cboLinks = Ui.Field<ComboBox>(f, "cboLinksSaved");
                     Button btnAdd = Ui.Field<Button>(f, "btnAddLink");
@@ -268,7 +268,7 @@ namespace BOM.Tests.Plants
                     cboLinks.Text = sTaken;
                     btnAdd.PerformClick();
                     Assert.Contains(ui.Seen, s => s.Contains("already exists"));
-                    cboLinks.Text = "H13 new " + Db.NextId();
+                    cboLinks.Text = "PL new " + Db.NextId();
                     btnAdd.PerformClick();
                     Assert.Contains(ui.Seen, s => s.Contains("Link all columns"));
                     Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM BOM_IMP_LINK_HDR WHERE LINK_NAME = @p0", cboLinks.Text));
@@ -276,8 +276,8 @@ namespace BOM.Tests.Plants
                     // A row whose part does not exist, or a sheet without a part column, stops the import
                     // before any item is written.
                     Ui.Field<Button>(f, "btnImport").PerformClick();
-                    Assert.Contains(ui.Seen, s => s.Contains("H13-NO-SUCH-PART does not exist"));
-                    LoadSheet(f, Sheet(new[] { "Part", "Qty" }, new[] { "H13-NO-SUCH-PART", "1" }));
+                    Assert.Contains(ui.Seen, s => s.Contains("PL-NO-SUCH-PART does not exist"));
+                    LoadSheet(f, Sheet(new[] { "Part", "Qty" }, new[] { "PL-NO-SUCH-PART", "1" }));
                     Ui.Field<Button>(f, "btnImport").PerformClick();
                     Assert.Contains(ui.Seen, s => s.Contains("no PART_NO column"));
                     Assert.False(f.bImportSucceeded);

@@ -34,7 +34,7 @@ namespace BOM.Tests.Search
             string sA = "CMPA-" + Db.NextId(), sB = "CMPB-" + Db.NextId();
             Db.Bom(Db.Part(sA), iBolt, iNut);
             Db.Bom(Db.Part(sB), iBolt, iPin);
-            string sDir = Path.Combine(Path.GetTempPath(), "h12-" + Guid.NewGuid().ToString("N"));
+            string sDir = Path.Combine(Path.GetTempPath(), "cmp-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             DataTable dtComp = null;
             string sError = null;

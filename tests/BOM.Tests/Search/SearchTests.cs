@@ -426,7 +426,7 @@ namespace BOM.Tests.Search
         [Fact]
         public void SavedSearchIsReopenedFromTheList()
         {
-            string sName = "h12 search " + Db.NextId(), sPart = "SAVED-" + Db.NextId();
+            string sName = "saved search " + Db.NextId(), sPart = "SAVED-" + Db.NextId();
             using (var ui = new Ui())
             {
                 ui.OnDialog = d =>
