@@ -301,8 +301,8 @@ namespace BOM
                 int.TryParse(oDsPartDetails.Tables[0].Rows[0]["IS_DESIGN_DRIVEN"].ToString(), out iIsDesignDriven);
                 int.TryParse(oDsPartDetails.Tables[0].Rows[0]["PART_STATUS"].ToString(), out iStatus);
 
-                // With no row selected, REVISED turns off both add items below, while DEPRECATED
-                // turns off only the linked one.
+                // With no row selected, REVISED turns off both add items below, while DEPRECATED or
+                // a part that is not design-driven turns off only the linked one.
                 if (iRow.Length == 0)
                 {
                     cmnuishowDetails.Enabled = false;

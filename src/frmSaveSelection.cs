@@ -396,7 +396,7 @@ namespace BOM
         {
             try
             {
-                // The Tag keeps the SELECTION_ID that SaveView updates. An invalid handle gives no
+                // The Tag keeps the SELECTION_ID of the focused view. An invalid handle gives no
                 // row, and the exception is only logged.
                 txtViewName.Text = gvBulkImportView.GetDataRow(e.FocusedRowHandle)["SELECTION_NAME"].ToString();
                 txtViewName.Tag = gvBulkImportView.GetDataRow(e.FocusedRowHandle)["SELECTION_ID"].ToString();
