@@ -430,6 +430,7 @@ namespace BOM
                 string strBOM = null;
                 string strOrder = " ORDER BY CASE BOM_ID";
                 int iOrder = 0;
+                object[] oBomIds = Array.ConvertAll(BOM_id, i => (object)i);
                 // BOM_id must be set by the caller before the form loads. Its ids are joined into
                 // a comma list, for example {12, 15} gives "12,15".
                 foreach (int BOM_ID in BOM_id)
@@ -443,7 +444,7 @@ namespace BOM
 
                 sSQL[0] = "*,SELECT 0 AS ICHK,BH.PLANT_ID,PL.PLANT_DESC,PART_NO, PART_DESC,0 as ECO_ID,'' as Eco_No,'' as Eco_Desc,'' as REMARKS FROM PART_MASTER AS PM INNER JOIN BOM_HDR AS BH ON PM.PART_ID = BH.PARENT_PART_ID LEFT OUTER JOIN PLANT_MASTER AS PL ON BH.PLANT_ID=PL.PLANT_ID WHERE  BOM_ID IN (" + strBOM + ")" + strOrder + " END";
 
-                iRet = oTools.GetData(oTools.Native, sSQL, Array.ConvertAll(BOM_id, i => (object)i), ref oDsBOMDetails, ref sErr);
+                iRet = oTools.GetData(oTools.Native, sSQL, oBomIds, ref oDsBOMDetails, ref sErr);
 
                 if (oDsBOMDetails != null && oDsBOMDetails.Tables.Count > 0 && oDsBOMDetails.Tables[0].Rows.Count > 0)
                 {
@@ -474,7 +475,7 @@ namespace BOM
                         // "PROD", ALT 2 and plant "Main" give "P100 (PROD)(ALT: 2) (Main)".
                         sSQL[0] = "*,SELECT 0 AS ICHK,PART_NO, PART_DESC, PM.PART_NO + ' ('+ BOM_USAGE +')' + CASE BOM_CATEGORY_ID WHEN 1 THEN CASE IS_VARIANT WHEN 0 THEN '(ALT: '+CONVERT(NVARCHAR(20), BOM_ALT)+') ' ELSE\t' (VAR: '+CONVERT(NVARCHAR(20), BOM_ALT)+') ' END ELSE '' END BOM_DETAILS FROM BOM_HDR as BH INNER JOIN PART_MASTER PM ON BH.PARENT_PART_ID = PM.PART_ID LEFT JOIN BOM_USAGE_MASTER BUM ON BH.BOM_USAGE_ID= BUM.BOM_USAGE_ID WHERE BOM_ID IN (" + strBOMID + ")" + strOrder + " END";
 
-                        iRet = oTools.GetData(oTools.Native, sSQL, Array.ConvertAll(BOM_id, i => (object)i), ref oDsBOMForInfo, ref sErr);
+                        iRet = oTools.GetData(oTools.Native, sSQL, oBomIds, ref oDsBOMForInfo, ref sErr);
 
                         if (oDsBOMForInfo != null && oDsBOMForInfo.Tables.Count > 0 && oDsBOMForInfo.Tables[0].Rows.Count > 0)
                         {
