@@ -213,21 +213,20 @@ namespace BOM
             string sServerDateFormat = string.Empty;
 
 
-            // The server date is read outside the try block, so a failure here goes up to the
-            // caller instead of being shown here.
-            iRetVal = oTools.GetDate(ref sCurrentServerDate, ref sServerDateFormat);
-
-            if (iRetVal != (int)WBizLogics.CEnum.ReturnCodes.SUCCESS)
-            {
-                throw new Exception("Failed to get server date.");
-            }
-
-            // The server date is reformatted with the en-US culture as "yyyy/MM/dd HH:mm", for
-            // example "2020/03/07 14:05", whatever the local culture is.
-            sCurrentServerDate = Convert.ToDateTime(sCurrentServerDate).ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
-
             try
             {
+                // The server date is read inside the try block, so a failure here is shown and
+                // logged below.
+                iRetVal = oTools.GetDate(ref sCurrentServerDate, ref sServerDateFormat);
+
+                if (iRetVal != (int)WBizLogics.CEnum.ReturnCodes.SUCCESS)
+                {
+                    throw new Exception("Failed to get server date.");
+                }
+
+                // The server date is reformatted with the en-US culture as "yyyy/MM/dd HH:mm", for
+                // example "2020/03/07 14:05", whatever the local culture is.
+                sCurrentServerDate = Convert.ToDateTime(sCurrentServerDate).ToString("yyyy/MM/dd HH:mm", System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
 
 
                 sSqlBom = new string[1];
@@ -330,14 +329,16 @@ namespace BOM
             BOMUtilities oBOMUtilities = new BOMUtilities(ref oTools);
             string sMessage = string.Empty;
 
+            // These returns come before the try block, so the finally block below does not
+            // reattach handlers that were never detached.
+            if (iParentBOMId <= 0) return;
+            if (xtlBOM.Nodes.Count == 0) return;
+            if (xtlBOM.Selection.Count == 0) return;
+
             try
             {
-                if (iParentBOMId <= 0) return;
-                if (xtlBOM.Nodes.Count == 0) return;
-                if (xtlBOM.Selection.Count == 0) return;
-
                 // Selection and focus handlers are detached while the release runs. The finally
-                // block reattaches them on every path, including the early returns below.
+                // block reattaches them on every later path, including the early return below.
                 xtlBOM.SelectionChanged -= new EventHandler(xtlBOM_SelectionChanged);
                 xtlBOM.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
                 bEnableSelectionChange = false;
@@ -781,14 +782,16 @@ namespace BOM
             BOMUtilities oBOMUtilities = new BOMUtilities(ref oTools);
             string sMessage = string.Empty;
 
+            // These returns come before the try block, so the finally block below does not
+            // reattach handlers that were never detached.
+            if (iParentBOMId <= 0) return;
+            if (xtlBOM.Nodes.Count == 0) return;
+            if (xtlBOM.Selection.Count == 0) return;
+
             try
             {
-                if (iParentBOMId <= 0) return;
-                if (xtlBOM.Nodes.Count == 0) return;
-                if (xtlBOM.Selection.Count == 0) return;
-
                 // Selection and focus handlers are detached while the completion runs. The finally
-                // block reattaches them on every path.
+                // block reattaches them on every later path.
                 xtlBOM.SelectionChanged -= new EventHandler(xtlBOM_SelectionChanged);
                 xtlBOM.FocusedNodeChanged -= new FocusedNodeChangedEventHandler(xtlBOM_FocusedNodeChanged);
                 bEnableSelectionChange = false;

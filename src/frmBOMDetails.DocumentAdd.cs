@@ -632,7 +632,7 @@ namespace BOM
                                    "  from CONFIG_PART ";
 
                         iReturn = CAccessGateway.GetData(sAryErr, ref oDsCheck, ref sErr);
-                        if (oDsCheck != null && oDsCheck.Tables.Count > 0 && oDsCheck.Tables[0].Rows.Count > 0)
+                        if (oDsCheck != null && oDsCheck.Tables.Count > 0 && oDsCheck.Tables[0].Rows.Count > 0 && Convert.ToInt32(oDsCheck.Tables[0].Rows[0]["REL_PART_ON_DOC_REL"].ToString()) == 1)
                         {
                             if (MessageBox.Show(WMsg.MsgManager.GetMessage("M_140"),
                             oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

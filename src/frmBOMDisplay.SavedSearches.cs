@@ -487,7 +487,7 @@ namespace BOM
                                     // sGenealogyString is a form field. Once it is set here, the
                                     // genealogy picker opens only when is_task_refer is true.
                                     // VALUE and iGeno change only if the lookup returns 1.
-                                    if (oLeveTools.Get_Genealogy_String(Enumerators.Objects.Project, Convert.ToInt32(drr["SEARCH_VALUE"].ToString()), ref sGenealogyString, ref sErrorMsg) == 1)
+                                    if (oLeveTools.Get_Genealogy_String(Enumerators.Objects.Part, Convert.ToInt32(drr["SEARCH_VALUE"].ToString()), ref sGenealogyString, ref sErrorMsg) == 1)
                                     {
                                         dr["VALUE"] = sGenealogyString;
                                         iGeno = Convert.ToInt32(drr["SEARCH_VALUE"].ToString());

@@ -269,9 +269,8 @@ namespace BOM
                         sSQLString1[0] = "*,Select REL_PART_ON_DOC_REL  from CONFIG_PART ";
 
                         iRetVal = CAccessGateway.GetData(sSQLString1, ref oDs1, ref sErr);
-                        // A CONFIG_PART row only has to exist here. Its REL_PART_ON_DOC_REL value
-                        // is not read.
-                        if (oDs1 != null && oDs1.Tables.Count > 0 && oDs1.Tables[0].Rows.Count > 0)
+                        // The release is offered only when REL_PART_ON_DOC_REL is 1.
+                        if (oDs1 != null && oDs1.Tables.Count > 0 && oDs1.Tables[0].Rows.Count > 0 && Convert.ToInt32(oDs1.Tables[0].Rows[0]["REL_PART_ON_DOC_REL"].ToString()) == 1)
                         {
 
                             if (MessageBox.Show(MsgManager.GetMessage("M_140"), oTools.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)

@@ -863,15 +863,16 @@ namespace BOM
 
             BOMUtilities Bom = new BOMUtilities(ref oTools);
             string sErr = string.Empty;
+            // These returns come before the try block, so the finally block below does not
+            // reattach handlers that were never detached or load a state that was never saved.
+            if (iParentBOMId <= 0) return;
+
+            if (xtlBOM.Nodes.Count == 0)
+                return;
+            if (xtlBOM.Selection.Count == 0)
+                return;
             try
             {
-                if (iParentBOMId <= 0) return;
-
-                if (xtlBOM.Nodes.Count == 0)
-                    return;
-                if (xtlBOM.Selection.Count == 0)
-                    return;
-
                 // Both tree handlers are detached before the grid state is saved and the node is
                 // scrolled into view, so those steps do not fire selection logic. The finally
                 // block always reattaches them and restores the saved state, so any change here
@@ -908,8 +909,9 @@ namespace BOM
             }
             finally
             {
-                // This block runs on every exit path, including the early returns above, so the
-                // tree state and handlers are restored even when nothing was revised.
+                // This block runs on every exit path after the try begins, including the early
+                // return above, so the tree state and handlers are restored even when nothing was
+                // revised.
                 Bom = null;
                 sErr = null;
                 LoadTreeGridState();

@@ -3773,7 +3773,9 @@ namespace BOM
             /// </summary>
             private void InternalIncrement()
             {
-                // This spins while bContinue is true, and drains any queued calls.
+                // This spins while bContinue is true, and drains any queued calls. Each pass yields,
+                // so the loop rereads bContinue and lets the runtime stop this thread for a
+                // collection.
                 while (bContinue)
                 {
                     while (oCallCounter > 0)
@@ -3785,6 +3787,7 @@ namespace BOM
                         }
                         System.Threading.Thread.Sleep(0);
                     }
+                    System.Threading.Thread.Sleep(0);
                 }
                 oThread = null;
             }

@@ -1511,7 +1511,7 @@ namespace BOM
                                                 oDt.Rows[r]["IS_ERROR"] += " BOM Type Number should be in between 1 to 9999;";
                                         }
                                         else
-                                            oDt.Rows[r]["BOM_ALT"] = Convert.ToInt32(oDt.Rows[r]["BOM_ALT\\W"]);
+                                            oDt.Rows[r]["BOM_ALT"] = iBOMAlt = Convert.ToInt32(oDt.Rows[r]["BOM_ALT\\W"]);
                                     }
                                 }
                             }
@@ -2315,8 +2315,8 @@ namespace BOM
                     rcode = BulkImport(oDsWrenchVsExcel, ref sErr);
 
                     wizardControl.SelectedPage = wpComplition;
-                    wpComplition.Text = "Bulk Import was Successful.";
-                    wpComplition.FinishText = "You have successfully completed the import operation.";
+                    wpComplition.Text = rcode == ReturnCode.Success ? "Bulk Import was Successful." : "Bulk Import Failed.";
+                    wpComplition.FinishText = rcode == ReturnCode.Success ? "You have successfully completed the import operation." : sErr;
                     return;
 
                 }
@@ -2608,9 +2608,13 @@ namespace BOM
                             if (oFind != null && oFind.Length != 0)
                             {
                                 iResult = CreateBOMDtl(oFind, ref oDtBOMDetail, ref oDtBOMCircuitRef, iBOMId, ref iIndex, ref sErr);
+                                if (iResult == (int)ReturnCode.Failure)
+                                    throw new Exception(sErr);
                             }
 
                         }
+                        else
+                            throw new Exception(sErr);
                     }
                 }
 
@@ -2958,8 +2962,9 @@ namespace BOM
                 sUpdatePlant.Add(SQL[0]);
                 iResult = (int)ReturnCode.Success;
             }
-            catch
+            catch (Exception oEx)
             {
+                rsErr = oEx.Message;
             }
             return iResult;
         }
@@ -3072,8 +3077,9 @@ namespace BOM
 
 
             }
-            catch
+            catch (Exception oEx)
             {
+                rsErr = oEx.Message;
                 iResult = (int)ReturnCode.Failure;
             }
             return iResult;
@@ -4381,6 +4387,8 @@ namespace BOM
             {
                 try
                 {
+                    // Each pass yields, so the loop rereads bContinue and lets the runtime stop this
+                    // thread for a collection.
                     while (bContinue)
                     {
                         while (oCallCounter > 0)
@@ -4392,6 +4400,7 @@ namespace BOM
                             }
                             Thread.Sleep(0);
                         }
+                        Thread.Sleep(0);
                     }
                     oThread = null;
                 }

@@ -213,7 +213,7 @@ namespace Bom.Controller
                     {
                         int errors = 0;
                         int warnings = 0;
-                        newModeDoc2 = swApp.OpenDoc6(component2.GetPathName(), 2, 1, null, ref errors, ref warnings);//以装配体模式静默打开
+                        newModeDoc2 = swApp.OpenDoc6(component2.GetPathName(), component2.GetPathName().ToUpper().EndsWith("SLDPRT") ? 1 : 2, 1, null, ref errors, ref warnings);//按零件或装配体静默打开
 
                         dt = swParameterClass.GetSwParameter(newModeDoc2, null, null, dt, hashtable);
 
@@ -241,11 +241,11 @@ namespace Bom.Controller
                         {
                             modelDoc2 = child.GetModelDoc2();
                             GetBom(ParentsID, child, modelDoc2, ref dt, bothWayBindView, hierarchy + 1);
-                            //1.解决BOM存在多级目录时---底层隐藏的图纸和SW文件不关闭的问题
-                            if (component2.IsSuppressed())
-                            {
-                                swApp.CloseDoc(newModeDoc2.GetTitle());
-                            }
+                        }
+                        //1.解决BOM存在多级目录时---底层隐藏的图纸和SW文件不关闭的问题
+                        if (component2.IsSuppressed())
+                        {
+                            swApp.CloseDoc(newModeDoc2.GetTitle());
                         }
                     }
                 }

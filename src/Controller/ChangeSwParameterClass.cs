@@ -99,7 +99,7 @@ namespace Bom.Controller
                 int Error = 0;
                 int Warning = 0;
                 modelDoc2 = swApp.OpenDoc6(component2.GetPathName(),//文件完全路径名称
-                (int)swDocumentTypes_e.swDocASSEMBLY,//文件类型，可以使零件、装配体、工程图
+                (int)(component2.GetPathName().ToUpper().EndsWith("SLDPRT") ? swDocumentTypes_e.swDocPART : swDocumentTypes_e.swDocASSEMBLY),//文件类型，可以使零件、装配体、工程图
                 (int)swOpenDocOptions_e.swOpenDocOptions_Silent, null,
                  ref Error, ref Warning);
                 if (modelDoc2 == null)

@@ -207,13 +207,12 @@ namespace Bom.Controller
                         else
                         {
                             insertTableEnd = false;
-                            // With footers off, a blank range cell ends the export without writing
-                            // a file or sending a message.
-                            if (GetCellValue(ConfigSheet.GetRow(i).GetCell(3)) == null)
+                            // With footers off, the range is not used, so a blank range cell is
+                            // left unread.
+                            if (GetCellValue(ConfigSheet.GetRow(i).GetCell(3)) != null)
                             {
-                                return;
+                                tableEndLocation = GetCellValue(ConfigSheet.GetRow(i).GetCell(3));
                             }
-                            tableEndLocation = GetCellValue(ConfigSheet.GetRow(i).GetCell(3));
                         }
                     }
                 }

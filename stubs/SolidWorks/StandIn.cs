@@ -64,6 +64,11 @@ namespace MD_SW_ConnectSW
                 Errors = 2; // file not found
                 return null;
             }
+            if (Type != doc.Type)
+            {
+                Errors = 1; // a document opens only as its own type
+                return null;
+            }
             if (!OpenDocuments.Contains(doc)) OpenDocuments.Add(doc);
             if (!string.IsNullOrEmpty(Configuration)) doc.ShowConfiguration2(Configuration);
             ActiveDocument = doc;
@@ -341,7 +346,8 @@ namespace MD_SW_ConnectSW
         }
 
         public dynamic GetChildren() => Children.Cast<object>().ToArray();
-        public dynamic GetModelDoc2() => IsSuppressed() ? null : Document;
+        /// <summary>Null while suppressed or while its document is not loaded (open).</summary>
+        public dynamic GetModelDoc2() => IsSuppressed() || !Document.App.OpenDocuments.Contains(Document) ? null : Document;
         public dynamic GetModelDoc() => IsSuppressed() ? null : Document;
         public string GetSelectByIDString() => Name2;
         public bool IsEnvelope() => Envelope;

@@ -80,6 +80,21 @@ namespace BOM.Tests.BomTool
         }
 
         [Fact]
+        public void ExportWithFootersOffNeedsNoFooterRange()
+        {
+            string sTemplate = Path.Combine(Path.GetTempPath(), "bomtool-nofooterrange.xls"), sSave = sTemplate + ".out.xls";
+            HSSFWorkbook wb;
+            using (FileStream fs = File.OpenRead(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BOM", "Bom单表单页.xls"))) wb = new HSSFWorkbook(fs);
+            foreach (IRow row in wb.GetSheet("Setup"))
+                if (row.GetCell(0) != null && row.GetCell(0).ToString() == "每n行后插入表尾") { row.GetCell(1).SetCellValue("否"); row.RemoveCell(row.GetCell(3)); }
+            using (FileStream fs = File.Create(sTemplate)) wb.Write(fs);
+            File.Delete(sSave);
+            new ExportExcelClass { CurrentID = 7 }.Export(Bom(), "", sSave, sTemplate);
+            Assert.Equal(new[] { "导出Excel完成！" }, oMessages);
+            Assert.True(File.Exists(sSave));
+        }
+
+        [Fact]
         public void ExportRefusesTemplateWithoutSetupSheet()
         {
             string sTemplate = Path.Combine(Path.GetTempPath(), "bomtool-nosetup.xls"), sSave = sTemplate + ".out.xls";
@@ -124,6 +139,10 @@ namespace BOM.Tests.BomTool
             Assert.Equal(new[] { "B-02", "Steel" }, new[] { sValue, sMaterial });
             Assert.Equal(2, oBolt.SaveCount);
             Assert.False(new ChangeSwParameterClass().ChangeSwParameter(lTree, "x", "Nut[Default]", "代号(配置)", "Default"));
+            oApp.OpenDocuments.Remove(oBolt);   // a part whose document is not loaded is opened as a part
+            Assert.True(new ChangeSwParameterClass().ChangeSwParameter(lTree, "B-03", "Bolt[Default]", "代号(配置)", "Default"));
+            oBolt.Configuration("Default").Properties.Get2("代号", out sValue, out sResolved);
+            Assert.Equal("B-03", sValue);
         }
 
         [Fact]

@@ -100,7 +100,12 @@ namespace BOM.Tests.Documents
                     return Press(d, "btnOK");
                 };
                 frmBOMExplorer f = ExplorerOn(out iParent, out iChild, out sParent);
-                Ui.Field<ToolStripMenuItem>(f, "cmnuilink").PerformClick();
+                Ui.Field<ToolStripMenuItem>(f, "cmnuilink").PerformClick();   // the setting to release the part with it is off
+                Assert.True(0 == Convert.ToInt32(Db.Scalar("SELECT PART_STATUS FROM PART_MASTER WHERE PART_ID = @p0", iChild)), string.Join(" | ", ui.Seen));
+                sDocNo = "DOC-" + Db.NextId();
+                Db.Exec("UPDATE CONFIG_PART SET REL_PART_ON_DOC_REL = 1");
+                try { Ui.Field<ToolStripMenuItem>(f, "cmnuilink").PerformClick(); }
+                finally { Db.Exec("UPDATE CONFIG_PART SET REL_PART_ON_DOC_REL = 0"); }
                 f.Close();
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM PART_DOCUMENTS PD JOIN DOC_INFO DI ON DI.IDOC_ID = PD.IDOC_ID WHERE PD.PART_ID = @p0 AND DI.DOC_NO = @p1 AND PD.LINK_TYPE = 0", iChild, sDocNo)));
                 Assert.True(2 == Convert.ToInt32(Db.Scalar("SELECT PART_STATUS FROM PART_MASTER WHERE PART_ID = @p0", iChild)), string.Join(" | ", ui.Seen));

@@ -387,10 +387,10 @@ namespace BOM.Tests.Import
         }
 
         /// <summary>Builds the wizard as the larger product does and goes forward: standard BOM, the file, validation and import.</summary>
-        internal static frmImportWizard RunWizard(string sFile, out bool bNextBeforeFile)
+        internal static frmImportWizard RunWizard(string sFile, out bool bNextBeforeFile, bool bMaterial = false)
         {
             Button oNext;
-            frmImportWizard oWizard = OpenOnFilePage(out oNext);
+            frmImportWizard oWizard = OpenOnFilePage(out oNext, bMaterial);
             bNextBeforeFile = oNext.Enabled;
             Ui.Field<Button>(oWizard, "btnBrowseFile").PerformClick();
             Ui.Pump();
@@ -399,8 +399,8 @@ namespace BOM.Tests.Import
             return oWizard;
         }
 
-        /// <summary>Builds the wizard as the larger product does and goes forward to its file page for a standard BOM.</summary>
-        internal static frmImportWizard OpenOnFilePage(out Button oNext)
+        /// <summary>Builds the wizard as the larger product does and goes forward to its file page for a standard (or material) BOM.</summary>
+        internal static frmImportWizard OpenOnFilePage(out Button oNext, bool bMaterial = false)
         {
             Shared.Tools oTools = Db.Tools();
             var oWizard = new frmImportWizard(ref oTools);
@@ -408,7 +408,7 @@ namespace BOM.Tests.Import
             Ui.Pump();
             oNext = Ui.Field<Button>(Ui.Field<DevExpress.XtraWizard.WizardControl>(oWizard, "wizardControl"), "oNext");
             oNext.PerformClick();                                          // welcome -> kind of BOM
-            Ui.Field<RadioButton>(oWizard, "rbStandardBOM").Checked = true;
+            Ui.Field<RadioButton>(oWizard, bMaterial ? "rbMaterialBOM" : "rbStandardBOM").Checked = true;
             oNext.PerformClick();                                          // -> file
             return oWizard;
         }
@@ -456,6 +456,46 @@ namespace BOM.Tests.Import
                 DataTable dt = Items(iIds[0]);
                 Assert.True(dt.Rows.Count == 2 && Convert.ToInt32(dt.Rows[1]["CHILD_PART_ID"]) == iIds[2] && Convert.ToDecimal(dt.Rows[1]["BASE_QTY"]) == 3, string.Join(" | ", ui.Seen));
                 Assert.Equal(1L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM PLANT_OBJECTS P JOIN BOM_HDR H ON H.BOM_ID = P.OBJECT_ID AND P.OBJECT_TYPE = 7 WHERE H.PARENT_PART_ID = @p0", iIds[0])));
+                oWizard.Close();
+            }
+        }
+
+        /// <summary>In a material BOM, an item whose part has a BOM of the same usage, type and number is linked to that BOM.</summary>
+        [Fact]
+        public void ImportWizardLinksAMaterialItemToItsPartsBom()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            int iChildBom = Db.Bom(iIds[1], Db.Part("IMWC-" + Db.NextId()));
+            Db.Exec("UPDATE BOM_HDR SET BOM_CATEGORY_ID = 1, BOM_ALT = 1, IS_VARIANT = 0 WHERE BOM_ID = @p0", iChildBom);
+            Db.Exec("INSERT INTO PLANT_OBJECTS (OBJECT_TYPE, OBJECT_ID, PLANT_ID) VALUES (7, @p0, 1)", iChildBom);
+            string sFile = WizardSheet(sParts[0], new[] { sParts[1] }, new[] { "BOM Type*", "BOM Type Number*" }, new[] { "Alternate", "1" });
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                ui.OnDialog = f => FileName(f, sFile);
+                bool bNextBeforeFile;
+                RunWizard(sFile, out bNextBeforeFile, true).Close();
+                object oLinked = Db.Scalar("SELECT D.CHILD_BOM_ID FROM BOM_DTL D JOIN BOM_HDR H ON H.BOM_ID = D.BOM_ID WHERE H.PARENT_PART_ID = @p0", iIds[0]);
+                Assert.True(oLinked != null && Convert.ToInt32(oLinked) == iChildBom, oLinked + " | " + string.Join(" | ", ui.Seen));
+            }
+        }
+
+        /// <summary>A BOM whose remarks are too long for the database passes validation but is rolled back: the wizard ends saying so.</summary>
+        [Fact]
+        public void ImportWizardEndsWithTheFailureWhenTheImportIsRolledBack()
+        {
+            string[] sParts = { "IMWP-" + Db.NextId(), "IMWB-" + Db.NextId() };
+            int[] iIds = WizardParts(sParts);
+            string sFile = WizardSheet(sParts[0], new[] { sParts[1] }, new[] { "BOM Remarks" }, new[] { new string('r', 2001) });
+            using (var ui = new Ui { Answer = DialogResult.Yes })
+            {
+                ui.OnDialog = f => FileName(f, sFile);
+                bool bNextBeforeFile;
+                frmImportWizard oWizard = RunWizard(sFile, out bNextBeforeFile);
+                var wpComplition = Ui.Field<DevExpress.XtraWizard.CompletionWizardPage>(oWizard, "wpComplition");
+                Assert.True("wpComplition" == Page(oWizard) && wpComplition.Text == "Bulk Import Failed.", Page(oWizard) + ": " + wpComplition.Text + " | " + string.Join(" | ", ui.Seen));
+                Assert.StartsWith("Import Failed: ", wpComplition.FinishText);
+                Assert.Equal(0L, Convert.ToInt64(Db.Scalar("SELECT COUNT(*) FROM BOM_HDR WHERE PARENT_PART_ID = @p0", iIds[0])));
                 oWizard.Close();
             }
         }

@@ -475,6 +475,28 @@ namespace BOM.Tests.Lifecycle
         }
 
         [Fact]
+        public void CompletionReleaseAndReviseWithNoRowSelectedLeaveOneTreeHandlerEach()
+        {
+            int b = NewBom();
+            string[] sItems = { "nbiCompletion", "nbiRelease", "nbiRevise" };   // offered for a BOM of status 0, 1, 2
+            for (int iStatus = 0; iStatus < sItems.Length; iStatus++)
+            {
+                Db.Exec("UPDATE BOM_HDR SET BOM_STATUS = @p1 WHERE BOM_ID = @p0", b, iStatus);
+                using (new Ui { Answer = DialogResult.Yes, OnDialog = Answer })
+                {
+                    frmBOMExplorer ex = Explorer(b);
+                    TreeList tl = Ui.Field<TreeList>(ex, "xtlBOM");
+                    tl.Selection.Clear();
+                    Click(ex, sItems[iStatus]);
+                    Func<string, int> handlers = e => ((Delegate)typeof(TreeList).GetField(e, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tl)).GetInvocationList().Length;
+                    Assert.True(handlers("SelectionChanged") == 1 && handlers("FocusedNodeChanged") == 1, sItems[iStatus]);
+                    ex.Close();
+                }
+                Assert.Equal(iStatus, Status(b));
+            }
+        }
+
+        [Fact]
         public void ReviseAndFastTrack_OfADocumentOfTheBOM_RaiseItsChangeRequests()
         {
             int b = NewBom();
